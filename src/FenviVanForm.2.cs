@@ -1,0 +1,860 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.IO;
+using IrCom.Commands;
+using IrCom.Commands.Response;
+using FenviVan;
+using FenviVan.Config;
+using FenviVan.Properties;
+using IrCom;
+
+namespace FenviVan
+{
+    public partial class FenviVanForm : Form
+    {
+        private string LogDest { get; set; }
+
+        /// <summary>
+        /// Sets which buttons show and accept clicks for each phase. Ethernet mode adds dock
+        /// stepping and auto buttons; while a read or write runs, only its cancel button stays
+        /// enabled.
+        /// </summary>
+        private void controlSelection(controlState state)
+        {
+            switch (state)
+            {
+                case controlState.PARSE:
+                    readCancelButton.Enabled = false;
+                    readCancelButton.Visible = false;
+                    readButton.Enabled = false;
+                    readButton.Visible = true;
+                    readNextEthButton.Enabled = false;
+                    readNextEthButton.Visible = false;
+                    readPrevEthButton.Enabled = false;
+                    readPrevEthButton.Visible = false;
+                    reatEthernetButton.Enabled = false;
+                    reatEthernetButton.Visible = false;
+                    autoButton.Enabled = false;
+                    autoButton.Visible = false;
+                    parseLogsButton.Enabled = false;
+                    parseLogsButton.Visible = true;
+                    writeCancelButton.Enabled = false;
+                    writeCancelButton.Visible = false;
+                    writeButton.Enabled = false;
+                    writeButton.Visible = true;
+                    break;
+                case controlState.READ:
+                    if (rbOpModeEthernetDock.Checked)
+                    {
+                        readCancelButton.Enabled = true;
+                        readCancelButton.Visible = true;
+                        readButton.Enabled = false;
+                        readButton.Visible = false;
+                        readNextEthButton.Enabled = false;
+                        readNextEthButton.Visible = false;
+                        readPrevEthButton.Enabled = false;
+                        readPrevEthButton.Visible = false;
+                        reatEthernetButton.Enabled = false;
+                        reatEthernetButton.Visible = false;
+                        autoButton.Enabled = false;
+                        autoButton.Visible = true;
+                        parseLogsButton.Enabled = false;
+                        parseLogsButton.Visible = true;
+                        writeCancelButton.Enabled = false;
+                        writeCancelButton.Visible = false;
+                        writeButton.Enabled = false;
+                        writeButton.Visible = true;
+                    }
+                    else
+                    {
+                        readCancelButton.Enabled = true;
+                        readCancelButton.Visible = true;
+                        readButton.Enabled = false;
+                        readButton.Visible = false;
+                        readNextEthButton.Enabled = false;
+                        readNextEthButton.Visible = false;
+                        readPrevEthButton.Enabled = false;
+                        readPrevEthButton.Visible = false;
+                        reatEthernetButton.Enabled = false;
+                        reatEthernetButton.Visible = false;
+                        autoButton.Enabled = false;
+                        autoButton.Visible = false;
+                        parseLogsButton.Enabled = false;
+                        parseLogsButton.Visible = true;
+                        writeCancelButton.Enabled = false;
+                        writeCancelButton.Visible = false;
+                        writeButton.Enabled = false;
+                        writeButton.Visible = true;
+                    }
+                    break;
+                case controlState.WRITE:
+                    readButton.Enabled = false;
+                    readButton.Visible = true;
+                    readCancelButton.Enabled = false;
+                    readCancelButton.Visible = false;
+                    readNextEthButton.Enabled = false;
+                    readNextEthButton.Visible = false;
+                    readPrevEthButton.Enabled = false;
+                    readPrevEthButton.Visible = false;
+                    reatEthernetButton.Enabled = false;
+                    reatEthernetButton.Visible = false;
+                    writeCancelButton.Enabled = true;
+                    writeCancelButton.Visible = true;
+                    writeButton.Enabled = false;
+                    writeButton.Visible = false;
+                    autoButton.Enabled = false;
+                    autoButton.Visible = rbOpModeEthernetDock.Checked;
+                    parseLogsButton.Enabled = false;
+                    parseLogsButton.Visible = true;
+                    break;
+                case controlState.NONE:
+                    if (rbOpModeEthernetDock.Checked)
+                    {
+                        readCancelButton.Enabled = false;
+                        readCancelButton.Visible = false;
+                        readButton.Enabled = false;
+                        readButton.Visible = false;
+                        readNextEthButton.Enabled = true;
+                        readNextEthButton.Visible = true;
+                        readPrevEthButton.Enabled = true;
+                        readPrevEthButton.Visible = true;
+                        reatEthernetButton.Enabled = true;
+                        reatEthernetButton.Visible = true;
+                        autoButton.Enabled = true;
+                        autoButton.Visible = true;
+                        parseLogsButton.Enabled = true;
+                        parseLogsButton.Visible = true;
+                        writeCancelButton.Enabled = false;
+                        writeCancelButton.Visible = false;
+                        writeButton.Enabled = true;
+                        writeButton.Visible = true;
+                    }
+                    else
+                    {
+                        readCancelButton.Enabled = false;
+                        readCancelButton.Visible = false;
+                        readButton.Enabled = true;
+                        readButton.Visible = true;
+                        readNextEthButton.Enabled = false;
+                        readNextEthButton.Visible = false;
+                        readPrevEthButton.Enabled = false;
+                        readPrevEthButton.Visible = false;
+                        reatEthernetButton.Enabled = false;
+                        reatEthernetButton.Visible = false;
+                        autoButton.Enabled = false;
+                        autoButton.Visible = false;
+                        parseLogsButton.Enabled = true;
+                        parseLogsButton.Visible = true;
+                        writeCancelButton.Enabled = false;
+                        writeCancelButton.Visible = false;
+                        writeButton.Enabled = true;
+                        writeButton.Visible = true;
+                    }
+                    break;
+            }
+        }
+
+        private void StartDockBackground(List<DockWorkerArgs> cmds, bool write = false)
+        {
+            UseWaitCursor = true;
+            SetProgressSuccess();
+            controlSelection(write ? controlState.WRITE : controlState.READ);
+            // make sure no one changes radio buttons inside of these threads
+            SetRadioButtonsEnable(false);
+            if (write)
+            {
+                // always do a set time when writing
+                cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.SetTime));
+            }
+            if (rbOpModeIR.Checked)
+            {
+                var s = epochTime.NowDateTime();
+                Console.WriteLine("   " + s + " IR");
+                SetProgressText(Resources.FenviVanForm_StartIrBackground_Connecting___);
+                usingIrBgWorker = true;
+                SetRadioButtonsEnable(false);
+                irBgWorker.RunWorkerAsync(cmds);
+            }
+            else // EthernetDock
+            {
+                usingIrBgWorker = false;
+                if (SlectedEthDockIpIsReal() == true)
+                {
+                    ethWorker.DockIP = SelectedEthDockIp();
+                    ethWorker.consoleMessages = this.consoleIncludeDetails.Checked;
+                    if (ethWorker.DockIP != null)
+                    {
+                        if ((AutoModeIsActive() == true) && (this.logSelectAll.CheckState == CheckState.Unchecked))
+                        {
+                            var s = epochTime.NowDateTime();
+                            Console.WriteLine("   " + s + " Ethernet " + SelectedEthDockIpText());
+                        }
+
+                        SetProgressText(Resources.FenviVanForm_StartIrBackground_Connecting___ + "\r\n" + SelectedEthDockIpText());
+                        SetRadioButtonsEnable(false);
+                        ethWorker.logInventoryPath = LogDest;
+                        this.EthBgWorker.RunWorkerAsync(cmds);
+                    }
+                    else
+                    {
+                        SetProgressFail();
+                        resultBar.Value = 100;
+                        SetProgressText("Invalid IP address");
+                        // In auto mode a failure still reschedules the next cycle instead of
+                        // ending the run.
+                        if (AutoModeIsActive() == true)
+                        {
+                            AutoTimerFromBgWorkerStart();
+                        }
+                        else
+                        {
+                            FinishDockBackground();
+                        }
+                    }
+                }
+                else
+                {
+                    resultBar.Value = 00;
+                    SetProgressText("No Dock IP address available");
+                    // No dock found is not treated as a failure in auto mode; the timer simply
+                    // retries.
+                    if (AutoModeIsActive() == true)
+                    {
+                        SetProgressSuccess();
+                        AutoTimerFromBgWorkerStart();
+                    }
+                    else
+                    {
+                        SetProgressFail();
+                        FinishDockBackground();
+                    }
+                }
+            }
+        }
+
+        private void WriteButton_Click(object sender, EventArgs e)
+        {
+            Write(false);
+        }
+
+        private void writeCancelButtonClicked(object sender, EventArgs e)
+        {
+            // In auto mode cancel goes through the auto sequence rather than straight to a worker.
+            if (AutoModeIsActive() == true)
+            {
+                AutoInitiateCancel();
+                return;
+            }
+
+            // The flag chosen when the run started picks the worker to cancel.
+            if (usingIrBgWorker)
+                irBgWorker.CancelAsync();
+            else
+                EthBgWorker.CancelAsync();
+            var button = sender as Button;
+            // Disabled so a second click cannot request cancel again while the worker winds down.
+            if (button != null)
+                button.Enabled = false;
+        }
+
+        /// <summary>
+        /// Restores the idle layout and unlocks the mode buttons; every non-auto end of a dock run
+        /// comes here.
+        /// </summary>
+        private void FinishDockBackground()
+        {
+            controlSelection(controlState.NONE);
+            SetRadioButtonsEnable(true);
+            UseWaitCursor = false;
+        }
+
+        private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            irWorking = true;
+            irWorker.DoWork(sender, e);
+        }
+
+        private void BackgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            // Drops progress reports that arrive after completion has cleared the flag, so a late
+            // report cannot overwrite the final text.
+            if (irWorking)
+            {
+                var text = (string)e.UserState;
+                SetProgressText(text);
+                resultBar.Value = e.ProgressPercentage;
+            }
+        }
+
+        private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            irWorking = false;
+            if (e.Cancelled)
+            {
+                SetProgressText(Resources.FenviVanForm_BackgroundWorker1_RunWorkerCompleted_Cancelled_);
+                resultBar.Value = 0;
+            }
+            else if (e.Error != null)
+            {
+                SetProgressFail();
+                resultBar.Value = 100;
+                SetProgressText(e.Error.Message);
+            }
+            else
+            {
+                resultBar.Value = 100;
+                serialTextBox.Text = irWorker.irHost.Identity.SerialNumber;
+                // Success branch only: RunWorkerCompletedEventArgs.Result throws when Error is set
+                // or the work was cancelled.
+                versionTextBox.Text = irWorker.irHost.Identity.FirmwareRevisionStr;
+                // Completion callbacks run on the UI thread and only after the whole command list
+                // succeeded.
+                foreach (DockWorkerArgs cmd in irWorker.IrArgs)
+                {
+                    if (cmd.FnDone != null) cmd.FnDone(cmd);
+                }
+                SetProgressText(e.Result.ToString());
+            }
+            FinishDockBackground();
+        }
+
+        private void EthBgWorkerDoWork(object sender, DoWorkEventArgs e)
+        {
+            // Auto mode downloads only new logs and keeps going past failures, so one bad unit
+            // does not stop the cycle.
+            ethWorker.downloadNewOnly = AutoModeIsActive() ? true : false;
+            ethWorker.ignoreFailure = ethWorker.downloadNewOnly;
+            ethWorker.dateTimeFormat = DateTimeFormatString();
+            ethWorker.DoWork(sender, e);
+        }
+
+        private void EthBgWorkerProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            var text = (string)e.UserState;
+            SetProgressText(text);
+            resultBar.Value = e.ProgressPercentage;
+        }
+
+        private void EthBgWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                SetProgressFail();
+                resultBar.Value = 100;
+                SetProgressText(e.Error.Message);
+            }
+            else if (e.Cancelled)
+            {
+                SetProgressText(Resources.FenviVanForm_BackgroundWorker1_RunWorkerCompleted_Cancelled_);
+                resultBar.Value = 0;
+            }
+            else
+            {
+                // Runs before the serial box is filled, while the worker still holds the
+                // downloaded dock log.
+                RenameDockLogToSN();
+                resultBar.Value = 100;
+                serialTextBox.Text = ethWorker.DockSN;
+                versionTextBox.Text = ethWorker.DockFWRev;
+                foreach (DockWorkerArgs cmd in ethWorker.DockArgs)
+                {
+                    if (cmd.FnDone != null) cmd.FnDone(cmd);
+                }
+                SetProgressText(e.Result.ToString());
+            }
+            // In auto mode the controls stay locked and the cycle timer is restarted instead of
+            // restoring the idle layout.
+            if (AutoModeIsActive() == true)
+            {
+                AutoTimerFromBgWorkerStart();
+            }
+            else
+            {
+                FinishDockBackground();
+            }
+        }
+
+        /// <summary>
+        /// Replaces any earlier snapshot with the current values of all supported controls on the
+        /// report tabs.
+        /// </summary>
+        private void WriteDefaults()
+        {
+            defaults = new List<ConfigElements>();
+            foreach (Control c in reportTab.GetAllControls())
+            {
+                if (ConfigElements.ControlTypeIsValid(c))
+                    defaults.Add(new ConfigElements(c));
+            }
+        }
+
+        private List<Control> GetDockIniControls()
+        {
+            var controls = reportTab.TabPages["tabPageDock"].GetAllTaggedControls();
+            // Every tagged control must have a string Tag or the cast throws. Sorting by Tag gives
+            // a fixed, culture-sensitive order for the config file.
+            controls.Sort((c1, c2) => ((string)c1.Tag).CompareTo((string)c2.Tag));
+            return controls;
+        }
+
+        private List<Control> GetDockIniControlsGasFiltered()
+        {
+            var controls = GetDockIniControls();
+            // go through each gas option
+            foreach (var gasOption in _gasOptions)
+            {
+                // if gas has not been selected, ignore
+                if (gasOption.Concentration.Enabled == false)
+                {
+                    // remove both controls from config
+                    controls.Remove(gasOption.Concentration);
+                    controls.Remove(gasOption.Gas);
+                }
+            }
+            return controls;
+        }
+
+        private List<Control> GetSgcIniControls(string gasType)
+        {
+            // Capitalises only the first letter, so "H2S" looks up "sgcPanelH2s". An empty gasType
+            // throws.
+            var controlName = new System.Text.StringBuilder(gasType.ToLower());
+            controlName[0] = gasType.ToUpper()[0];
+            var controls = sgcOptions.GetControlByName("sgcPanel" + controlName).GetAllTaggedControls();
+            controls.Sort((c1, c2) => ((string)c1.Tag).CompareTo((string)c2.Tag));
+            return controls;
+        }
+
+        private List<Control> GetMgcIniControls(TabPage page)
+        {
+            var controls = page.GetAllTaggedControls();
+            controls.Sort((c1, c2) => ((string)c1.Tag).CompareTo((string)c2.Tag));
+            return controls;
+        }
+
+        private List<CheckBox> GetMgcIniControlEnables(TabPage page)
+        {
+            var enables = new List<CheckBox>();
+            foreach (var c in GetMgcIniControls(page))
+            {
+                // Replace removes every occurrence anywhere in the name, not only at the ends.
+                // What remains must name a CheckBox on the same page, and one entry is added per
+                // tagged control, so repeats are possible.
+                var name = new System.Text.StringBuilder(c.Name);
+                // remove control prefixes and postfixes
+                foreach (var n in _mgcCtrlNames)
+                {
+                    name.Replace(n, string.Empty);
+                }
+                name.Replace("Top", "");
+                name.Replace("Bot", "");
+                enables.Add((CheckBox)page.GetControlByName(name.ToString()));
+            }
+            return enables;
+        }
+
+        private void GasListChanged(object sender, EventArgs e)
+        {
+            if (_gasOptions == null)
+            {
+                return;
+            }
+            // Starts with every gas type plus the empty entry. Each chosen name is removed as the
+            // lists are walked in order, so a later list is only offered gases not picked above
+            // it.
+            var options = new List<string>(_gasTypes) {String.Empty};
+            for (int z = 0; z < _gasOptions.Count; z++)
+            {
+                var selected = _gasOptions[z].Gas.SelectedItem;
+                var name = (selected == null ? string.Empty : selected.ToString());
+
+                // prevent previous selection from being removed when changing index
+                if (string.IsNullOrEmpty(name) == false && options.Contains(name) == false)
+                {
+                    _gasOptions[z].Gas.SelectedItem = String.Empty;
+                }
+                options.Remove(name);
+                // The first empty list ends the chain. Every list after it is disabled, and the
+                // gas count becomes this index; with "CO" in the first list and the second empty,
+                // numGasses is 1.
+                if (_gasOptions[z].Gas.SelectedItem == null || String.IsNullOrEmpty(_gasOptions[z].Gas.SelectedItem.ToString()))
+                {
+                    _gasOptions[z].Gas.Enabled = true;
+                    _gasOptions[z].Concentration.Enabled = false;
+                    // disable remaining gas lists
+                    for (int i = z + 1; i < _gasOptions.Count; i++)
+                    {
+                        _gasOptions[i].Gas.Enabled = _gasOptions[i].Concentration.Enabled = false;
+                    }
+                    numGasses.Value = z;
+                    return;
+                }
+                _gasOptions[z].Gas.Enabled = _gasOptions[z].Concentration.Enabled = true;
+                for (int i = z + 1; i < _gasOptions.Count; i++)
+                {
+                    // A later list holding the same selection is cleared rather than losing that
+                    // item.
+                    if (_gasOptions[i].Gas.SelectedItem == _gasOptions[z].Gas.SelectedItem)
+                    {
+                        _gasOptions[i].Gas.SelectedItem = string.Empty;
+                    }
+                    else
+                    {
+                        _gasOptions[i].Gas.Items.Remove(_gasOptions[z].Gas.SelectedItem);
+                        // enable unused selections
+                        for (int x = 0; x < options.Count; x++)
+                        {
+                            if (_gasOptions[i].Gas.Items.Contains(options[x]) == false)
+                            {
+                                _gasOptions[i].Gas.Items.Add(options[x]);
+                            }
+                        }
+                    }
+                }
+            }
+            // Reached only when every list has a gas selected.
+            numGasses.Value = _gasOptions.Count;
+        }
+
+        private void FwImageDragEnter(object sender, DragEventArgs e)
+        {
+            if (e.Data.GetDataPresent(DataFormats.FileDrop, false))
+                e.Effect = DragDropEffects.All;
+        }
+
+        private void FwImageDrop(object sender, DragEventArgs e)
+        {
+            var files = (string[])e.Data.GetData(DataFormats.FileDrop);
+            var tb = (TextBox)sender;
+            // Only the first dropped file is used.
+            tb.Text = files[0];
+        }
+
+        private void FwImageBrowse(object sender, EventArgs e)
+        {
+            // configure dialog
+            var opener = new OpenFileDialog
+            {
+                Filter = Resources.FenviVanForm_FwImageBrowse_Image_Files +
+                (sender == sgcImageBrowseButton ? "(*.img, *.dfw)|*.img;*.dfw" : " (*.img)|*.img"),
+                RestoreDirectory = true
+            };
+            if (opener.ShowDialog() == DialogResult.OK) // show dialog
+            {
+                var p = ((Button)sender).Parent;
+                var tbs = p.Controls.OfType<TextBox>();
+                // Fills every text box beside the browse button. Only the sgc button's filter
+                // offers multi-image packages.
+                foreach (var tb in tbs)
+                {
+                    tb.Text = opener.FileName; // update displayed version
+                }
+            }
+        }
+
+        private void FwImageTextChanged(object sender, EventArgs e)
+        {
+            var tb = (TextBox)sender;
+            var label = FwImageLabel(tb);
+            // blank the info string from empty text change events
+            if (string.IsNullOrWhiteSpace(tb.Text) && label != null) label.Text = string.Empty;
+            // or use filename if we are on the loaners tab
+            else if (tb.Text.StartsWith("a:/firmware/")) label.Text = FwImageVersionFromName(tb.Text);
+            else ValidateFirmwareImage(tb.Text, (TextBox)sender, label);
+            label.Visible = true;
+        }
+
+        private Label FwImageLabel(TextBox tb)
+        {
+            return tb.Parent.Controls.OfType<Label>().FirstOrDefault();
+        }
+
+        private string FwImageVersionFromName(string fileName)
+        {
+            try
+            {
+                var path = Path.GetFileNameWithoutExtension(fileName);
+                // Takes the text after the last 'v' or 'V' as the version, so "dock_v1.2.3.img"
+                // shows "Firmware File v1.2.3". A name without a parsable 2 to 4 part version
+                // falls back to the generic text.
+                var vs = path.Split(new[] { 'v', 'V' });
+                var ver = new Version(vs[(vs.Length - 1)]);
+                if (Path.GetExtension(fileName).ToLower() == ".dfw")
+                    return ("Multi-image Firmware v" + ver.ToString());
+                return "Firmware File v" + ver.ToString();
+            }
+            catch (Exception)
+            {
+                return "Firmware File Found";
+            }
+        }
+
+        private bool ValidateFirmwareImage(string filename, object path, Label info)
+        {
+            IrCom.IrFwImage fw = null;
+            bool dfwCheck = false;
+            bool result = false;
+            if (string.IsNullOrEmpty(filename))
+            {
+                return result;
+            }
+
+            // find tab page containing this image
+            Control c = ((Control)path).Parent;
+            while (!(c is TabPage)) c = c.Parent;
+            TabPage page = (TabPage)c;
+
+            // The extension test is case-sensitive, and only the dock page treats packages as
+            // multi-image; anything else is read as a single image.
+            if (Path.GetExtension(filename) == ".dfw" && page == tabPageDock)
+                dfwCheck = ValidateDfwImage(filename);
+            else
+            {
+                fw = new IrFwImage(filename);
+                // check firmware ID
+                if ((page == tabPageDock && fw.Id == IdentifyResponse.Ids.ClipDock)
+                    || (page == tabPageSgc && fw.Id == IdentifyResponse.Ids.Sgc)
+                    || (page == tabPageMgc && fw.Id == IdentifyResponse.Ids.ModularGasConnect)
+                    || (page == tabPageMgcPump && fw.Id == IdentifyResponse.Ids.ModularGasConnectPump)
+                    || (page == tabPageMgcS && fw.Id == IdentifyResponse.Ids.ModularGasConnectS))
+                    dfwCheck = true;
+            }
+            // A multi-image package passes on its own check alone. A single image passes only when
+            // its Id matches the tab page and the image reports itself valid.
+            result = (fw == null && dfwCheck) || (dfwCheck && fw.Valid);
+            // handle image validation determination
+            if (result)
+            {
+                ((Control)path).Text = filename;
+                // position cursor at end
+                if (path is TextBox) ((TextBox)path).SelectionStart = ((TextBox)path).Text.Length;
+                info.Text = fw == null ?
+                    FwImageVersionFromName(filename) : // dfw image, so use filename
+                    fw.ToString(); // otherwise use firmware image info
+            }
+            else info.Text = String.IsNullOrWhiteSpace(filename) ?
+                    String.Empty : Resources.FenviVanForm_ValidateFirmwareImage_Invalid_Firmware_Image;
+            info.Visible = true;
+
+            return result; // passed
+        }
+
+        private bool ValidateDfwImage(string filename)
+        {
+            IrCom.IrDfwImage fw = new IrDfwImage(filename);
+            bool check = false;
+            // Check for any known image
+            foreach (IrDfwImageHelper igHelper in fw.dfwHelpers)
+            {
+                if (igHelper.Id == IdentifyResponse.Ids.Sgc || igHelper.Id == IdentifyResponse.Ids.Sgc2 || igHelper.Id == IdentifyResponse.Ids.ModularGasConnect ||
+                    igHelper.Id == IdentifyResponse.Ids.ModularGasConnectPump || igHelper.Id == IdentifyResponse.Ids.ModularGasConnectS || igHelper.Id == IdentifyResponse.Ids.ClipDock)
+                {
+                    check = true;
+                    break;
+                }
+            }
+            return check; // passed
+        }
+
+        private bool ValidateDfwDockImage(string filename)
+        {
+            IrCom.IrDfwImage fw = new IrDfwImage(filename);
+            bool check = false;
+
+            // Check for dock only
+            foreach (IrDfwImageHelper igHelper in fw.dfwHelpers)
+            {
+                if (igHelper.Id == IdentifyResponse.Ids.ClipDock)
+                {
+                    check = true;
+                    break;
+                }
+            }
+            return check; // passed
+        }
+
+        private void WriteFirmwareUpdate(List<DockWorkerArgs> cmds)
+        {
+            string path = string.Copy(dockImagePath.Text);
+            // ignore loaner path strings
+            if (!string.IsNullOrEmpty(path) && !path.StartsWith("a:/firmware/"))
+            {
+                // check if loading firmware for a dfw, then extract firmware, add to config
+                if (Path.GetExtension(path).ToLower() == ".dfw")
+                {
+                    // validate dfw and retrieve firmware
+                    if (ValidateDfwDockImage(path)) path = ExtractDockImageFromDfw(path);
+                    else path = string.Empty;
+                    if (string.IsNullOrEmpty(path) == false) groupBox21.Visible = true;
+                    extractedDockPathRemote.Text = string.Copy(path);
+                    ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote);
+                }
+                else ValidateFirmwareImage(path, dockImagePath, dockImageInfo);
+                if (!string.IsNullOrEmpty(path))
+                {
+                    // Needs an absolute path; a relative one makes the Uri constructor throw.
+                    Uri uri = new Uri(path);
+                    // The delete must come before the upgrade so the dock firmware folder holds
+                    // only the new image. The target keeps the local file name, so
+                    // "C:\fw\dock_v1.2.3.img" goes to "a:/firmware/<dock folder>/dock_v1.2.3.img".
+                    cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles, null, "a:/firmware/" + _dockFolderName + "/*.*"));
+                    cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, "a:/firmware/" + _dockFolderName + "/" + Path.GetFileName(uri.LocalPath), path));
+                }
+            }
+        }
+
+        private String ExtractDockImageFromDfw(string filename)
+        {
+            IrCom.IrDfwImage fw = new IrDfwImage(filename);
+
+            //Extract Clipdock firmware from uC2 DFW image
+            string tempDir = Path.GetTempPath();
+            string fileTemp = string.Empty;
+            foreach(IrDfwImageHelper image in fw.dfwHelpers)
+            {
+                if (image.Id == IdentifyResponse.Ids.ClipDock)
+                {
+                    byte[] bytes = new byte[image.ImageSize];
+                    try
+                    {
+                        using (System.IO.BinaryReader reader = new System.IO.BinaryReader(new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read)))
+                        {
+                            reader.BaseStream.Seek(image.StartAddress, System.IO.SeekOrigin.Begin);
+                            bytes = reader.ReadBytes((int)image.ImageSize);
+                            reader.Close();
+                        }
+                        // Names the extracted file from image bytes 7, 8 and 9 read as decimal
+                        // numbers; bytes 1, 4 and 0 give "Clipdock_v1.4.0.img" in the temp folder.
+                        // A file shorter than StartAddress plus ImageSize returns fewer bytes, and
+                        // a read past the end lands in the catch.
+                        fileTemp = String.Concat(tempDir, "Clipdock"+ 
+                                    "_v" + bytes[7].ToString() + "." + bytes[8].ToString() + "." + bytes[9].ToString() + ".img");
+                        using (System.IO.BinaryWriter writer = new System.IO.BinaryWriter(new System.IO.FileStream(fileTemp, System.IO.FileMode.Create, System.IO.FileAccess.Write)))
+                        {
+                            writer.Write(bytes);
+                            writer.Close();
+                        }
+                        break;
+                    }
+                    catch (Exception e)
+                    {
+                        MessageBox.Show("An error occurred when extracting Clipdock firmware image!" + Environment.NewLine + e.Message.ToString());
+                        break;
+                    }
+                }
+            }
+            // Stays empty when the package has no ClipDock entry or the read fails, and the caller
+            // then queues no dock upgrade.
+            return fileTemp;
+        }
+
+        private void RbOpModeDiskCheckedChanged(object sender, EventArgs e)
+        {
+            if (rbOpModeDisk.Checked)
+            {
+                controlSelection(controlState.NONE);
+                SetRadioButtonsEnable(true);
+                // Cancelling the disk choice falls back to infrared mode.
+                if (SelectUsbDisk(true) == false)
+                {
+                    rbOpModeIR.Checked = true;
+                    return;
+                }
+                serialTextBox.ReadOnly = true;
+                LogTabClearFileList();
+            }
+            else
+            {
+                // The log list is cleared on leaving disk mode only if a disk had been chosen.
+                if (!String.IsNullOrEmpty(_usbPath)) LogTabClearFileList();
+            }
+        }
+
+        private void rbOpModeIRCheckedChanged(object sender, EventArgs e)
+        {
+            if (rbOpModeIR.Checked)
+            {
+                controlSelection(controlState.NONE);
+                SetRadioButtonsEnable(true);
+            }
+        }
+
+        private void rbOpModeEthernetDockCheckedChanged(object sender, EventArgs e)
+        {
+            if (rbOpModeEthernetDock.Checked)
+            {
+                controlSelection(controlState.NONE);
+                SetRadioButtonsEnable(true);
+            }
+            // Set on both checking and unchecking.
+            EthDockSearchWorkerFastSearch = true;
+        }
+
+        private void SetRadioButtonsEnable(bool state)
+        {
+            rbOpModeIR.Enabled = state;
+            rbOpModeDisk.Enabled = state;
+            rbOpModeEthernetDock.Enabled = state;
+        }
+
+        private void RbOpModeDiskClick(object sender, EventArgs e)
+        {
+            var t = DateTime.Now;
+            if (this._lastRbControl == sender)
+            {
+                // A second click on the same button within the system double-click time forces the
+                // folder browser. Cancelling it returns to infrared mode.
+                if (((t - this._lastRbClick).TotalMilliseconds <= SystemInformation.DoubleClickTime) &&
+                    (SelectUsbDisk(false) == false))
+                    rbOpModeIR.Checked = true;
+            }
+            _lastRbClick = t;
+            _lastRbControl = sender;
+        }
+
+        private bool SelectUsbDisk(bool autoDetectDrivePreferred)
+        {
+            // check for disk
+            var usbDrives = DriveInfo.GetDrives();
+            // Falls back to the first drive of any type when no ready removable drive is found.
+            var firstUsbDrive = usbDrives[0];
+            var validLog = false;
+            foreach (var drive in usbDrives)
+            {
+                if (drive.IsReady && (drive.DriveType == DriveType.Removable))
+                {
+                    // Ends on the last ready removable drive seen when none has a logs folder, and
+                    // that drive is where the folder browser opens.
+                    firstUsbDrive = drive;
+                    if ((Directory.Exists(drive.RootDirectory?.ToString() + @"\logs\" + _dockFolderName)) ||
+                        (Directory.Exists(drive.RootDirectory?.ToString() + @"\logs\ts-sgc")))
+                    {
+                        validLog = true;
+                        break;
+                    }
+                }
+            }
+
+            // or select one
+            if ((autoDetectDrivePreferred == false) || (validLog == false))
+            {
+                var folderBrowser = new FolderBrowserDialog
+                {
+                    Description = Resources.FenviVanForm_SelectUsbDisk_Select_USB_disk_to_save_to,
+                    SelectedPath =
+                        firstUsbDrive.RootDirectory.FullName
+                };
+                DialogResult result = folderBrowser.ShowDialog();
+                if (result == DialogResult.OK) _usbPath = folderBrowser.SelectedPath;
+                return result == DialogResult.OK;
+            }
+            // Uses the drive root, such as "E:\".
+            _usbPath = firstUsbDrive.RootDirectory.ToString();
+            return true;
+        }
+    }
+}

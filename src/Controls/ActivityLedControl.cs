@@ -1,8 +1,7 @@
-using NumericUpDownSel;
 
 namespace FenviVan.Controls
 {
-    class ActivityLedControl : NumericUpDownSel.NumericUpDownSel
+    class ActivityLedControl : NumericUpDownSel
     {
 
         /// <summary>

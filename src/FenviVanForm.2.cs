@@ -16,8 +16,6 @@ namespace FenviVan
 {
     public partial class FenviVanForm : Form
     {
-        private string LogDest { get; set; }
-
         /// <summary>
         /// Sets which buttons show and accept clicks for each phase. Ethernet mode adds dock
         /// stepping and auto buttons; while a read or write runs, only its cancel button stays

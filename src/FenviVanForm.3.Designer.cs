@@ -3,7 +3,6 @@ namespace FenviVan
     using System;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using DALRERIX.Controls;
 
     public partial class FenviVanForm : Form
     {

@@ -2,9 +2,7 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using DALRERIX.Controls;
 
-using LogParserLib;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 

@@ -48,6 +48,38 @@ namespace FenviVan
         private System.Windows.Forms.Timer autoTimerFromBgWorker = new System.Windows.Forms.Timer();
         private bool pollScheduleChanged = true;
 
+        private const string DalrerixSgcName = "ts-sgc";
+        private string _dockFolderName;
+        private string _dockFileName;
+        private string _sgcFolderName;
+        private string _usbPath;
+        private object _lastRbControl;
+
+        private IrWorker irWorker;
+        private EthWorker ethWorker;
+        /// <summary>
+        /// Set when a job list starts, so Cancel goes to the worker that runs it.
+        /// </summary>
+        private bool usingIrBgWorker;
+        private volatile bool irWorking;
+
+        private NumericUpDown numGasses;
+        private List<DalrerixGasOption> _gasOptions;
+        private List<Config.ConfigElements> defaults;
+
+        private StreamWriter StandardOutput;
+        private TextBoxStreamWriter consoleTabWriter;
+
+        /// <summary>
+        /// Discovery runs on its own worker. EthDockSearchTime is the listen window per adapter in
+        /// seconds; the flag is cleared on the worker thread, so closing the form never waits on
+        /// the UI thread's own queue.
+        /// </summary>
+        private BackgroundWorker ethDockSearchWorker;
+        private int EthDockSearchAdapters;
+        private int EthDockSearchTime = 3;
+        private volatile bool EthDockSearchInProgress;
+
         public FenviVanForm(string title, string language = "en-us")
         {
             // German is chosen only when the argument is "de" (in any case) or the UI culture name

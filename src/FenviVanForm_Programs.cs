@@ -4,8 +4,6 @@ using System.Drawing.Printing;
 using System.Threading;
 using System.Windows.Forms;
 
-using DALRERIX.Controls;
-
 namespace FenviVan
 {
 	public partial class FenviVanForm : Form

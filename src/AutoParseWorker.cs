@@ -168,7 +168,7 @@ namespace FenviVan
         {
             listDockLogFileNames = new List<string>();
 
-            string[] dockLogs = Directory.GetFiles(logPath + "\\", "TS*.csv", SearchOption.TopDirectoryOnly);
+            string[] dockLogs = Directory.GetFiles(logPath, "TS*.csv", SearchOption.TopDirectoryOnly);
             if(dockLogs.Length > 0)
             {
                 foreach (string fullname in dockLogs)
@@ -193,7 +193,7 @@ namespace FenviVan
 
             for (int ext = 0; ext < Extensions.Count; ext++)
             {
-                string[] detLogs = Directory.GetFiles(logPath + "\\", masks[ext], SearchOption.TopDirectoryOnly);
+                string[] detLogs = Directory.GetFiles(logPath, masks[ext], SearchOption.TopDirectoryOnly);
                 if (detLogs.Length > 0)
                 {
                     foreach (string fullname in detLogs)
@@ -613,11 +613,11 @@ namespace FenviVan
             string result = "Event log\r\n";
             string sensorType = "";
 
-            if (!File.Exists(filename)) return result.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            if (!File.Exists(filename)) return result.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
             // If reading fails, rv stays a single empty string, so only the "Event log" heading is
             // returned.
-            try { rv = File.ReadAllText(filename).Split(new string[] { Environment.NewLine }, StringSplitOptions.None); }
+            try { rv = File.ReadAllText(filename).Split(new string[] { "\r\n" }, StringSplitOptions.None); }
             catch (Exception) { Console.WriteLine("Read SGC Log failed."); }
 
             for (int i = 0; i < rv.Length; i++)
@@ -657,7 +657,7 @@ namespace FenviVan
                 }
                 
             }
-            return result.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            return result.Split(new string[] { "\r\n" }, StringSplitOptions.None);
         }
 
         private void AutoParseDetLogs()
@@ -681,7 +681,7 @@ namespace FenviVan
             string[] logEventStringAraay = filename.EndsWith(".csv") ?
                 SgcDetectorEventLogStringArray(filename) : MgcDetectorEventLogStringArray(filename);
 
-            int slashIndex = filename.LastIndexOf('\\');
+            int slashIndex = filename.LastIndexOf(Path.DirectorySeparatorChar);
             int dashIndex = filename.LastIndexOf('-');
             // The serial is the text after the last dash or backslash and before the last dot. For
             // "...\M-ABC123.xlsx" that gives "ABC123".
@@ -1009,7 +1009,7 @@ p{
             if (File.Exists(reportFileName))
             {
                 try {
-                    reportPrevious = File.ReadAllText(reportFileName).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                    reportPrevious = File.ReadAllText(reportFileName).Split(new string[] { "\r\n" }, StringSplitOptions.None);
                     reportFileNameRead = true;
                 }
                 catch (Exception) { }

@@ -39,9 +39,9 @@ namespace FenviVan
             {
                 if (System.IO.File.Exists(logUploadListFileName))
                 {
-                    // Splitting on Environment.NewLine matches the "\r\n" that Close writes; the
+                    // Splitting on "\r\n" matches what Close writes; the
                     // empty trailing line is skipped.
-                    string[] strLines = System.IO.File.ReadAllText(logUploadListFileName).Split(new string[] { System.Environment.NewLine }, StringSplitOptions.None);
+                    string[] strLines = System.IO.File.ReadAllText(logUploadListFileName).Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                     foreach (string strEntry in strLines)
                         if (strEntry != "")

@@ -57,7 +57,7 @@ namespace FenviVan
             listLogFileNames = new List<string>();
 
             // Find the TSxxxxxx.csv files and put then in the list of logs to write
-            string[] filePathsTS = Directory.GetFiles(logPath + "\\", "TS*.csv", SearchOption.TopDirectoryOnly);
+            string[] filePathsTS = Directory.GetFiles(logPath + Path.DirectorySeparatorChar, "TS*.csv", SearchOption.TopDirectoryOnly);
             if (filePathsTS.Length != 0)
             {
                 foreach (string fileNameTS in filePathsTS)
@@ -70,7 +70,7 @@ namespace FenviVan
             int[] lengths = { 16, 16, 15, 16 };
             for (int i = 0; i < formats.Length; i++)
             {
-                string[] path_list = Directory.GetFiles(logPath + "\\", formats[i], SearchOption.TopDirectoryOnly);
+                string[] path_list = Directory.GetFiles(logPath + Path.DirectorySeparatorChar, formats[i], SearchOption.TopDirectoryOnly);
                 if (path_list.Length != 0)
                 {
                     foreach (string fileName in path_list)

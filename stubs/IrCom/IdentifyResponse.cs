@@ -2,7 +2,8 @@
 namespace IrCom.Commands.Response
 {
     /// <summary>
-    /// What a device answers to Identify: its kind, serial number and firmware revision.
+    /// What a device answers to Identify: its kind, serial number and firmware revision, and
+    /// whether a memory stick is in it.
     /// </summary>
     public class IdentifyResponse
     {
@@ -20,5 +21,6 @@ namespace IrCom.Commands.Response
         public Ids Id { get; set; }
         public string SerialNumber { get; set; } = "";
         public string FirmwareRevisionStr { get; set; } = "";
+        public bool MemoryStick { get; set; } = true;
     }
 }

@@ -30,8 +30,11 @@ namespace EthDock
             location = args[5];
             Serve(80, FileRequest);
             Serve(8880, DescriptionRequest);
-            var ssdp = new Thread(() => AnswerSearches(int.Parse(args[6]))) { IsBackground = true };
-            ssdp.Start();
+            var ssdp = new UdpClient();
+            ssdp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            ssdp.Client.Bind(new IPEndPoint(IPAddress.Any, int.Parse(args[6])));
+            ssdp.JoinMulticastGroup(IPAddress.Parse("239.255.255.250"), IPAddress.Parse(address));
+            new Thread(() => AnswerSearches(ssdp)) { IsBackground = true }.Start();
             Console.WriteLine("EthDock " + serial + " at " + address + " serving " + folder);
             Console.ReadLine();
         }
@@ -175,12 +178,8 @@ namespace EthDock
         /// <summary>
         /// Answers each M-SEARCH for the root device, unicast to its sender.
         /// </summary>
-        private static void AnswerSearches(int port)
+        private static void AnswerSearches(UdpClient udp)
         {
-            var udp = new UdpClient();
-            udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            udp.Client.Bind(new IPEndPoint(IPAddress.Any, port));
-            udp.JoinMulticastGroup(IPAddress.Parse("239.255.255.250"), IPAddress.Parse(address));
             byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nCACHE-CONTROL: max-age=1800\r\nEXT:\r\n"
                 + "LOCATION: http://" + address + ":8880/description.xml\r\nSERVER: DALRERIXDockSN/" + serial + " UPnP/1.0\r\n"
                 + "ST: upnp:rootdevice\r\nUSN: uuid:54f4b42d-9adc-38e3-0000-" + serial + "::upnp:rootdevice\r\n\r\n");

@@ -5,6 +5,7 @@
 // stick: every page is a 404. Each request is printed on a line. Runs until Enter or end of input.
 // Usage: EthDock.exe address folder serial rev model location discoveryPort
 using System;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -63,7 +64,14 @@ namespace EthDock
             }
             catch (Exception e)
             {
-                Reply(context, 500, Encoding.ASCII.GetBytes("500 " + e.Message));
+                // A client that has gone away leaves nothing to answer.
+                try
+                {
+                    Reply(context, 500, Encoding.ASCII.GetBytes("500 " + e.Message));
+                }
+                catch (Exception)
+                {
+                }
             }
             Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + context.Response.StatusCode);
         }
@@ -132,7 +140,7 @@ namespace EthDock
         {
             if (dockTime == null)
                 return "not set";
-            return dockTime.Value.Add(DateTime.UtcNow - dockTimeSetAt).ToString("yyyy-MM-dd HH:mm:ss");
+            return dockTime.Value.Add(DateTime.UtcNow - dockTimeSetAt).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -159,7 +167,7 @@ namespace EthDock
 
         private static string Time(FileSystemInfo info)
         {
-            return info.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return info.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static void DescriptionRequest(HttpListenerContext context)

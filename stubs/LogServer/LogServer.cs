@@ -39,14 +39,21 @@ namespace LogServer
             {
                 context.Response.StatusCode = 200;
                 var fields = Fields(context.Request);
-                if (!fields.ContainsKey("submit") || !fields.ContainsKey("fileToUpload"))
+                if (!fields.ContainsKey("submit") || !fields.ContainsKey("fileToUpload") || !fields.ContainsKey("filename"))
                     answer = "ERROR: no file uploaded";
                 else if (!fields.ContainsKey("client") || !fields.ContainsKey("pass") || fields["client"] != args[3] || fields["pass"] != args[4])
                     answer = "ERROR: wrong client or password";
                 else
                 {
-                    File.WriteAllBytes(Path.Combine(args[2], fields["filename"]), Latin1.GetBytes(fields["fileToUpload"]));
-                    answer = "Uploaded OK: " + fields["filename"];
+                    try
+                    {
+                        File.WriteAllBytes(Path.Combine(args[2], fields["filename"]), Latin1.GetBytes(fields["fileToUpload"]));
+                        answer = "Uploaded OK: " + fields["filename"];
+                    }
+                    catch (Exception e)
+                    {
+                        answer = "ERROR: file not stored, " + e.Message;
+                    }
                 }
             }
             byte[] body = Encoding.ASCII.GetBytes(answer);

@@ -128,66 +128,73 @@ namespace FenviVan
                 }
                 _worker = sender as BackgroundWorker;
             }
-            progress = 0;
-            _worker.ReportProgress(progress, Status);
+            // A failed run must not leave Active set, or the next run would repeat the old
+            // arguments.
+            try
+            {
+                progress = 0;
+                _worker.ReportProgress(progress, Status);
 
-            // The dock must answer with its serial number before any job runs. Failure throws, so
-            // the job list is never attempted.
-            if (!GetDockSNAndRev())
-            {
-                string ipStr = DockIP.ToString();
-                Console.WriteLine("ERROR: Cannot Connect. (is USB installed?) Dock IP:" + ipStr);
-                e.Result = "Cannot Connect. \r\n (is USB installed?) Dock IP:" + ipStr;
-                throw new System.ApplicationException("Cannot Connect. \r\n (is USB installed?) Dock IP:" + ipStr);
-            }
-            // DockHasFlash is true only when the home page returned more than 100 characters and
-            // had no 404 text. Without it there is no storage to work on.
-            if ((DockArgs != null) && DockHasFlash)
-            {
-                for (int i = 0; i < DockArgs.Count; i++)
+                // The dock must answer with its serial number before any job runs. Failure throws, so
+                // the job list is never attempted.
+                if (!GetDockSNAndRev())
                 {
-                    CurrentDockArg = DockArgs[i];
-                    e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
-
-                    // After a corrupt listing, the loop still walks every argument but does
-                    // nothing for them.
-                    if (!detectedCorruptedUSB)
-                    {
-                        DoCurrentWork(e);
-                    }
-                    // A DockInfo job ends the batch. Later arguments in the list are not
-                    // processed.
-                    if (CurrentDockArg.WorkType == DockWorkerArgs.WorkerType.DockInfo)
-                        break;
+                    string ipStr = DockIP.ToString();
+                    Console.WriteLine("ERROR: Cannot Connect. (is USB installed?) Dock IP:" + ipStr);
+                    e.Result = "Cannot Connect. \r\n (is USB installed?) Dock IP:" + ipStr;
+                    throw new System.ApplicationException("Cannot Connect. \r\n (is USB installed?) Dock IP:" + ipStr);
                 }
+                // DockHasFlash is true only when the home page returned more than 100 characters and
+                // had no 404 text. Without it there is no storage to work on.
+                if ((DockArgs != null) && DockHasFlash)
+                {
+                    for (int i = 0; i < DockArgs.Count; i++)
+                    {
+                        CurrentDockArg = DockArgs[i];
+                        e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
+
+                        // After a corrupt listing, the loop still walks every argument but does
+                        // nothing for them.
+                        if (!detectedCorruptedUSB)
+                        {
+                            DoCurrentWork(e);
+                        }
+                        // A DockInfo job ends the batch. Later arguments in the list are not
+                        // processed.
+                        if (CurrentDockArg.WorkType == DockWorkerArgs.WorkerType.DockInfo)
+                            break;
+                    }
+                }
+                else
+                {
+                    if (!ignoreFailure)
+                    { 
+                    e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_No_Memory_stick_;
+                    throw new System.ApplicationException(FenviVan.Properties.Resources.IrWorker_DoWork_No_Memory_stick_);
+                }
+                }
+
+                // The reboot is issued only after every job has run, so it does not interrupt later
+                // writes.
+                if (rebootRequired)
+                    RebootDock();
+
+                if ((netRetries > 0) || (netFailures > 0))
+                {
+                    Console.Write((netFailures > 0 ? "ERROR:" : "WARNING:") + "Network communication issues ");
+                    Console.Write(netRetries > 0 ? " Retries:" + netRetries.ToString() : "");
+                    Console.WriteLine(netFailures > 0 ? " Failures:" + netFailures.ToString() : "");
+                }
+
+                e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
+                Status = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
+                progress = 100;
+                _worker.ReportProgress(progress, Status);
             }
-            else
+            finally
             {
-                if (!ignoreFailure)
-                { 
-                e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_No_Memory_stick_;
-                throw new System.ApplicationException(FenviVan.Properties.Resources.IrWorker_DoWork_No_Memory_stick_);
+                Active = false;
             }
-            }
-
-            // The reboot is issued only after every job has run, so it does not interrupt later
-            // writes.
-            if (rebootRequired)
-                RebootDock();
-
-            if ((netRetries > 0) || (netFailures > 0))
-            {
-                Console.Write((netFailures > 0 ? "ERROR:" : "WARNING:") + "Network communication issues ");
-                Console.Write(netRetries > 0 ? " Retries:" + netRetries.ToString() : "");
-                Console.WriteLine(netFailures > 0 ? " Failures:" + netFailures.ToString() : "");
-            }
-
-            e.Result = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
-            Status = FenviVan.Properties.Resources.IrWorker_DoWork_Done_;
-            progress = 100;
-            _worker.ReportProgress(progress, Status);
-
-            Active = false;
         }
 
         private void DoCurrentWork(DoWorkEventArgs e)

@@ -179,6 +179,9 @@ namespace FenviVan.Tests
             var noDock = new EthWorker { DockIP = IPAddress.Parse("10.77.0.1") };
             var result = Run(noDock, false, new DockWorkerArgs(DockWorkerArgs.WorkerType.DockInfo));
             Assert.StartsWith("Cannot Connect.", result.Error.Message);
+            // The form keeps one worker: after a failure it runs the next jobs, not the old ones.
+            noDock.DockIP = IPAddress.Parse(LabFixture.DockAddress);
+            Assert.Null(Run(noDock, false, new DockWorkerArgs(DockWorkerArgs.WorkerType.DockInfo)).Error);
 
             string pulled = lab.Stick + "-pulled";
             Directory.Move(lab.Stick, pulled);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ using IrCom.Commands.Response;
 using FenviVan;
 using FenviVan.Config;
 using FenviVan.Properties;
+using FenviVan.Utils;
 using IrCom;
 
 namespace FenviVan
@@ -234,6 +236,343 @@ namespace FenviVan
             }
         }
 
+        private void ReadButton_Click(object sender, EventArgs e)
+        {
+            if (rbOpModeDisk.Checked)
+            {
+                ReadUsbConfigFiles();
+                return;
+            }
+            var cmds = ConfigReadJobs();
+            AddLogDownloadJobs(cmds);
+            // With auto file listing the list shown is that of the device after the read.
+            if (toolStripAutoFileListing.Checked)
+            {
+                cmds.Add(LogListingJob());
+            }
+            StartDockBackground(cmds);
+        }
+
+        /// <summary>
+        /// Writes the tabs' settings as config files and the chosen firmware images to the device,
+        /// through the worker, or in disk mode straight into the USB disk folder. firmwareOnly (the
+        /// auto cycle's upgrade) writes the images alone.
+        /// </summary>
+        private void Write(bool firmwareOnly)
+        {
+            var cmds = new List<DockWorkerArgs>();
+            var files = new DockWorkerArgs(DockWorkerArgs.WorkerType.WriteFiles);
+            if (!firmwareOnly)
+            {
+                foreach (var file in ConfigFiles(true))
+                {
+                    var local = Path.Combine(Path.GetTempPath(), file.Item1 + ".cfg");
+                    Config.Config.ConfigGuiToFile(file.Item2, file.Item3, local);
+                    files.FileNameWithIds.Add(new FileWithUserId(ConfigDevicePath(file.Item1), null, null));
+                    files.LocalFileNames.Add(local);
+                }
+            }
+            // The detector images are kept on the device in a:/firmware/<their config name>/.
+            var images = new[]
+            {
+                Tuple.Create(sgcImagePath, _sgcFolderName),
+                Tuple.Create(mgcImagePath, MgcConfigName(tabPageMgc)),
+                Tuple.Create(mgcPumpImagePath, MgcConfigName(tabPageMgcPump)),
+                Tuple.Create(mgcSImagePath, MgcConfigName(tabPageMgcS))
+            };
+            foreach (var image in images)
+            {
+                var path = image.Item1.Text;
+                if (!path.StartsWith("a:/firmware/") && ValidateFirmwareImage(path, image.Item1, FwImageLabel(image.Item1)))
+                {
+                    files.FileNameWithIds.Add(new FileWithUserId("a:/firmware/" + image.Item2 + "/" + Path.GetFileName(path), null, null));
+                    files.LocalFileNames.Add(path);
+                }
+            }
+            if (files.FileNameWithIds.Count > 0)
+            {
+                cmds.Add(files);
+            }
+            WriteFirmwareUpdate(cmds);
+            // The serial is written only after the service unlock, and only when it was changed.
+            if (!firmwareOnly && rbOpModeIR.Checked && !serialTextBox.ReadOnly &&
+                serialTextBox.Text != (irWorker.irHost.Identity == null ? string.Empty : irWorker.irHost.Identity.SerialNumber))
+            {
+                cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.SetSerial, null, serialTextBox.Text));
+            }
+            if (rbOpModeDisk.Checked)
+            {
+                WriteUsbConfigFiles(cmds);
+            }
+            else
+            {
+                StartDockBackground(cmds, true);
+            }
+        }
+
+        /// <summary>
+        /// The device's config files, a:/config/&lt;name&gt;.cfg, each with the controls it holds and
+        /// their enable boxes: the dock's (always written in full, bar unused gases), one per SGC gas
+        /// and one per MGC tab.
+        /// </summary>
+        private List<Tuple<string, List<Control>, List<CheckBox>>> ConfigFiles(bool write)
+        {
+            var files = new List<Tuple<string, List<Control>, List<CheckBox>>>
+            {
+                Tuple.Create(_dockFileName, write ? GetDockIniControlsGasFiltered() : GetDockIniControls(), (List<CheckBox>)null)
+            };
+            foreach (var gas in _sgcGasTypes)
+            {
+                var controls = GetSgcIniControls(gas);
+                // highAlarmH2s is enabled by highAlarm: the control's name without the gas.
+                var enables = controls.Select(c => (CheckBox)sgcOptions.GetControlByName(c.Name.Substring(0, c.Name.Length - gas.Length))).ToList();
+                files.Add(Tuple.Create(_sgcFolderName + "_" + gas, controls, enables));
+            }
+            foreach (var page in new[] { tabPageMgc, tabPageMgcPump, tabPageMgcS })
+            {
+                files.Add(Tuple.Create(MgcConfigName(page), GetMgcIniControls(page), GetMgcIniControlEnables(page)));
+            }
+            return files;
+        }
+
+        /// <summary>
+        /// "Mgc", "MgcPump" or "MgcS": the tab's name without "tabPage".
+        /// </summary>
+        private static string MgcConfigName(TabPage page)
+        {
+            return page.Name.Substring("tabPage".Length);
+        }
+
+        private static string ConfigDevicePath(string name)
+        {
+            return "a:/config/" + name + ".cfg";
+        }
+
+        /// <summary>
+        /// One download a config file; once the whole read has succeeded each is loaded into its tab.
+        /// </summary>
+        private List<DockWorkerArgs> ConfigReadJobs()
+        {
+            var cmds = new List<DockWorkerArgs>();
+            foreach (var file in ConfigFiles(false))
+            {
+                var f = file;
+                cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles, cmd => ConfigFileLoad(cmd.LocalFileNames[0], f.Item2, f.Item3),
+                    ConfigDevicePath(f.Item1), Path.Combine(Path.GetTempPath(), f.Item1 + ".cfg")));
+            }
+            return cmds;
+        }
+
+        /// <summary>
+        /// Loads a config file into its controls (keys it lacks take the start-up values), then
+        /// shows the read options in the controls that drive them: the SGC display combos and the
+        /// MGC user id boxes.
+        /// </summary>
+        private void ConfigFileLoad(string fileName, List<Control> controls, List<CheckBox> enables)
+        {
+            Config.Config.ConfigFileToGui(fileName, controls, enables, defaults);
+            display.Checked = hideClock.Checked || showSensorReadings.Checked;
+            foreach (var gas in _sgcGasTypes)
+            {
+                var panel = sgcOptions.GetControlByName("sgcPanel" + SgcCtrlName(gas));
+                var combo = (ComboBox)panel.Controls["display" + SgcCtrlName(gas)];
+                for (int i = 0; i < SgcDisplayModes.GetLength(0); i++)
+                {
+                    if (((CheckBox)panel.Controls["hideClock" + SgcCtrlName(gas)]).Checked == SgcDisplayModes[i, 0] &&
+                        ((CheckBox)panel.Controls["showSensorReadings" + SgcCtrlName(gas)]).Checked == SgcDisplayModes[i, 1])
+                        combo.SelectedIndex = i;
+                }
+            }
+            foreach (var unit in new[] { userIdMgcUnit, userIdMgcPumpUnit, userIdMgcSUnit })
+            {
+                var name = unit.Name.Substring(0, unit.Name.Length - "Unit".Length);
+                var top = unit.Parent.Controls[name + "Top"].Text;
+                var bot = unit.Parent.Controls[name + "Bot"].Text;
+                unit.Text = (bot.Length > 0 ? top.PadRight(MgcUserIdLineLength) : top) + bot;
+            }
+        }
+
+        /// <summary>
+        /// The dock's own log on the device, a:/logs/&lt;dock folder&gt;/&lt;dock file&gt;.csv.
+        /// </summary>
+        private string DockLogDevicePath()
+        {
+            return "a:/logs/" + _dockFolderName + "/" + _dockFileName + ".csv";
+        }
+
+        /// <summary>
+        /// Adds the downloads of the dock log and of the logs ticked on the Logs tab into LogDest,
+        /// and, when "delete from dock after download" is ticked, the delete of those logs.
+        /// </summary>
+        private void AddLogDownloadJobs(List<DockWorkerArgs> cmds)
+        {
+            // The completions of IR runs do not rename the dock log themselves.
+            cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles, cmd => RenameDockLogToSN(),
+                DockLogDevicePath(), Path.Combine(LogDest, _dockFileName + ".csv")));
+            var logs = SelectedLogFiles();
+            if (logs.Count == 0)
+            {
+                return;
+            }
+            var download = new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles);
+            foreach (var log in logs)
+            {
+                download.FileNameWithIds.Add(new FileWithUserId(log.FileName, null, log.UserId));
+                download.LocalFileNames.Add(Path.Combine(LogDest, LogLocalName(log)));
+            }
+            cmds.Add(download);
+            if (deleteFromDockAfterDownloadToolStripMenuItem.Checked)
+            {
+                var delete = new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles) { FnDone = cmd => LogTabRemoveFiles(logs) };
+                delete.FileNameWithIds.AddRange(download.FileNameWithIds);
+                cmds.Add(delete);
+            }
+        }
+
+        /// <summary>
+        /// Downloads the dock log and the logs ticked on the Logs tab into LogDest from the chosen
+        /// dock (the auto cycle's log download; a listing ticks what it should take).
+        /// </summary>
+        private void LogDownloadStart()
+        {
+            var cmds = new List<DockWorkerArgs>();
+            AddLogDownloadJobs(cmds);
+            StartDockBackground(cmds);
+        }
+
+        /// <summary>
+        /// Renames the dock log just downloaded into LogDest to TS&lt;serial&gt;.csv, the name the parser
+        /// and the web upload take, over an older copy, and updates the inventory file from it.
+        /// </summary>
+        private void RenameDockLogToSN()
+        {
+            var downloaded = Path.Combine(LogDest, _dockFileName + ".csv");
+            if (File.Exists(downloaded))
+            {
+                var dockLog = Path.Combine(LogDest, "TS" + (usingIrBgWorker ? irWorker.irHost.Identity.SerialNumber : ethWorker.DockSN) + ".csv");
+                File.Delete(dockLog);
+                File.Move(downloaded, dockLog);
+                InventoryUpdate(dockLog);
+            }
+        }
+
+        /// <summary>
+        /// Adds the units of a dock log to the inventory file, when one is set.
+        /// </summary>
+        private void InventoryUpdate(string dockLog)
+        {
+            if (!string.IsNullOrEmpty(InventoryFile))
+            {
+                var inventory = new Logs.Inventory(InventoryFile);
+                inventory.ParseTsSgcLogFile(dockLog);
+                inventory.SaveToFile(InventoryFile);
+            }
+        }
+
+        /// <summary>
+        /// Disk mode's read: the config files from the USB disk folder into the tabs, the dock log
+        /// (as TS&lt;serial&gt;.csv, its serial and version shown) and the ticked logs into LogDest.
+        /// </summary>
+        private void ReadUsbConfigFiles()
+        {
+            SetProgressFail();
+            resultBar.Value = 100;
+            if (string.IsNullOrEmpty(_usbPath) || !Directory.Exists(_usbPath))
+            {
+                SetProgressText(Resources.FenviVanForm_ReadUsbConfigFiles_USB_Flash_Drive_not_found + _usbPath);
+                return;
+            }
+            int found = 0;
+            foreach (var file in ConfigFiles(false))
+            {
+                var local = UsbPath(ConfigDevicePath(file.Item1));
+                if (File.Exists(local))
+                {
+                    ConfigFileLoad(local, file.Item2, file.Item3);
+                    found++;
+                }
+            }
+            if (found == 0)
+            {
+                SetProgressText(Resources.FenviVanForm_ReadUsbConfigFiles_config_file_s__not_found);
+                return;
+            }
+            var usbDockLog = UsbPath(DockLogDevicePath());
+            if (!File.Exists(usbDockLog))
+            {
+                SetProgressText(Resources.FenviVanForm_ReadUsbConfigFiles_Log_file_not_found);
+                return;
+            }
+            try
+            {
+                var serialVersion = Logs.Inventory.DockSerialVersionFromFile(usbDockLog);
+                serialTextBox.Text = serialVersion[0];
+                versionTextBox.Text = serialVersion[1];
+                var dockLog = Path.Combine(LogDest, "TS" + serialVersion[0] + ".csv");
+                File.Copy(usbDockLog, dockLog, true);
+                InventoryUpdate(dockLog);
+                foreach (var log in SelectedLogFiles())
+                {
+                    File.Copy(UsbPath(log.FileName), Path.Combine(LogDest, LogLocalName(log)), true);
+                }
+            }
+            catch (IOException)
+            {
+                SetProgressText(Resources.FenviVanForm_ReadUsbConfigFiles_Log_file_copy_error);
+                return;
+            }
+            if (toolStripAutoFileListing.Checked)
+            {
+                LogListingStart();
+            }
+            SetProgressSuccess();
+            SetProgressText(Resources.FenviVanForm_Successful_);
+        }
+
+        /// <summary>
+        /// Disk mode's write: carries out the write and delete jobs on the USB disk folder.
+        /// </summary>
+        private void WriteUsbConfigFiles(List<DockWorkerArgs> cmds)
+        {
+            resultBar.Value = 100;
+            try
+            {
+                foreach (var cmd in cmds)
+                {
+                    for (int i = 0; i < cmd.FileNameWithIds.Count; i++)
+                    {
+                        var target = UsbPath(cmd.FileNameWithIds[i].fileName);
+                        var folder = Path.GetDirectoryName(target);
+                        if (cmd.WorkType == DockWorkerArgs.WorkerType.DeleteFiles && Directory.Exists(folder))
+                        {
+                            foreach (var file in Directory.GetFiles(folder, Path.GetFileName(target)))
+                                File.Delete(file);
+                        }
+                        else if (cmd.WorkType == DockWorkerArgs.WorkerType.WriteFiles || cmd.WorkType == DockWorkerArgs.WorkerType.FirmwareUpgrade)
+                        {
+                            Directory.CreateDirectory(folder);
+                            File.Copy(cmd.LocalFileNames[i], target, true);
+                        }
+                    }
+                }
+                SetProgressSuccess();
+                SetProgressText(Resources.FenviVanForm_Successful_);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                SetProgressFail();
+                SetProgressText(Resources.FenviVanForm_WriteUsbConfigFiles_Error_writing_to_disk + "\r\n" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The place of a device path in the USB disk folder: a:/config/x.cfg is config\x.cfg there.
+        /// </summary>
+        private string UsbPath(string devicePath)
+        {
+            return Path.Combine(_usbPath, devicePath.Substring(3).Replace('/', Path.DirectorySeparatorChar));
+        }
+
         private void WriteButton_Click(object sender, EventArgs e)
         {
             Write(false);
@@ -453,6 +792,169 @@ namespace FenviVan
                 enables.Add((CheckBox)page.GetControlByName(name.ToString()));
             }
             return enables;
+        }
+
+        /// <summary>
+        /// An MGC enable box enables the controls of its option on its tab: those whose name without
+        /// gas, unit and line parts (the rule of GetMgcIniControlEnables) is the box's name, untagged
+        /// ones included; highAlarmMgc enables highAlarmMgcH2s, ...Co, ...O2 and ...Lel.
+        /// </summary>
+        private void MgcOptionCheckedChanged(object sender, EventArgs e)
+        {
+            var enable = (CheckBox)sender;
+            Control page = enable.Parent;
+            while (page != null && !(page is TabPage)) page = page.Parent;
+            if (page == null)
+            {
+                return;
+            }
+            foreach (var c in page.GetAllControls())
+            {
+                var name = new System.Text.StringBuilder(c.Name);
+                foreach (var n in _mgcCtrlNames)
+                {
+                    name.Replace(n, string.Empty);
+                }
+                name.Replace("Top", "");
+                name.Replace("Bot", "");
+                if (c != enable && name.ToString() == enable.Name)
+                    c.Enabled = enable.Checked;
+            }
+        }
+
+        private void activityLedEnableMgcUnit_CheckedChanged(object sender, EventArgs e)
+        {
+            actLedMgcUnit.Enabled = actLedMgc.Checked;
+        }
+
+        private void activityLedEnableMgcPumpUnit_CheckedChanged(object sender, EventArgs e)
+        {
+            actLedMgcPumpUnit.Enabled = actLedMgcPump.Checked;
+        }
+
+        private void activityLedEnable_CheckedChanged(object sender, EventArgs e)
+        {
+            actLedMgcSUnit.Enabled = actLedMgcS.Checked;
+        }
+
+        /// <summary>
+        /// Characters of the user id on each of the detector's two display lines.
+        /// </summary>
+        private const int MgcUserIdLineLength = 8;
+
+        /// <summary>
+        /// The user id typed in the visible box goes to the two display lines it is written as:
+        /// its first MgcUserIdLineLength characters to Msg Top, the rest to Msg Bot.
+        /// </summary>
+        private void MgcUserIdTextChanged(object sender, EventArgs e)
+        {
+            var unit = (TextBox)sender;
+            if (unit.Parent == null)
+            {
+                return;
+            }
+            var name = unit.Name.Substring(0, unit.Name.Length - "Unit".Length);
+            var text = unit.Text;
+            unit.Parent.Controls[name + "Top"].Text = text.Length > MgcUserIdLineLength ? text.Substring(0, MgcUserIdLineLength) : text;
+            unit.Parent.Controls[name + "Bot"].Text = text.Length > MgcUserIdLineLength ? text.Substring(MgcUserIdLineLength) : string.Empty;
+        }
+
+        /// <summary>
+        /// "H2s" for "h2s": the gas as the SGC control names end in it.
+        /// </summary>
+        private static string SgcCtrlName(string gas)
+        {
+            return char.ToUpper(gas[0]) + gas.Substring(1);
+        }
+
+        /// <summary>
+        /// An SGC option box enables the per-gas controls of its option: its name followed by the
+        /// gas, so highAlarm enables highAlarmH2s, highAlarmCo and highAlarmO2.
+        /// </summary>
+        private void sgcOption_CheckedChanged(object sender, EventArgs e)
+        {
+            var option = (CheckBox)sender;
+            foreach (var gas in _sgcGasTypes)
+            {
+                var c = sgcOptions.GetControlByName(option.Name + SgcCtrlName(gas));
+                if (c != null) c.Enabled = option.Checked;
+            }
+        }
+
+        private void HiddenSgcOption_CheckedChanged(object sender, EventArgs e)
+        {
+            sgcOption_CheckedChanged(sender, e);
+        }
+
+        /// <summary>
+        /// The display box enables the display combos, and ticks the two hidden options they drive
+        /// so that those are written while it is ticked.
+        /// </summary>
+        private void DisplayCheckChanged(object sender, EventArgs e)
+        {
+            sgcOption_CheckedChanged(sender, e);
+            hideClock.Checked = showSensorReadings.Checked = display.Checked;
+        }
+
+        /// <summary>
+        /// Hide Clock and Show Readings for each item of a display combo: the clock, the gas
+        /// readings, or both.
+        /// </summary>
+        private static readonly bool[,] SgcDisplayModes = { { false, false }, { true, true }, { false, true } };
+
+        private void DisplaySgcSelectedIndexChanged(object sender, EventArgs e)
+        {
+            var combo = (ComboBox)sender;
+            var gas = combo.Name.Substring("display".Length);
+            if (combo.Parent != null && combo.SelectedIndex >= 0)
+            {
+                ((CheckBox)combo.Parent.Controls["hideClock" + gas]).Checked = SgcDisplayModes[combo.SelectedIndex, 0];
+                ((CheckBox)combo.Parent.Controls["showSensorReadings" + gas]).Checked = SgcDisplayModes[combo.SelectedIndex, 1];
+            }
+        }
+
+        private void displaySgcEnabledChanged(object sender, EventArgs e)
+        {
+            var combo = (ComboBox)sender;
+            var gas = combo.Name.Substring("display".Length);
+            if (combo.Parent != null)
+            {
+                combo.Parent.Controls["hideClock" + gas].Enabled = combo.Enabled;
+                combo.Parent.Controls["showSensorReadings" + gas].Enabled = combo.Enabled;
+            }
+        }
+
+        /// <summary>
+        /// Opens the list wide enough for its longest item.
+        /// </summary>
+        private void AdjustWidthComboBox_DropDown(object sender, EventArgs e)
+        {
+            var combo = (ComboBox)sender;
+            int width = combo.Width;
+            foreach (var item in combo.Items)
+            {
+                width = Math.Max(width, TextRenderer.MeasureText(item.ToString(), combo.Font).Width + SystemInformation.VerticalScrollBarWidth);
+            }
+            combo.DropDownWidth = width;
+        }
+
+        /// <summary>
+        /// Runs the enable rules once, so that every value control starts enabled as its enable box
+        /// says.
+        /// </summary>
+        private void OptionEnablesInit()
+        {
+            foreach (var option in sgcOptions.Controls.OfType<CheckBox>())
+            {
+                sgcOption_CheckedChanged(option, EventArgs.Empty);
+            }
+            foreach (var page in new[] { tabPageMgc, tabPageMgcPump, tabPageMgcS })
+            {
+                foreach (var enable in GetMgcIniControlEnables(page).Where(c => c != null).Distinct())
+                {
+                    MgcOptionCheckedChanged(enable, EventArgs.Empty);
+                }
+            }
         }
 
         private void GasListChanged(object sender, EventArgs e)
@@ -748,6 +1250,167 @@ namespace FenviVan
             // Stays empty when the package has no ClipDock entry or the read fails, and the caller
             // then queues no dock upgrade.
             return fileTemp;
+        }
+
+        /// <summary>
+        /// A listing of a:/logs/ and its sub-folders on the device, shown on the Logs tab when done.
+        /// </summary>
+        private DockWorkerArgs LogListingJob()
+        {
+            return new DockWorkerArgs(DockWorkerArgs.WorkerType.FileListing, cmd => LogTabShowFiles(cmd.FileNameWithIds), "a:/logs/");
+        }
+
+        /// <summary>
+        /// Lists the logs of the device on the Logs tab (also a step of the auto cycle); in disk
+        /// mode those of the USB disk folder, at once.
+        /// </summary>
+        private void LogListingStart()
+        {
+            if (!rbOpModeDisk.Checked)
+            {
+                StartDockBackground(new List<DockWorkerArgs> { LogListingJob() });
+                return;
+            }
+            var files = new List<FileWithUserId>();
+            var logs = UsbPath("a:/logs/");
+            if (Directory.Exists(logs))
+            {
+                foreach (var file in Directory.GetFiles(logs, "*", SearchOption.AllDirectories))
+                {
+                    // Named as on the dock, and dated like a dock listing.
+                    files.Add(new FileWithUserId("a:/" + file.Substring(_usbPath.Length).TrimStart('/', '\\').Replace('\\', '/'),
+                        new FileInfo(file).Length.ToString(), File.GetLastWriteTime(file).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
+                }
+            }
+            LogTabShowFiles(files);
+        }
+
+        private void LogTabShowFiles(List<FileWithUserId> files)
+        {
+            LogTabClearFileList();
+            LogFiles = files.Select(f => new LogFile(f)).ToList();
+            foreach (var log in LogFiles)
+            {
+                listViewFiles.Items.Add(new ListViewItem(log.FileName) { Tag = log });
+            }
+        }
+
+        private void LogTabRemoveFiles(List<LogFile> logs)
+        {
+            foreach (var item in listViewFiles.Items.Cast<ListViewItem>().Where(i => logs.Contains(i.Tag)).ToList())
+            {
+                listViewFiles.Items.Remove(item);
+            }
+            LogFiles.RemoveAll(logs.Contains);
+        }
+
+        private void LogTabClearFileList()
+        {
+            listViewFiles.Items.Clear();
+            LogFiles = new List<LogFile>();
+            logSelectAll.Checked = false;
+        }
+
+        private List<LogFile> SelectedLogFiles()
+        {
+            return listViewFiles.CheckedItems.Cast<ListViewItem>().Select(i => (LogFile)i.Tag).ToList();
+        }
+
+        /// <summary>
+        /// A log's name in LogDest: its name on the device without the folders.
+        /// </summary>
+        private static string LogLocalName(LogFile log)
+        {
+            return log.FileName.Substring(log.FileName.LastIndexOf('/') + 1);
+        }
+
+        private void ToolStripGetListingClick(object sender, EventArgs e)
+        {
+            LogListingStart();
+        }
+
+        private void ToolStripAutoFileListingClick(object sender, EventArgs e)
+        {
+            if (toolStripAutoFileListing.Checked)
+            {
+                LogListingStart();
+            }
+        }
+
+        /// <summary>
+        /// Keeps "select all" ticked, unticked or in between as the logs are.
+        /// </summary>
+        private void ListViewFilesItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            int checkedCount = listViewFiles.CheckedItems.Count;
+            logSelectAll.CheckedChanged -= LogSelectAllCheckedChanged;
+            logSelectAll.CheckState = checkedCount == 0 ? CheckState.Unchecked :
+                (checkedCount == listViewFiles.Items.Count ? CheckState.Checked : CheckState.Indeterminate);
+            logSelectAll.CheckedChanged += LogSelectAllCheckedChanged;
+        }
+
+        private void LogSelectAllCheckedChanged(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listViewFiles.Items)
+            {
+                item.Checked = logSelectAll.Checked;
+            }
+        }
+
+        /// <summary>
+        /// Deletes from the device the listed logs older than the purge days, those with a date.
+        /// </summary>
+        private void buttonPurgeLogs_Click(object sender, EventArgs e)
+        {
+            int oldest = epochTime.now() - (int)purgeDays.Value * 24 * 3600;
+            var logs = LogFiles.Where(l => epochTime.StringToEpoch(l.UserId) != 0 && epochTime.StringToEpoch(l.UserId) < oldest).ToList();
+            if (rbOpModeDisk.Checked)
+            {
+                foreach (var log in logs)
+                {
+                    File.Delete(UsbPath(log.FileName));
+                }
+                LogTabRemoveFiles(logs);
+                return;
+            }
+            var delete = new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles) { FnDone = cmd => LogTabRemoveFiles(logs) };
+            delete.FileNameWithIds.AddRange(logs.Select(l => new FileWithUserId(l.FileName, null, l.UserId)));
+            StartDockBackground(new List<DockWorkerArgs> { delete });
+        }
+
+        private void LocalCopyToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            var folderBrowser = new FolderBrowserDialog
+            {
+                Description = Resources.FenviVanForm_GetLocalLogDest_Select_Location_to_Save_Log_Files_To,
+                SelectedPath = LogDest
+            };
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+            {
+                LogDest = folderBrowser.SelectedPath;
+            }
+        }
+
+        private void SetInventoryFilenameToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            var saver = new SaveFileDialog
+            {
+                Filter = Resources.FenviVanForm_SetInventoryFileName_Inventory_Files + " (*.csv)|*.csv",
+                Title = Resources.FenviVanForm_SetInventoryFileName_Select_inventory_file_to_save,
+                FileName = InventoryFile
+            };
+            if (saver.ShowDialog() == DialogResult.OK)
+            {
+                InventoryFile = saver.FileName;
+            }
+        }
+
+        /// <summary>
+        /// SaveSettings saves the settings this sets.
+        /// </summary>
+        private void DeleteFromDockAfterDownloadToolStripMenuItemClick(object sender, EventArgs e)
+        {
+            Settings.Default.LogDeleteAfterDownload = deleteFromDockAfterDownloadToolStripMenuItem.Checked;
         }
 
         private void RbOpModeDiskCheckedChanged(object sender, EventArgs e)

@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Threading;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
@@ -189,6 +191,8 @@ namespace FenviVan
             // The MSHA unit option is enabled only while the MSHA mode box is checked. It is
             // otherwise always shown.
             mshaModeMgcUnit.Enabled = mshaModeMgc.Checked;
+            // The other value controls likewise start enabled as their enable boxes say.
+            OptionEnablesInit();
 
             // collect available mgc units/addresses
             // get combo box/unit entries from daily report connections
@@ -371,6 +375,225 @@ namespace FenviVan
             }
         }
 
+        /// <summary>
+        /// Starts the background dock discovery. It searches at once, again soon after a mode
+        /// change, and otherwise every EthDockSearchSecPerMin seconds until the form closes.
+        /// </summary>
+        private void EthDockSearchStart()
+        {
+            ethDockSearchWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            ethDockSearchWorker.DoWork += EthDockSearchDoWork;
+            ethDockSearchWorker.ProgressChanged += EthDockSearchProgressChanged;
+            EthDockSearchInProgress = true;
+            ethDockSearchWorker.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Runs on the discovery worker. It writes nothing to the console itself: the console tab
+        /// writes through the UI thread, which the closing form holds until this loop has ended.
+        /// </summary>
+        private void EthDockSearchDoWork(object sender, DoWorkEventArgs e)
+        {
+            var worker = (BackgroundWorker)sender;
+            try
+            {
+                while (!worker.CancellationPending)
+                {
+                    EthDockSearchWorkerFastSearch = false;
+                    var locator = new SsdpEthDockLocator(EthDockSearchDiscoveryPort);
+                    EthDockSearchAdapters = locator.AdapterUpdateCount();
+                    locator.LocateEthDocks(EthDockSearchTime, 300, false);
+                    worker.ReportProgress(0, locator);
+                    for (int ms = 0; ms < EthDockSearchSecPerMin * 1000 && !worker.CancellationPending && !EthDockSearchWorkerFastSearch; ms += 100)
+                    {
+                        Thread.Sleep(100);
+                    }
+                }
+                e.Cancel = true;
+            }
+            finally
+            {
+                EthDockSearchInProgress = false;
+            }
+        }
+
+        /// <summary>
+        /// Merges the docks of one search into the known docks, drops those not seen for three
+        /// search periods, and shows them in the dock combo and count.
+        /// </summary>
+        private void EthDockSearchProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            var locator = (SsdpEthDockLocator)e.UserState;
+            managerEthDockList.UpdateOrAddIfNew(locator.ethDockList);
+            managerEthDockList.RemoveStale(3 * EthDockSearchSecPerMin);
+            dockCount.Text = managerEthDockList.dockList.Count.ToString();
+            if (includeDiscovery.Checked)
+            {
+                Console.WriteLine(Properties.Resources.FenviVan_Eth_Dock_Searching_For_Ethernet_Docks__.TrimEnd());
+                locator.ListAdapterIpAddressList();
+                if (managerEthDockList.dockList.Count == 0)
+                    Console.WriteLine(Properties.Resources.FenviVan_Eth_Dock_Search_No_Docks_Found__);
+                else
+                    managerEthDockList.ConsoleDump();
+            }
+            autoDockPollSelectionTocbEthernetIpSelection();
+        }
+
+        /// <summary>
+        /// The IP part of a dock entry: the text in brackets of a discovered dock ("SN (IP) model |
+        /// location"), or the whole entry when it is a bare IP.
+        /// </summary>
+        private static string EthDockIpText(string dock)
+        {
+            var match = Regex.Match(dock, @"\(([^)]*)\)");
+            return (match.Success ? match.Groups[1].Value : dock).Trim();
+        }
+
+        /// <summary>
+        /// The docks of the poll list, one IP or dock entry a line.
+        /// </summary>
+        private List<string> EthDockPollList()
+        {
+            return autoDockPollSelection.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(d => d.Trim()).Where(d => d.Length > 0).ToList();
+        }
+
+        /// <summary>
+        /// Fills the dock combo with the docks found by discovery and those of the poll list that
+        /// discovery has not found, keeping the dock chosen. A refill is not a new choice, so the
+        /// selection handler is held off meanwhile.
+        /// </summary>
+        private void autoDockPollSelectionTocbEthernetIpSelection()
+        {
+            var docks = managerEthDockList.dockList.Select(d => d.IdString()).ToList();
+            foreach (var dock in EthDockPollList())
+            {
+                if (!docks.Any(d => EthDockIpText(d) == EthDockIpText(dock)))
+                    docks.Add(dock);
+            }
+            var selected = SelectedEthDockIpText();
+            cbEthernetIPSelection.SelectedIndexChanged -= cbEthernetIPSelection_SelectedIndexChanged;
+            cbEthernetIPSelection.Items.Clear();
+            cbEthernetIPSelection.Items.AddRange(docks.ToArray());
+            var same = docks.FirstOrDefault(d => selected.Length > 0 && EthDockIpText(d) == EthDockIpText(selected));
+            if (same != null)
+                cbEthernetIPSelection.SelectedItem = same;
+            else
+                cbEthernetIPSelection.Text = selected;
+            cbEthernetIPSelection.SelectedIndexChanged += cbEthernetIPSelection_SelectedIndexChanged;
+        }
+
+        /// <summary>
+        /// True when a dock is chosen or typed at all; whether it is a valid IP is SelectedEthDockIp's
+        /// question.
+        /// </summary>
+        private bool SlectedEthDockIpIsReal()
+        {
+            return EthDockIpText(SelectedEthDockIpText()).Length > 0;
+        }
+
+        /// <summary>
+        /// The IPv4 address of the chosen or typed dock, or null when it is not one.
+        /// </summary>
+        private IPAddress SelectedEthDockIp()
+        {
+            IPAddress ip;
+            var text = EthDockIpText(SelectedEthDockIpText());
+            if (text.Split('.').Length == 4 && IPAddress.TryParse(text, out ip))
+            {
+                return ip;
+            }
+            return null;
+        }
+
+        private string SelectedEthDockIpText()
+        {
+            return cbEthernetIPSelection.Text.Trim();
+        }
+
+        /// <summary>
+        /// Another dock is chosen: the log list shown was the last dock's.
+        /// </summary>
+        private void cbEthernetIPSelection_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LogTabClearFileList();
+        }
+
+        private void cbEthernetIPSelection_SelectedKeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                LogTabClearFileList();
+            }
+        }
+
+        /// <summary>
+        /// Adds the typed dock IP to the poll list and so to the dock combo.
+        /// </summary>
+        private void ethAddButton_Click(object sender, EventArgs e)
+        {
+            var docks = EthDockPollList();
+            var dock = SelectedEthDockIpText();
+            if (SelectedEthDockIp() != null && !docks.Any(d => EthDockIpText(d) == EthDockIpText(dock)))
+            {
+                docks.Add(dock);
+                autoDockPollSelection.Text = string.Join("\r\n", docks);
+                autoDockPollSelectionTocbEthernetIpSelection();
+            }
+        }
+
+        /// <summary>
+        /// Removes the chosen dock from the poll list, the known docks and the dock combo.
+        /// </summary>
+        private void ethRemoveButton_Click(object sender, EventArgs e)
+        {
+            var ip = EthDockIpText(SelectedEthDockIpText());
+            autoDockPollSelection.Text = string.Join("\r\n", EthDockPollList().Where(d => EthDockIpText(d) != ip));
+            managerEthDockList.dockList.RemoveAll(d => d.ethDockIp.ToString() == ip);
+            cbEthernetIPSelection.Text = string.Empty;
+            autoDockPollSelectionTocbEthernetIpSelection();
+        }
+
+        /// <summary>
+        /// Adds the docks found by discovery to the poll list, those not in it yet.
+        /// </summary>
+        private void bImportDiscoveredDocks_Click(object sender, EventArgs e)
+        {
+            var docks = EthDockPollList();
+            foreach (var dock in managerEthDockList.dockList)
+            {
+                if (!docks.Any(d => EthDockIpText(d) == dock.ethDockIp.ToString()))
+                    docks.Add(dock.IdString());
+            }
+            autoDockPollSelection.Text = string.Join("\r\n", docks);
+        }
+
+        private void ReadPrevButton_Click(object sender, EventArgs e)
+        {
+            EthDockStep(-1);
+            ReadButton_Click(sender, e);
+        }
+
+        private void ReadNextButton_Click(object sender, EventArgs e)
+        {
+            EthDockStep(1);
+            ReadButton_Click(sender, e);
+        }
+
+        /// <summary>
+        /// Chooses the dock step places after the chosen one in the dock combo, wrapping round;
+        /// with none chosen, the first (forward) or the last (back).
+        /// </summary>
+        private void EthDockStep(int step)
+        {
+            int count = cbEthernetIPSelection.Items.Count;
+            if (count > 0)
+            {
+                int index = cbEthernetIPSelection.SelectedIndex;
+                cbEthernetIPSelection.SelectedIndex = index < 0 ? (step > 0 ? 0 : count - 1) : (index + step + count) % count;
+            }
+        }
+
         private void RestoreSettings()
         {
             toolStripAutoFileListing.Checked = Properties.Settings.Default.toolStripAutoFileListing;
@@ -532,6 +755,56 @@ namespace FenviVan
                 Properties.Settings.Default.WindowGeometry = FormUtils.GeometryToString(this);
 
             Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// A poll time or weekday changed: the auto scheduler works out the next poll again. Also
+        /// runs inside RestoreSettings, so it touches nothing else.
+        /// </summary>
+        private void dateTimePollValueChanged(object sender, EventArgs e)
+        {
+            pollScheduleChanged = true;
+        }
+
+        private void autoDockPollSelection_TextChanged(object sender, EventArgs e)
+        {
+            pollScheduleChanged = true;
+        }
+
+        private void rbYYYYMMDD_CheckedChanged(object sender, EventArgs e)
+        {
+            epochTime.dateTimeFormat = DateTimeFormatString();
+        }
+
+        /// <summary>
+        /// The date and time format of the console, the logs inventory, the reports and the
+        /// certificates: year first or day first as chosen on the settings tab.
+        /// </summary>
+        private string DateTimeFormatString()
+        {
+            return rbYYYYMMDD.Checked ? "yyyy-MM-dd HH:mm:ss" : "dd-MM-yyyy HH:mm:ss";
+        }
+
+        /// <summary>
+        /// The next discovery search uses the new port.
+        /// </summary>
+        private void discoveryPort_ValueChanged(object sender, EventArgs e)
+        {
+            EthDockSearchDiscoveryPort = (int)discoveryPort.Value;
+        }
+
+        private void CaptureConsoleOutputCheckedChanged(object sender, EventArgs e)
+        {
+            // The writers are made near the end of the constructor.
+            if (consoleTabWriter != null)
+            {
+                Console.SetOut(CaptureConsoleOutput.Checked ? (TextWriter)consoleTabWriter : StandardOutput);
+            }
+        }
+
+        private void tabConsoleClearClick(object sender, EventArgs e)
+        {
+            tabConsoleTextBox.Clear();
         }
 
         private void SerialTextBox_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -264,7 +264,7 @@ namespace FenviVan
 
         #region AUTO
         private bool autoModeActive;
-        private List<string> autoDocks = new List<string>();
+        private List<string> autoDocks;
         private int autoDockIndex;
         private DateTime autoNextPoll;
         private BackgroundWorker autoSendBgWorker;
@@ -286,7 +286,6 @@ namespace FenviVan
                 return;
             }
             autoModeActive = true;
-            UseWaitCursor = true;
             controlSelection(controlState.READ);
             SetRadioButtonsEnable(false);
             autoStateCompleted = autoState.idle;
@@ -347,11 +346,7 @@ namespace FenviVan
             {
                 case autoState.idle:
                     autoStateCompleted = autoState.dockDiscovery;
-                    autoDocks.Clear();
-                    foreach (string dock in autoDockPollSelection.Lines)
-                    {
-                        if (dock.Trim() != "") autoDocks.Add(dock.Trim());
-                    }
+                    autoDocks = EthDockPollList();
                     autoDockIndex = 0;
                     AutoTimerFromBgWorkerStart();
                     break;
@@ -367,8 +362,10 @@ namespace FenviVan
                         AutoNextDock(autoState.readNextLogList);
                         break;
                     }
+                    // the listing holds only the new logs: all of them are taken
                     autoStateCompleted = autoState.readLogs;
-                    ReadButton_Click(reatEthernetButton, EventArgs.Empty);
+                    logSelectAll.Checked = true;
+                    LogDownloadStart();
                     break;
                 case autoState.readLogs:
                     autoDockIndex++;
@@ -392,8 +389,11 @@ namespace FenviVan
                     }
                     else
                     {
+                        // only Cancel stays offered while auto mode waits
                         autoStateCompleted = autoState.sleep;
                         pollScheduleChanged = true;
+                        controlSelection(controlState.READ);
+                        UseWaitCursor = false;
                     }
                     break;
             }
@@ -416,7 +416,7 @@ namespace FenviVan
                 }
                 else
                 {
-                    ToolStripGetListingClick(reatEthernetButton, EventArgs.Empty);
+                    LogListingStart();
                 }
             }
             else if (next != autoState.writeFwImages && cbAutoUpgradeFW.Checked && autoDocks.Count > 0)

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Settings = FenviVan.Properties.Settings;
+
+namespace FenviVan.Tests
+{
+    /// <summary>
+    /// The parse, certificate and auto jobs of the main window, driven through its controls as a
+    /// user would. Runs inside the lab network (the window searches for docks when it opens).
+    /// </summary>
+    [Collection("Lab")]
+    public class FenviVanFormAutoTests : IDisposable
+    {
+        readonly LabFixture lab;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "fvauto" + Guid.NewGuid().ToString("N"));
+        readonly string day = DateTime.Now.AddDays(-3).ToString("yyyy/MM/dd");
+        FenviVanForm form;
+
+        public FenviVanFormAutoTests(LabFixture lab)
+        {
+            this.lab = lab;
+            Directory.CreateDirectory(dir);
+            Settings.Default.Reset();
+            Settings.Default.LogDest = dir;
+        }
+
+        public void Dispose()
+        {
+            if (form != null)
+            {
+                form.Close();
+                form.Dispose();
+            }
+            Settings.Default.Reset();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>
+        /// A dock log with one passed calibration of an MGC with two gases.
+        /// </summary>
+        string DockLog(string dockSn)
+        {
+            return string.Join("\r\n", "h1", "h2", "h3", "h4",
+                day + ",11:00:00,Calibration,ClipDock," + dockSn + ",x,1.4.0,x,SiteA",
+                day + ",11:00:00,1,Multi Gas Clip,MA12345678,Pass,2.0,,,,2,User1,,TWA8,8h,15m",
+                day + ",11:00:00,,,H2S,Pass,,LOT1,2025/01,25,Enabled,10,15,15,10",
+                day + ",11:00:00,,,CO,Pass,,LOT1,2025/01,100,Enabled,35,200,200,35", "");
+        }
+
+        T Find<T>(string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Runs on the test's thread, the window's, what the workers hand back to it. Mono's own
+        /// WinForms context sends that to the first thread of the process that made a control,
+        /// and each new control installs it again.
+        /// </summary>
+        class WindowThread : SynchronizationContext
+        {
+            readonly ConcurrentQueue<Action> posts = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                posts.Enqueue(() => d(state));
+            }
+
+            public void Pump()
+            {
+                SetSynchronizationContext(this);
+                Action post;
+                while (posts.TryDequeue(out post))
+                {
+                    post();
+                }
+                Application.DoEvents();
+            }
+        }
+
+        readonly WindowThread window = new WindowThread();
+
+        void Open()
+        {
+            form = new FenviVanForm("FenviVan test");
+            form.Show();
+            window.Pump();
+        }
+
+        void Click(string name)
+        {
+            window.Pump();
+            Find<Button>(name).PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the window's events until the condition holds or the time is up.
+        /// </summary>
+        void WaitFor(Func<bool> condition, int seconds)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < until)
+            {
+                window.Pump();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition(), "timed out; bar: " + Find<Control>("resultBar").Text);
+        }
+
+        /// <summary>
+        /// A local mail server (python's smtpd) whose output lines are collected.
+        /// </summary>
+        Process Smtp(int port, List<string> lines)
+        {
+            var smtp = Process.Start(new ProcessStartInfo("python3", "-u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:" + port)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            smtp.OutputDataReceived += (s, e) => { lock (lines) lines.Add(e.Data); };
+            smtp.BeginOutputReadLine();
+            var until = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < until)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    break;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            return smtp;
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [LabFact]
+        public void ParseWritesTheReportAndFillsTheCalCertTab()
+        {
+            File.WriteAllText(Path.Combine(dir, "TS12345678.csv"), DockLog("TS12345678"));
+            Open();
+            Click("parseLogsButton");
+            WaitFor(() => Find<Button>("parseLogsButton").Enabled, 60);
+
+            Assert.Equal("Done.", Find<Control>("resultBar").Text);
+            Assert.Contains("MA12345678", File.ReadAllText(Path.Combine(dir, "Report.html")));
+            Assert.True(File.Exists(Path.Combine(dir, "calCert.bin")));
+            var certs = Find<ComboBox>("calCertComboBox");
+            Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1" }, certs.Items.Cast<object>());
+            Assert.False(Find<Button>("calCertPrint").Enabled);
+            Find<TextBox>("calCertPreparedBy").Text = "Tester";
+            Assert.True(Find<Button>("calCertPrint").Enabled);
+        }
+        [LabFact]
+        public void AutoRunOnceGoesPastAFailingDockDownloadsParsesMailsAndUploads()
+        {
+            // the stick holds these two logs only
+            if (Directory.Exists(Path.Combine(lab.Stick, "logs")))
+            {
+                Directory.Delete(Path.Combine(lab.Stick, "logs"), true);
+            }
+            string stickLog = Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(stickLog));
+            File.WriteAllText(stickLog, DockLog("TSD1234567"));
+            string sgcLog = Path.Combine(lab.Stick, "logs", "TS-SGC", "SH12345678.csv");
+            Directory.CreateDirectory(Path.GetDirectoryName(sgcLog));
+            File.WriteAllText(sgcLog, "Serial Number,SH12345678\r\n");
+            int port = FreePort();
+            var mail = new List<string>();
+            var settings = Settings.Default;
+            // the first dock refuses at once: the cycle goes on to the next
+            settings.autoPollDockList = "127.0.0.2\r\n" + LabFixture.DockAddress;
+            settings.autoRunOnce = true;
+            settings.autoEmailServer = "127.0.0.1";
+            settings.autoEmailPort = port;
+            settings.autoEmailTo = "safety@lab.test";
+            settings.autoEmailFrom = "fenvivan@lab.test";
+            settings.autoWebURL = "http://" + LabFixture.DockAddress + ":8080/";
+            settings.autoWebUser = "fvuser";
+            settings.autoWebPassword = "fvpass";
+            using (var smtp = Smtp(port, mail))
+            {
+                try
+                {
+                    Open();
+                    Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                    Click("autoButton");
+                    WaitFor(() => Find<Button>("autoButton").Enabled, 180);
+                }
+                finally
+                {
+                    smtp.Kill();
+                }
+            }
+
+            Assert.Equal("Report sent to safety@lab.test\r\n2 logs uploaded", Find<Control>("resultBar").Text);
+            Assert.True(File.Exists(Path.Combine(dir, "TSD1234567.csv")));
+            Assert.True(File.Exists(Path.Combine(dir, "SH12345678.csv")));
+            Assert.Contains("MGC MA12345678 " + day + " User1", Find<ComboBox>("calCertComboBox").Items.Cast<string>());
+            string message = string.Join("\n", mail);
+            Assert.Contains("Subject: FenviVan test Update", message);
+            Assert.Contains("Report.html", message);
+            Assert.Equal(DockLog("TSD1234567"), File.ReadAllText(Path.Combine(lab.Server, "TSD1234567.csv")));
+        }
+
+        [LabFact]
+        public void AutoStartsOnStartupAndWaitsForThePollTimeOfATickedDayUntilCancelled()
+        {
+            DateTime next = DateTime.Now.AddHours(2);
+            Settings.Default.startAutoOnStartup = true;
+            Open();
+            Find<DateTimePicker>("dateTimePoll2").Value = next;
+            Find<CheckBox>("cbPoll2" + next.DayOfWeek.ToString().Substring(0, 2)).Checked = true;
+            // no docks to poll: after the start-up delay the parse, then the wait
+            WaitFor(() => Find<Control>("resultBar").Text.Contains("next update in:"), 60);
+            Assert.True(Find<RadioButton>("rbOpModeEthernetDock").Checked);
+            Assert.Matches(@"^Auto mode, next update in: (01:5\d:\d\d|02:00:00)$", Find<Control>("resultBar").Text);
+            Assert.False(Find<Button>("autoButton").Enabled);
+
+            Click("readCancelButton");
+            Assert.True(Find<Button>("autoButton").Enabled);
+            Assert.True(Find<RadioButton>("rbOpModeIR").Enabled);
+            Assert.Equal("Cancelled.", Find<Control>("resultBar").Text);
+        }
+    }
+}

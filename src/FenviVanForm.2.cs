@@ -897,10 +897,10 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Hide Clock and Show Readings for each item of a display combo: the clock, the gas
-        /// readings, or both.
+        /// Hide Clock and Show Readings for each item of a display combo: show the clock, hide the
+        /// clock, or show the gas readings in its place.
         /// </summary>
-        private static readonly bool[,] SgcDisplayModes = { { false, false }, { true, true }, { false, true } };
+        private static readonly bool[,] SgcDisplayModes = { { false, false }, { true, false }, { true, true } };
 
         private void DisplaySgcSelectedIndexChanged(object sender, EventArgs e)
         {
@@ -1351,9 +1351,11 @@ namespace FenviVan
 
         private void LogSelectAllCheckedChanged(object sender, EventArgs e)
         {
+            // Read once: each item ticked on the way puts "select all" in between.
+            bool selectAll = logSelectAll.Checked;
             foreach (ListViewItem item in listViewFiles.Items)
             {
-                item.Checked = logSelectAll.Checked;
+                item.Checked = selectAll;
             }
         }
 
@@ -1363,7 +1365,7 @@ namespace FenviVan
         private void buttonPurgeLogs_Click(object sender, EventArgs e)
         {
             int oldest = epochTime.now() - (int)purgeDays.Value * 24 * 3600;
-            var logs = LogFiles.Where(l => epochTime.StringToEpoch(l.UserId) != 0 && epochTime.StringToEpoch(l.UserId) < oldest).ToList();
+            var logs = (LogFiles ?? new List<LogFile>()).Where(l => epochTime.StringToEpoch(l.UserId) != 0 && epochTime.StringToEpoch(l.UserId) < oldest).ToList();
             if (rbOpModeDisk.Checked)
             {
                 foreach (var log in logs)

@@ -429,7 +429,6 @@ namespace FenviVan
             dockCount.Text = managerEthDockList.dockList.Count.ToString();
             if (includeDiscovery.Checked)
             {
-                Console.WriteLine(Properties.Resources.FenviVan_Eth_Dock_Searching_For_Ethernet_Docks__.TrimEnd());
                 locator.ListAdapterIpAddressList();
                 if (managerEthDockList.dockList.Count == 0)
                     Console.WriteLine(Properties.Resources.FenviVan_Eth_Dock_Search_No_Docks_Found__);

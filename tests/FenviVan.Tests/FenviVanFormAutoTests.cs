@@ -62,28 +62,16 @@ namespace FenviVan.Tests
         }
 
         /// <summary>
-        /// Runs on the test's thread, the window's, what the workers hand back to it. Mono's own
-        /// WinForms context sends that to the first thread of the process that made a control,
-        /// and each new control installs it again.
+        /// Holds what the workers hand back to the window's thread, the test's, until WaitFor runs
+        /// it there.
         /// </summary>
         class WindowThread : SynchronizationContext
         {
-            readonly ConcurrentQueue<Action> posts = new ConcurrentQueue<Action>();
+            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
 
             public override void Post(SendOrPostCallback d, object state)
             {
-                posts.Enqueue(() => d(state));
-            }
-
-            public void Pump()
-            {
-                SetSynchronizationContext(this);
-                Action post;
-                while (posts.TryDequeue(out post))
-                {
-                    post();
-                }
-                Application.DoEvents();
+                Posted.Enqueue(() => d(state));
             }
         }
 
@@ -91,14 +79,17 @@ namespace FenviVan.Tests
 
         void Open()
         {
+            // Mono's own context would send the workers' events to the thread of the first
+            // window the process made.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(window);
             form = new FenviVanForm("FenviVan test");
             form.Show();
-            window.Pump();
+            Application.DoEvents();
         }
 
         void Click(string name)
         {
-            window.Pump();
             Find<Button>(name).PerformClick();
         }
 
@@ -110,7 +101,12 @@ namespace FenviVan.Tests
             var until = DateTime.Now.AddSeconds(seconds);
             while (!condition() && DateTime.Now < until)
             {
-                window.Pump();
+                Action posted;
+                while (window.Posted.TryDequeue(out posted))
+                {
+                    posted();
+                }
+                Application.DoEvents();
                 Thread.Sleep(20);
             }
             Assert.True(condition(), "timed out; bar: " + Find<Control>("resultBar").Text);

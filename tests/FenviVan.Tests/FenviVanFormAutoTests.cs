@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -23,7 +22,7 @@ namespace FenviVan.Tests
         readonly LabFixture lab;
         readonly string dir = Path.Combine(Path.GetTempPath(), "fvauto" + Guid.NewGuid().ToString("N"));
         readonly string day = DateTime.Now.AddDays(-3).ToString("yyyy/MM/dd");
-        FenviVanForm form;
+        WindowDriver window;
 
         public FenviVanFormAutoTests(LabFixture lab)
         {
@@ -35,10 +34,9 @@ namespace FenviVan.Tests
 
         public void Dispose()
         {
-            if (form != null)
+            if (window != null)
             {
-                form.Close();
-                form.Dispose();
+                window.Dispose();
             }
             Settings.Default.Reset();
             Directory.Delete(dir, true);
@@ -54,62 +52,6 @@ namespace FenviVan.Tests
                 day + ",11:00:00,1,Multi Gas Clip,MA12345678,Pass,2.0,,,,2,User1,,TWA8,8h,15m",
                 day + ",11:00:00,,,H2S,Pass,,LOT1,2025/01,25,Enabled,10,15,15,10",
                 day + ",11:00:00,,,CO,Pass,,LOT1,2025/01,100,Enabled,35,200,200,35", "");
-        }
-
-        T Find<T>(string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        /// Holds what the workers hand back to the window's thread, the test's, until WaitFor runs
-        /// it there.
-        /// </summary>
-        class WindowThread : SynchronizationContext
-        {
-            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Posted.Enqueue(() => d(state));
-            }
-        }
-
-        readonly WindowThread window = new WindowThread();
-
-        void Open()
-        {
-            // Mono's own context would send the workers' events to the thread of the first
-            // window the process made.
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(window);
-            form = new FenviVanForm("FenviVan test");
-            form.Show();
-            Application.DoEvents();
-        }
-
-        void Click(string name)
-        {
-            Find<Button>(name).PerformClick();
-        }
-
-        /// <summary>
-        /// Runs the window's events until the condition holds or the time is up.
-        /// </summary>
-        void WaitFor(Func<bool> condition, int seconds)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < until)
-            {
-                Action posted;
-                while (window.Posted.TryDequeue(out posted))
-                {
-                    posted();
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition(), "timed out; bar: " + Find<Control>("resultBar").Text);
         }
 
         /// <summary>
@@ -153,18 +95,18 @@ namespace FenviVan.Tests
         public void ParseWritesTheReportAndFillsTheCalCertTab()
         {
             File.WriteAllText(Path.Combine(dir, "TS12345678.csv"), DockLog("TS12345678"));
-            Open();
-            Click("parseLogsButton");
-            WaitFor(() => Find<Button>("parseLogsButton").Enabled, 60);
+            window = new WindowDriver();
+            window.Click("parseLogsButton");
+            window.WaitFor(() => window.Find<Button>("parseLogsButton").Enabled, 60);
 
-            Assert.Equal("Done.", Find<Control>("resultBar").Text);
+            Assert.Equal("Done.", window.Find<Control>("resultBar").Text);
             Assert.Contains("MA12345678", File.ReadAllText(Path.Combine(dir, "Report.html")));
             Assert.True(File.Exists(Path.Combine(dir, "calCert.bin")));
-            var certs = Find<ComboBox>("calCertComboBox");
+            var certs = window.Find<ComboBox>("calCertComboBox");
             Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1" }, certs.Items.Cast<object>());
-            Assert.False(Find<Button>("calCertPrint").Enabled);
-            Find<TextBox>("calCertPreparedBy").Text = "Tester";
-            Assert.True(Find<Button>("calCertPrint").Enabled);
+            Assert.False(window.Find<Button>("calCertPrint").Enabled);
+            window.Find<TextBox>("calCertPreparedBy").Text = "Tester";
+            Assert.True(window.Find<Button>("calCertPrint").Enabled);
         }
         [LabFact]
         public void AutoRunOnceGoesPastAFailingDockDownloadsParsesMailsAndUploads()
@@ -197,10 +139,10 @@ namespace FenviVan.Tests
             {
                 try
                 {
-                    Open();
-                    Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
-                    Click("autoButton");
-                    WaitFor(() => Find<Button>("autoButton").Enabled, 180);
+                    window = new WindowDriver();
+                    window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                    window.Click("autoButton");
+                    window.WaitFor(() => window.Find<Button>("autoButton").Enabled, 180);
                 }
                 finally
                 {
@@ -208,10 +150,10 @@ namespace FenviVan.Tests
                 }
             }
 
-            Assert.Equal("Report sent to safety@lab.test\r\n2 logs uploaded", Find<Control>("resultBar").Text);
+            Assert.Equal("Report sent to safety@lab.test\r\n2 logs uploaded", window.Find<Control>("resultBar").Text);
             Assert.True(File.Exists(Path.Combine(dir, "TSD1234567.csv")));
             Assert.True(File.Exists(Path.Combine(dir, "SH12345678.csv")));
-            Assert.Contains("MGC MA12345678 " + day + " User1", Find<ComboBox>("calCertComboBox").Items.Cast<string>());
+            Assert.Contains("MGC MA12345678 " + day + " User1", window.Find<ComboBox>("calCertComboBox").Items.Cast<string>());
             string message = string.Join("\n", mail);
             Assert.Contains("Subject: FenviVan test Update", message);
             Assert.Contains("Report.html", message);
@@ -223,19 +165,19 @@ namespace FenviVan.Tests
         {
             DateTime next = DateTime.Now.AddHours(2);
             Settings.Default.startAutoOnStartup = true;
-            Open();
-            Find<DateTimePicker>("dateTimePoll2").Value = next;
-            Find<CheckBox>("cbPoll2" + next.DayOfWeek.ToString().Substring(0, 2)).Checked = true;
+            window = new WindowDriver();
+            window.Find<DateTimePicker>("dateTimePoll2").Value = next;
+            window.Find<CheckBox>("cbPoll2" + next.DayOfWeek.ToString().Substring(0, 2)).Checked = true;
             // no docks to poll: after the start-up delay the parse, then the wait
-            WaitFor(() => Find<Control>("resultBar").Text.Contains("next update in:"), 60);
-            Assert.True(Find<RadioButton>("rbOpModeEthernetDock").Checked);
-            Assert.Matches(@"^Auto mode, next update in: (01:5\d:\d\d|02:00:00)$", Find<Control>("resultBar").Text);
-            Assert.False(Find<Button>("autoButton").Enabled);
+            window.WaitFor(() => window.Find<Control>("resultBar").Text.Contains("next update in:"), 60);
+            Assert.True(window.Find<RadioButton>("rbOpModeEthernetDock").Checked);
+            Assert.Matches(@"^Auto mode, next update in: (01:5\d:\d\d|02:00:00)$", window.Find<Control>("resultBar").Text);
+            Assert.False(window.Find<Button>("autoButton").Enabled);
 
-            Click("readCancelButton");
-            Assert.True(Find<Button>("autoButton").Enabled);
-            Assert.True(Find<RadioButton>("rbOpModeIR").Enabled);
-            Assert.Equal("Cancelled.", Find<Control>("resultBar").Text);
+            window.Click("readCancelButton");
+            Assert.True(window.Find<Button>("autoButton").Enabled);
+            Assert.True(window.Find<RadioButton>("rbOpModeIR").Enabled);
+            Assert.Equal("Cancelled.", window.Find<Control>("resultBar").Text);
         }
     }
 }

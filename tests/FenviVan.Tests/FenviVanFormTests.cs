@@ -1,7 +1,6 @@
 using IrCom;
 using IrCom.Commands.Response;
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -44,45 +43,17 @@ namespace FenviVan.Tests
         }
 
         /// <summary>
-        /// Holds what the workers post (progress, completion) until WaitFor runs it on the UI
-        /// thread.
-        /// </summary>
-        private sealed class UiContext : SynchronizationContext
-        {
-            public readonly ConcurrentQueue<Action> Posted = new ConcurrentQueue<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Posted.Enqueue(() => d(state));
-            }
-        }
-
-        /// <summary>
         /// Opens the window on a UI thread of its own, runs the test there and closes the window.
         /// </summary>
-        private static void WithForm(Action<FenviVanForm> test)
+        private static void WithForm(Action<WindowDriver> test)
         {
             Exception error = null;
             var ui = new Thread(() =>
             {
                 try
                 {
-                    // Mono's own context would send every window's worker events to the thread
-                    // of the first window the process made.
-                    WindowsFormsSynchronizationContext.AutoInstall = false;
-                    SynchronizationContext.SetSynchronizationContext(new UiContext());
-                    using (var form = new FenviVanForm("FenviVan test"))
-                    {
-                        form.Show();
-                        try
-                        {
-                            test(form);
-                        }
-                        finally
-                        {
-                            form.Close();
-                        }
-                    }
+                    using (var window = new WindowDriver())
+                        test(window);
                 }
                 catch (Exception e)
                 {
@@ -96,42 +67,19 @@ namespace FenviVan.Tests
                 throw new Exception("on the UI thread", error);
         }
 
-        private static T Find<T>(Form form, string name) where T : class
+        private static void MenuClick(WindowDriver window, string item)
         {
-            return form.Controls.Find(name, true).Single() as T;
-        }
-
-        private static void MenuClick(Form form, string item)
-        {
-            Find<ListView>(form, "listViewFiles").ContextMenuStrip.Items[item].PerformClick();
-        }
-
-        /// <summary>
-        /// Pumps the window's messages until the condition holds, at most the given seconds.
-        /// </summary>
-        private static void WaitFor(Func<bool> condition, int seconds = 60)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            var posted = ((UiContext)SynchronizationContext.Current).Posted;
-            Action work;
-            while (!condition() && DateTime.Now < until)
-            {
-                while (posted.TryDequeue(out work))
-                    work();
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
+            window.Find<ListView>("listViewFiles").ContextMenuStrip.Items[item].PerformClick();
         }
 
         /// <summary>
         /// Clicks a read or write button and waits for the run to end; returns the status text.
         /// </summary>
-        private static string Run(Form form, string button)
+        private static string Run(WindowDriver window, string button)
         {
-            Find<Button>(form, button).PerformClick();
-            WaitFor(() => !form.UseWaitCursor);
-            return Find<Control>(form, "resultBar").Text;
+            window.Click(button);
+            window.WaitFor(() => !window.Form.UseWaitCursor);
+            return window.Find<Control>("resultBar").Text;
         }
 
         private static string Write(string path, string text)
@@ -184,14 +132,14 @@ namespace FenviVan.Tests
         /// <summary>
         /// What a read of DeviceConfig shows in the tabs and leaves in LogDest.
         /// </summary>
-        private void AssertRead(Form form, string serial)
+        private void AssertRead(WindowDriver window, string serial)
         {
-            Assert.Equal(serial, Find<TextBox>(form, "serialTextBox").Text);
-            Assert.Equal("1.4.0", Find<TextBox>(form, "versionTextBox").Text);
-            Assert.Equal("O2", Find<ComboBox>(form, "gas0").Text);
-            Assert.Equal(77, Find<NumericUpDown>(form, "highAlarmCo").Value);
-            Assert.True(Find<CheckBox>(form, "highAlarm").Checked);
-            Assert.Equal("ABCDEFGHIJ", Find<TextBox>(form, "userIdMgcUnit").Text);
+            Assert.Equal(serial, window.Find<TextBox>("serialTextBox").Text);
+            Assert.Equal("1.4.0", window.Find<TextBox>("versionTextBox").Text);
+            Assert.Equal("O2", window.Find<ComboBox>("gas0").Text);
+            Assert.Equal(77, window.Find<NumericUpDown>("highAlarmCo").Value);
+            Assert.True(window.Find<CheckBox>("highAlarm").Checked);
+            Assert.Equal("ABCDEFGHIJ", window.Find<TextBox>("userIdMgcUnit").Text);
             Assert.True(File.Exists(Path.Combine(logDest, "TS" + serial + ".csv")));
         }
 
@@ -200,65 +148,65 @@ namespace FenviVan.Tests
         {
             Settings.Default.autoEmailTo = "lab@example.org";
             Settings.Default.dateFormatYMD = true;
-            WithForm(form =>
+            WithForm(window =>
             {
-                Assert.Equal("FenviVan test", form.Text);
-                Assert.Equal(9, Find<TabControl>(form, "reportTab").TabPages.Count);
-                Assert.Equal("TS-SGC", Find<TabControl>(form, "reportTab").TabPages[1].Text);
-                Assert.Equal("lab@example.org", Find<TextBox>(form, "autoEmailTo").Text);
-                Assert.True(Find<RadioButton>(form, "rbYYYYMMDD").Checked);
+                Assert.Equal("FenviVan test", window.Form.Text);
+                Assert.Equal(9, window.Find<TabControl>("reportTab").TabPages.Count);
+                Assert.Equal("TS-SGC", window.Find<TabControl>("reportTab").TabPages[1].Text);
+                Assert.Equal("lab@example.org", window.Find<TextBox>("autoEmailTo").Text);
+                Assert.True(window.Find<RadioButton>("rbYYYYMMDD").Checked);
             });
         }
 
         [LabFact]
         public void EnableBoxesEnableTheirOptionsAndTheDisplayComboDrivesTheHiddenOnes()
         {
-            WithForm(form =>
+            WithForm(window =>
             {
-                var highAlarmMgc = Find<CheckBox>(form, "highAlarmMgc");
+                var highAlarmMgc = window.Find<CheckBox>("highAlarmMgc");
                 highAlarmMgc.Checked = false;
-                Assert.False(Find<Control>(form, "highAlarmMgcLel").Enabled);
+                Assert.False(window.Find<Control>("highAlarmMgcLel").Enabled);
                 highAlarmMgc.Checked = true;
-                Assert.True(Find<Control>(form, "highAlarmMgcLel").Enabled);
-                Assert.True(Find<Control>(form, "highAlarmMgcH2s").Enabled);
+                Assert.True(window.Find<Control>("highAlarmMgcLel").Enabled);
+                Assert.True(window.Find<Control>("highAlarmMgcH2s").Enabled);
 
-                var userIdMgcS = Find<CheckBox>(form, "userIdMgcS");
+                var userIdMgcS = window.Find<CheckBox>("userIdMgcS");
                 userIdMgcS.Checked = false;
-                Assert.False(Find<Control>(form, "userIdMgcSUnit").Enabled);
-                Assert.False(Find<Control>(form, "userIdMgcSBot").Enabled);
-                Find<TextBox>(form, "userIdMgcSUnit").Text = "FIRSTLN2ND";
-                Assert.Equal("FIRSTLN2", Find<TextBox>(form, "userIdMgcSTop").Text);
-                Assert.Equal("ND", Find<TextBox>(form, "userIdMgcSBot").Text);
+                Assert.False(window.Find<Control>("userIdMgcSUnit").Enabled);
+                Assert.False(window.Find<Control>("userIdMgcSBot").Enabled);
+                window.Find<TextBox>("userIdMgcSUnit").Text = "FIRSTLN2ND";
+                Assert.Equal("FIRSTLN2", window.Find<TextBox>("userIdMgcSTop").Text);
+                Assert.Equal("ND", window.Find<TextBox>("userIdMgcSBot").Text);
 
-                Find<CheckBox>(form, "calInterval").Checked = false;
-                Assert.False(Find<Control>(form, "calIntervalO2").Enabled);
-                Find<CheckBox>(form, "calInterval").Checked = true;
-                Assert.True(Find<Control>(form, "calIntervalO2").Enabled);
+                window.Find<CheckBox>("calInterval").Checked = false;
+                Assert.False(window.Find<Control>("calIntervalO2").Enabled);
+                window.Find<CheckBox>("calInterval").Checked = true;
+                Assert.True(window.Find<Control>("calIntervalO2").Enabled);
 
-                Find<CheckBox>(form, "display").Checked = true;
-                Assert.True(Find<CheckBox>(form, "hideClock").Checked);
-                Assert.True(Find<Control>(form, "displayCo").Enabled);
-                Find<ComboBox>(form, "displayCo").SelectedIndex = 1;
-                Assert.True(Find<CheckBox>(form, "hideClockCo").Checked);
-                Assert.False(Find<CheckBox>(form, "showSensorReadingsCo").Checked);
-                Find<ComboBox>(form, "displayCo").SelectedIndex = 0;
-                Assert.False(Find<CheckBox>(form, "hideClockCo").Checked);
-                Assert.False(Find<CheckBox>(form, "showSensorReadingsCo").Checked);
+                window.Find<CheckBox>("display").Checked = true;
+                Assert.True(window.Find<CheckBox>("hideClock").Checked);
+                Assert.True(window.Find<Control>("displayCo").Enabled);
+                window.Find<ComboBox>("displayCo").SelectedIndex = 1;
+                Assert.True(window.Find<CheckBox>("hideClockCo").Checked);
+                Assert.False(window.Find<CheckBox>("showSensorReadingsCo").Checked);
+                window.Find<ComboBox>("displayCo").SelectedIndex = 0;
+                Assert.False(window.Find<CheckBox>("hideClockCo").Checked);
+                Assert.False(window.Find<CheckBox>("showSensorReadingsCo").Checked);
             });
         }
 
         [LabFact]
         public void DiscoveryFillsTheDockList()
         {
-            WithForm(form =>
+            WithForm(window =>
             {
-                var docks = Find<ComboBox>(form, "cbEthernetIPSelection");
-                WaitFor(() => docks.Items.Cast<string>().Any(d => d.StartsWith("D1234567 (10.77.0.2) ClipDock")));
-                Assert.Equal("1", Find<Label>(form, "dockCount").Text);
-                Find<TabControl>(form, "reportTab").SelectedTab = Find<TabPage>(form, "tabAuto");
-                Find<TabControl>(form, "tabControl1").SelectedTab = Find<TabPage>(form, "tabPage3");
-                Find<Button>(form, "bImportDiscoveredDocks").PerformClick();
-                Assert.StartsWith("D1234567 (10.77.0.2)", Find<TextBox>(form, "autoDockPollSelection").Text);
+                var docks = window.Find<ComboBox>("cbEthernetIPSelection");
+                window.WaitFor(() => docks.Items.Cast<string>().Any(d => d.StartsWith("D1234567 (10.77.0.2) ClipDock")));
+                Assert.Equal("1", window.Find<Label>("dockCount").Text);
+                window.Find<TabControl>("reportTab").SelectedTab = window.Find<TabPage>("tabAuto");
+                window.Find<TabControl>("tabControl1").SelectedTab = window.Find<TabPage>("tabPage3");
+                window.Click("bImportDiscoveredDocks");
+                Assert.StartsWith("D1234567 (10.77.0.2)", window.Find<TextBox>("autoDockPollSelection").Text);
             });
         }
 
@@ -266,12 +214,12 @@ namespace FenviVan.Tests
         public void EthernetReadFillsTheTabsAndLeavesTheDockLog()
         {
             DeviceConfig(lab.Stick, "D1234567");
-            WithForm(form =>
+            WithForm(window =>
             {
-                Find<RadioButton>(form, "rbOpModeEthernetDock").Checked = true;
-                Find<ComboBox>(form, "cbEthernetIPSelection").Text = LabFixture.DockAddress;
-                Assert.Equal("Done.", Run(form, "reatEthernetButton"));
-                AssertRead(form, "D1234567");
+                window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                window.Find<ComboBox>("cbEthernetIPSelection").Text = LabFixture.DockAddress;
+                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
+                AssertRead(window, "D1234567");
             });
         }
 
@@ -280,13 +228,13 @@ namespace FenviVan.Tests
         {
             Directory.CreateDirectory(Path.Combine(lab.Stick, "firmware", "ClipDock"));
             var image = Image(Path.Combine(root, "dock_v1.5.0.img"), IdentifyResponse.Ids.ClipDock);
-            WithForm(form =>
+            WithForm(window =>
             {
-                Find<RadioButton>(form, "rbOpModeEthernetDock").Checked = true;
-                Find<ComboBox>(form, "cbEthernetIPSelection").Text = LabFixture.DockAddress;
-                Find<ComboBox>(form, "gas0").SelectedItem = "CO";
-                Find<TextBox>(form, "dockImagePath").Text = image;
-                Assert.Equal("Done.", Run(form, "writeButton"));
+                window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                window.Find<ComboBox>("cbEthernetIPSelection").Text = LabFixture.DockAddress;
+                window.Find<ComboBox>("gas0").SelectedItem = "CO";
+                window.Find<TextBox>("dockImagePath").Text = image;
+                Assert.Equal("Done.", Run(window, "writeButton"));
             });
             Assert.Contains("inlet.gas.0.name=CO", File.ReadAllLines(Path.Combine(lab.Stick, "config", "ClipDock.cfg")));
             Assert.True(File.Exists(Path.Combine(lab.Stick, "config", "MgcPump.cfg")));
@@ -300,13 +248,13 @@ namespace FenviVan.Tests
             Write(Path.Combine(device, "identity.txt"), "Id=ClipDock\nSerialNumber=D7654321\nFirmwareRevision=1.4.0\n");
             DeviceConfig(device, "D7654321");
             Environment.SetEnvironmentVariable(IrHost.DeviceVariable, device);
-            WithForm(form =>
+            WithForm(window =>
             {
-                Assert.True(Find<RadioButton>(form, "rbOpModeIR").Checked);
-                Assert.Equal("Done.", Run(form, "readButton"));
-                AssertRead(form, "D7654321");
-                Find<NumericUpDown>(form, "highAlarmCo").Value = 55;
-                Assert.Equal("Done.", Run(form, "writeButton"));
+                Assert.True(window.Find<RadioButton>("rbOpModeIR").Checked);
+                Assert.Equal("Done.", Run(window, "readButton"));
+                AssertRead(window, "D7654321");
+                window.Find<NumericUpDown>("highAlarmCo").Value = 55;
+                Assert.Equal("Done.", Run(window, "writeButton"));
             });
             Assert.Contains("High Alarm=55", File.ReadAllLines(Path.Combine(device, "config", "TS-SGC_co.cfg")));
         }
@@ -316,21 +264,21 @@ namespace FenviVan.Tests
         {
             var disk = Path.Combine(root, "disk");
             DeviceConfig(disk, "D5555555");
-            WithForm(form =>
+            WithForm(window =>
             {
                 // The folder browser of the disk mode cannot be answered here: the folder is set
                 // as it would have chosen it, and the mode ticked without asking.
-                typeof(FenviVanForm).GetField("_usbPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, disk);
-                var rbOpModeDisk = Find<RadioButton>(form, "rbOpModeDisk");
-                var select = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "RbOpModeDiskCheckedChanged");
+                typeof(FenviVanForm).GetField("_usbPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window.Form, disk);
+                var rbOpModeDisk = window.Find<RadioButton>("rbOpModeDisk");
+                var select = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), window.Form, "RbOpModeDiskCheckedChanged");
                 rbOpModeDisk.CheckedChanged -= select;
                 rbOpModeDisk.Checked = true;
                 rbOpModeDisk.CheckedChanged += select;
 
-                Assert.Equal("Successful.", Run(form, "readButton"));
-                AssertRead(form, "D5555555");
-                Find<ComboBox>(form, "gas0").SelectedItem = "H2S";
-                Assert.Equal("Successful.", Run(form, "writeButton"));
+                Assert.Equal("Successful.", Run(window, "readButton"));
+                AssertRead(window, "D5555555");
+                window.Find<ComboBox>("gas0").SelectedItem = "H2S";
+                Assert.Equal("Successful.", Run(window, "writeButton"));
             });
             Assert.Contains("inlet.gas.0.name=H2S", File.ReadAllLines(Path.Combine(disk, "config", "ClipDock.cfg")));
         }
@@ -340,17 +288,17 @@ namespace FenviVan.Tests
         {
             Write(Path.Combine(lab.Stick, "logs", "MGC", "M100000001.bin"), "mgc log");
             Write(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv"), DockLog("D1234567"));
-            WithForm(form =>
+            WithForm(window =>
             {
-                Find<RadioButton>(form, "rbOpModeEthernetDock").Checked = true;
-                Find<ComboBox>(form, "cbEthernetIPSelection").Text = LabFixture.DockAddress;
-                var files = Find<ListView>(form, "listViewFiles");
-                MenuClick(form, "toolStripGetListing");
-                WaitFor(() => !form.UseWaitCursor);
+                window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                window.Find<ComboBox>("cbEthernetIPSelection").Text = LabFixture.DockAddress;
+                var files = window.Find<ListView>("listViewFiles");
+                MenuClick(window, "toolStripGetListing");
+                window.WaitFor(() => !window.Form.UseWaitCursor);
                 var log = files.Items.Cast<ListViewItem>().Single(i => i.Text == "a:/logs/MGC/M100000001.bin");
                 log.Checked = true;
-                Assert.Equal(CheckState.Indeterminate, Find<CheckBox>(form, "logSelectAll").CheckState);
-                Assert.Equal("Done.", Run(form, "reatEthernetButton"));
+                Assert.Equal(CheckState.Indeterminate, window.Find<CheckBox>("logSelectAll").CheckState);
+                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
             });
             Assert.Equal("mgc log", File.ReadAllText(Path.Combine(logDest, "M100000001.bin")));
         }
@@ -360,25 +308,25 @@ namespace FenviVan.Tests
         {
             var image = Image(Path.Combine(root, "dock_v1.5.0.img"), IdentifyResponse.Ids.ClipDock);
             var other = Image(Path.Combine(root, "sgc.img"), IdentifyResponse.Ids.Sgc);
-            WithForm(form =>
+            WithForm(window =>
             {
-                Find<TextBox>(form, "dockImagePath").Text = image;
-                Assert.Equal("ClipDock v1.5.0", Find<Label>(form, "dockImageInfo").Text);
-                Find<TextBox>(form, "dockImagePath").Text = other;
-                Assert.StartsWith("Invalid Firmware Image", Find<Label>(form, "dockImageInfo").Text);
+                window.Find<TextBox>("dockImagePath").Text = image;
+                Assert.Equal("ClipDock v1.5.0", window.Find<Label>("dockImageInfo").Text);
+                window.Find<TextBox>("dockImagePath").Text = other;
+                Assert.StartsWith("Invalid Firmware Image", window.Find<Label>("dockImageInfo").Text);
             });
         }
 
         [LabFact]
         public void EmptyOrWrongDockIpEndsInItsError()
         {
-            WithForm(form =>
+            WithForm(window =>
             {
-                Find<RadioButton>(form, "rbOpModeEthernetDock").Checked = true;
-                Find<ComboBox>(form, "cbEthernetIPSelection").Text = "";
-                Assert.Equal("No Dock IP address available", Run(form, "reatEthernetButton"));
-                Find<ComboBox>(form, "cbEthernetIPSelection").Text = "10.77.0.300";
-                Assert.Equal("Invalid IP address", Run(form, "reatEthernetButton"));
+                window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
+                window.Find<ComboBox>("cbEthernetIPSelection").Text = "";
+                Assert.Equal("No Dock IP address available", Run(window, "reatEthernetButton"));
+                window.Find<ComboBox>("cbEthernetIPSelection").Text = "10.77.0.300";
+                Assert.Equal("Invalid IP address", Run(window, "reatEthernetButton"));
             });
         }
     }

@@ -77,7 +77,8 @@ namespace LogServer
             string body = new StreamReader(request.InputStream, Latin1).ReadToEnd();
             foreach (string part in body.Split(new[] { "--" + type.Substring(b + 9) }, StringSplitOptions.None))
             {
-                int end = part.IndexOf("\r\n\r\n") >= 0 ? part.IndexOf("\r\n\r\n") + 4 : part.IndexOf("\n\n") + 2;
+                int crlf = part.IndexOf("\r\n\r\n"), lf = part.IndexOf("\n\n");
+                int end = crlf >= 0 && (lf < 0 || crlf < lf) ? crlf + 4 : lf + 2;
                 string head = part.Substring(0, Math.Max(end, 1) - 1);
                 int n = head.IndexOf(" name=\"");
                 if (end < 2 || n < 0)

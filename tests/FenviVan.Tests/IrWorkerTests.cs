@@ -162,7 +162,7 @@ namespace FenviVan.Tests
             foreach (byte[] bad in new[] { Image(IdentifyResponse.Ids.ClipDock, 1, 2, 3).Take(15).ToArray(), Image(IdentifyResponse.Ids.Sgc, 1, 2, 3) })
             {
                 File.WriteAllBytes(local, bad);
-                Assert.Equal("Upgrade failed.", Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, target, local)).Error.Message);
+                Assert.Equal("Upgrade failed", Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, target, local)).Error.Message);
                 Assert.False(File.Exists(Path.Combine(device, "firmware/ClipDock/dock_v1.5.0.img")));
             }
 

@@ -244,6 +244,8 @@ namespace FenviVan
                 return;
             }
             var cmds = ConfigReadJobs();
+            // The images on the device, shown in the "... firmware on the dock" groups.
+            cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.FileListing, cmd => ShowRemoteImages(cmd.FileNameWithIds), "a:/firmware/"));
             AddLogDownloadJobs(cmds);
             // With auto file listing the list shown is that of the device after the read.
             if (toolStripAutoFileListing.Checked)
@@ -370,7 +372,13 @@ namespace FenviVan
         /// </summary>
         private void ConfigFileLoad(string fileName, List<Control> controls, List<CheckBox> enables)
         {
+            // A concentration is loaded before its gas name, so a gas change must not put its
+            // default over it.
+            foreach (var gasOption in _gasOptions)
+                gasOption.WidenControlLimits();
             Config.Config.ConfigFileToGui(fileName, controls, enables, defaults);
+            foreach (var gasOption in _gasOptions.Where(o => o.Gas.SelectedItem != null))
+                gasOption.ResetLimits();
             display.Checked = hideClock.Checked || showSensorReadings.Checked;
             foreach (var gas in _sgcGasTypes)
             {
@@ -409,7 +417,8 @@ namespace FenviVan
             // The completions of IR runs do not rename the dock log themselves.
             cmds.Add(new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles, cmd => RenameDockLogToSN(),
                 DockLogDevicePath(), Path.Combine(LogDest, _dockFileName + ".csv")));
-            var logs = SelectedLogFiles();
+            // The dock log is downloaded above, and stays on the dock.
+            var logs = SelectedLogFiles().Where(l => l.FileName != DockLogDevicePath()).ToList();
             if (logs.Count == 0)
             {
                 return;
@@ -470,8 +479,9 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Disk mode's read: the config files from the USB disk folder into the tabs, the dock log
-        /// (as TS&lt;serial&gt;.csv, its serial and version shown) and the ticked logs into LogDest.
+        /// Disk mode's read: the config files from the USB disk folder into the tabs, its images into
+        /// the "... on the dock" groups, the dock log (as TS&lt;serial&gt;.csv, its serial and version
+        /// shown) and the ticked logs into LogDest.
         /// </summary>
         private void ReadUsbConfigFiles()
         {
@@ -497,6 +507,7 @@ namespace FenviVan
                 SetProgressText(Resources.FenviVanForm_ReadUsbConfigFiles_config_file_s__not_found);
                 return;
             }
+            ShowRemoteImages(UsbListing("a:/firmware/"));
             var usbDockLog = UsbPath(DockLogDevicePath());
             if (!File.Exists(usbDockLog))
             {
@@ -844,7 +855,8 @@ namespace FenviVan
 
         /// <summary>
         /// The user id typed in the visible box goes to the two display lines it is written as:
-        /// its first MgcUserIdLineLength characters to Msg Top, the rest to Msg Bot.
+        /// its first MgcUserIdLineLength characters to Msg Top (without the padding), the rest to
+        /// Msg Bot.
         /// </summary>
         private void MgcUserIdTextChanged(object sender, EventArgs e)
         {
@@ -855,7 +867,7 @@ namespace FenviVan
             }
             var name = unit.Name.Substring(0, unit.Name.Length - "Unit".Length);
             var text = unit.Text;
-            unit.Parent.Controls[name + "Top"].Text = text.Length > MgcUserIdLineLength ? text.Substring(0, MgcUserIdLineLength) : text;
+            unit.Parent.Controls[name + "Top"].Text = (text.Length > MgcUserIdLineLength ? text.Substring(0, MgcUserIdLineLength) : text).TrimEnd();
             unit.Parent.Controls[name + "Bot"].Text = text.Length > MgcUserIdLineLength ? text.Substring(MgcUserIdLineLength) : string.Empty;
         }
 
@@ -1193,7 +1205,7 @@ namespace FenviVan
                     extractedDockPathRemote.Text = string.Copy(path);
                     ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote);
                 }
-                else ValidateFirmwareImage(path, dockImagePath, dockImageInfo);
+                else if (!ValidateFirmwareImage(path, dockImagePath, dockImageInfo)) path = string.Empty;
                 if (!string.IsNullOrEmpty(path))
                 {
                     // Needs an absolute path; a relative one makes the Uri constructor throw.
@@ -1271,18 +1283,52 @@ namespace FenviVan
                 StartDockBackground(new List<DockWorkerArgs> { LogListingJob() });
                 return;
             }
+            LogTabShowFiles(UsbListing("a:/logs/"));
+        }
+
+        /// <summary>
+        /// The files of a device folder and its sub-folders in the USB disk folder, as a dock lists
+        /// them.
+        /// </summary>
+        private List<FileWithUserId> UsbListing(string devicePath)
+        {
             var files = new List<FileWithUserId>();
-            var logs = UsbPath("a:/logs/");
-            if (Directory.Exists(logs))
+            var folder = UsbPath(devicePath);
+            if (Directory.Exists(folder))
             {
-                foreach (var file in Directory.GetFiles(logs, "*", SearchOption.AllDirectories))
+                foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
                 {
                     // Named as on the dock, and dated like a dock listing.
                     files.Add(new FileWithUserId("a:/" + file.Substring(_usbPath.Length).TrimStart('/', '\\').Replace('\\', '/'),
                         new FileInfo(file).Length.ToString(), File.GetLastWriteTime(file).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
                 }
             }
-            LogTabShowFiles(files);
+            return files;
+        }
+
+        /// <summary>
+        /// Shows in each "... firmware on the dock" group the image in its folder of a:/firmware/
+        /// (the folders Write uses) and its version, and in the multi image group a package found
+        /// anywhere under a:/firmware/; a group with none is emptied.
+        /// </summary>
+        private void ShowRemoteImages(List<FileWithUserId> files)
+        {
+            var groups = new[]
+            {
+                Tuple.Create(dockImagePathRemote, dockImageInfoRemote, _dockFolderName),
+                Tuple.Create(sgcImagePathRemote, sgcImageInfoRemote, _sgcFolderName),
+                Tuple.Create(mgcImagePathRemote, mgcImageInfoRemote, MgcConfigName(tabPageMgc)),
+                Tuple.Create(mgcPumpImagePathRemote, mgcPumpImageInfoRemote, MgcConfigName(tabPageMgcPump)),
+                Tuple.Create(mgcSImagePathRemote, mgcSImageInfoRemote, MgcConfigName(tabPageMgcS)),
+                Tuple.Create(multiImagePathRemote, multiImageInfoRemote, (string)null)
+            };
+            foreach (var group in groups)
+            {
+                var image = files.Select(f => f.fileName).FirstOrDefault(f => group.Item3 == null ?
+                    Path.GetExtension(f).ToLower() == ".dfw" : f.Substring(0, f.LastIndexOf('/') + 1) == "a:/firmware/" + group.Item3 + "/");
+                group.Item1.Text = image ?? string.Empty;
+                group.Item2.Text = image == null ? string.Empty : FwImageVersionFromName(image);
+            }
         }
 
         private void LogTabShowFiles(List<FileWithUserId> files)

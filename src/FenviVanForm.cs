@@ -542,13 +542,15 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Removes the chosen dock from the poll list, the known docks and the dock combo.
+        /// Removes the chosen dock from the poll list, the known docks (and their count) and the dock
+        /// combo.
         /// </summary>
         private void ethRemoveButton_Click(object sender, EventArgs e)
         {
             var ip = EthDockIpText(SelectedEthDockIpText());
             autoDockPollSelection.Text = string.Join("\r\n", EthDockPollList().Where(d => EthDockIpText(d) != ip));
             managerEthDockList.dockList.RemoveAll(d => d.ethDockIp.ToString() == ip);
+            dockCount.Text = managerEthDockList.dockList.Count.ToString();
             cbEthernetIPSelection.Text = string.Empty;
             autoDockPollSelectionTocbEthernetIpSelection();
         }

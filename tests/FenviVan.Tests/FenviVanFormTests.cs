@@ -121,11 +121,12 @@ namespace FenviVan.Tests
         /// </summary>
         private static void DeviceConfig(string device, string serial)
         {
-            Write(Path.Combine(device, "config", "ClipDock.cfg"), "inlet.gas.0.name=O2\r\n");
+            Write(Path.Combine(device, "config", "ClipDock.cfg"),
+                "inlet.gas.0.name=CO\r\ninlet.gas.0.concentration=200\r\ninlet.gas.1.name=H2S\r\ninlet.gas.1.concentration=40.0\r\n");
             // The SGC option boxes are shared by the gases, so each gas file has the option.
             foreach (var gas in new[] { "h2s", "co", "o2" })
                 Write(Path.Combine(device, "config", "TS-SGC_" + gas + ".cfg"), "High Alarm=" + (gas == "co" ? 77 : 20) + "\r\n");
-            Write(Path.Combine(device, "config", "Mgc.cfg"), "Msg Top=ABCDEFGH\r\nMsg Bot=IJ\r\n");
+            Write(Path.Combine(device, "config", "Mgc.cfg"), "Msg Top=PUMP111\r\nMsg Bot=NAME1\r\n");
             Write(Path.Combine(device, "logs", "ClipDock", "ClipDock.csv"), DockLog(serial));
         }
 
@@ -136,10 +137,12 @@ namespace FenviVan.Tests
         {
             Assert.Equal(serial, window.Find<TextBox>("serialTextBox").Text);
             Assert.Equal("1.4.0", window.Find<TextBox>("versionTextBox").Text);
-            Assert.Equal("O2", window.Find<ComboBox>("gas0").Text);
+            Assert.Equal("CO", window.Find<ComboBox>("gas0").Text);
+            Assert.Equal(200, window.Find<NumericUpDown>("conc0").Value);
+            Assert.Equal(40.0m, window.Find<NumericUpDown>("conc1").Value);
             Assert.Equal(77, window.Find<NumericUpDown>("highAlarmCo").Value);
             Assert.True(window.Find<CheckBox>("highAlarm").Checked);
-            Assert.Equal("ABCDEFGHIJ", window.Find<TextBox>("userIdMgcUnit").Text);
+            Assert.Equal("PUMP111 NAME1", window.Find<TextBox>("userIdMgcUnit").Text);
             Assert.True(File.Exists(Path.Combine(logDest, "TS" + serial + ".csv")));
         }
 
@@ -207,6 +210,9 @@ namespace FenviVan.Tests
                 window.Find<TabControl>("tabControl1").SelectedTab = window.Find<TabPage>("tabPage3");
                 window.Click("bImportDiscoveredDocks");
                 Assert.StartsWith("D1234567 (10.77.0.2)", window.Find<TextBox>("autoDockPollSelection").Text);
+                docks.Text = LabFixture.DockAddress;
+                window.Click("ethRemoveButton");
+                Assert.Equal("0", window.Find<Label>("dockCount").Text);
             });
         }
 
@@ -227,6 +233,7 @@ namespace FenviVan.Tests
         public void EthernetWritePutsConfigAndFirmwareOnTheDock()
         {
             Directory.CreateDirectory(Path.Combine(lab.Stick, "firmware", "ClipDock"));
+            Write(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv"), DockLog("D1234567"));
             var image = Image(Path.Combine(root, "dock_v1.5.0.img"), IdentifyResponse.Ids.ClipDock);
             WithForm(window =>
             {
@@ -234,11 +241,20 @@ namespace FenviVan.Tests
                 window.Find<ComboBox>("cbEthernetIPSelection").Text = LabFixture.DockAddress;
                 window.Find<ComboBox>("gas0").SelectedItem = "CO";
                 window.Find<TextBox>("dockImagePath").Text = image;
+                window.Find<TextBox>("mgcImagePath").Text = Image(Path.Combine(root, "mgc_v1.5.0.img"), IdentifyResponse.Ids.ModularGasConnect);
                 Assert.Equal("Done.", Run(window, "writeButton"));
+                // An image the dock tab calls invalid leaves the dock's image as it is.
+                window.Find<TextBox>("dockImagePath").Text = Image(Path.Combine(root, "sgc_v1.6.0.img"), IdentifyResponse.Ids.Sgc);
+                Assert.Equal("Done.", Run(window, "writeButton"));
+                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
+                Assert.Equal("a:/firmware/ClipDock/dock_v1.5.0.img", window.Find<Label>("dockImagePathRemote").Text);
+                Assert.Equal("Firmware File v1.5.0", window.Find<Label>("mgcImageInfoRemote").Text);
+                Assert.Equal("", window.Find<Label>("sgcImagePathRemote").Text);
             });
             Assert.Contains("inlet.gas.0.name=CO", File.ReadAllLines(Path.Combine(lab.Stick, "config", "ClipDock.cfg")));
             Assert.True(File.Exists(Path.Combine(lab.Stick, "config", "MgcPump.cfg")));
             Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(Path.Combine(lab.Stick, "firmware", "ClipDock", "dock_v1.5.0.img")));
+            Assert.Single(Directory.GetFiles(Path.Combine(lab.Stick, "firmware", "ClipDock")));
         }
 
         [LabFact]
@@ -257,6 +273,8 @@ namespace FenviVan.Tests
                 Assert.Equal("Done.", Run(window, "writeButton"));
             });
             Assert.Contains("High Alarm=55", File.ReadAllLines(Path.Combine(device, "config", "TS-SGC_co.cfg")));
+            Assert.Contains("inlet.gas.1.concentration=40.0", File.ReadAllLines(Path.Combine(device, "config", "ClipDock.cfg")));
+            Assert.Contains("Msg Top=PUMP111", File.ReadAllLines(Path.Combine(device, "config", "Mgc.cfg")));
         }
 
         [LabFact]
@@ -277,10 +295,11 @@ namespace FenviVan.Tests
 
                 Assert.Equal("Successful.", Run(window, "readButton"));
                 AssertRead(window, "D5555555");
-                window.Find<ComboBox>("gas0").SelectedItem = "H2S";
+                window.Find<ComboBox>("gas0").SelectedItem = "O2";
+                Assert.Equal(18, window.Find<NumericUpDown>("conc0").Value);
                 Assert.Equal("Successful.", Run(window, "writeButton"));
             });
-            Assert.Contains("inlet.gas.0.name=H2S", File.ReadAllLines(Path.Combine(disk, "config", "ClipDock.cfg")));
+            Assert.Contains("inlet.gas.0.name=O2", File.ReadAllLines(Path.Combine(disk, "config", "ClipDock.cfg")));
         }
 
         [LabFact]
@@ -288,6 +307,7 @@ namespace FenviVan.Tests
         {
             Write(Path.Combine(lab.Stick, "logs", "MGC", "M100000001.bin"), "mgc log");
             Write(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv"), DockLog("D1234567"));
+            Settings.Default.LogDeleteAfterDownload = true;
             WithForm(window =>
             {
                 window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
@@ -298,9 +318,13 @@ namespace FenviVan.Tests
                 var log = files.Items.Cast<ListViewItem>().Single(i => i.Text == "a:/logs/MGC/M100000001.bin");
                 log.Checked = true;
                 Assert.Equal(CheckState.Indeterminate, window.Find<CheckBox>("logSelectAll").CheckState);
+                files.Items.Cast<ListViewItem>().Single(i => i.Text == "a:/logs/ClipDock/ClipDock.csv").Checked = true;
                 Assert.Equal("Done.", Run(window, "reatEthernetButton"));
             });
             Assert.Equal("mgc log", File.ReadAllText(Path.Combine(logDest, "M100000001.bin")));
+            // The dock's own log is not taken as a ticked log, so it stays on the dock.
+            Assert.False(File.Exists(Path.Combine(lab.Stick, "logs", "MGC", "M100000001.bin")));
+            Assert.True(File.Exists(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv")));
         }
 
         [LabFact]

@@ -158,6 +158,13 @@ namespace FenviVan
             // Must run after both parse passes, since the report is built from the complete
             // alertLogEntryList.
             LogAlertsUpdateReport();
+            // A set report folder gets copies of both reports; the log folder keeps its own, which
+            // the report tab, the mail and the next parse read.
+            if (!string.IsNullOrEmpty(reportPath))
+            {
+                File.Copy(logPath + "\\DALRERIX Report.txt", reportPath + "\\DALRERIX Report.txt", true);
+                File.Copy(logPath + "\\Report.html", reportPath + "\\Report.html", true);
+            }
 
             e.Result = Properties.Resources.IrWorker_DoWork_Done_;
             Status = Properties.Resources.IrWorker_DoWork_Done_;
@@ -559,8 +566,8 @@ namespace FenviVan
                 logLineFields = dockLogSet[i].Split(',');
                 if ((logLineFields.Count() > 14) && logLineFields[3].Contains("Single Gas Clip"))
                 {
-                    // i is advanced past the detector line here, and the loop's ++i advances it
-                    // again after the gas lines.
+                    // i is advanced past the detector line here, and stepped back after the gas
+                    // lines so that the loop's ++i lands on the line that follows them.
                     i++; CalCert cl = new CalCert(dateTimeFormat);
                     cl.dockSn = dockSn;
                     cl.location = location;
@@ -597,6 +604,7 @@ namespace FenviVan
                         cl.AddGas(_cg);
                     }
                     this.CalCertList.UpdateOrAddIfNew(cl);
+                    i--;
                 }
             }
             while (++i < dockLogSet.Count);
@@ -917,7 +925,7 @@ p{
                 + @"</head>"
                 + @"<body>"
                 + "<h1>DALRERIX Ethernet Manager Update ("
-                + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
+                + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                 + @")</h1>"
                 + @"<h2 style=""color:blue""><br>All detectors:</h2>"
                 + @"<p id=""jsText""></p><script>document.getElementById(""jsText"").innerHTML = ""Click on column heading to resort."";</script>"

@@ -776,8 +776,9 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// The date and time format of the console, the logs inventory, the reports and the
-        /// certificates: year first or day first as chosen on the settings tab.
+        /// The date and time format of the console, the logs inventory and the reports (the
+        /// certificates show the dock log's date as logged): year first or day first as chosen on
+        /// the settings tab.
         /// </summary>
         private string DateTimeFormatString()
         {

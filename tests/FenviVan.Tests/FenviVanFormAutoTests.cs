@@ -94,7 +94,14 @@ namespace FenviVan.Tests
         [LabFact]
         public void ParseWritesTheReportAndFillsTheCalCertTab()
         {
-            File.WriteAllText(Path.Combine(dir, "TS12345678.csv"), DockLog("TS12345678"));
+            // two single gas clips calibrated one after the other in the same set
+            File.WriteAllText(Path.Combine(dir, "TS12345678.csv"), DockLog("TS12345678") + string.Join("\r\n",
+                day + ",11:00:00,2,Single Gas Clip,SH12345678,Pass,1.0,,,,1,,,,UserS",
+                day + ",11:00:00,,,H2S,Pass,,LOT2,2025/01,25,15,10,,,",
+                day + ",11:00:00,3,Single Gas Clip,SH23456789,Pass,1.0,,,,1,,,,UserT",
+                day + ",11:00:00,,,H2S,Pass,,LOT2,2025/01,25,15,10,,,", ""));
+            string reports = Directory.CreateDirectory(Path.Combine(dir, "reports")).FullName;
+            Settings.Default.autoReportPath = reports;
             window = new WindowDriver();
             window.Click("parseLogsButton");
             window.WaitFor(() => window.Find<Button>("parseLogsButton").Enabled, 60);
@@ -103,7 +110,9 @@ namespace FenviVan.Tests
             Assert.Contains("MA12345678", File.ReadAllText(Path.Combine(dir, "Report.html")));
             Assert.True(File.Exists(Path.Combine(dir, "calCert.bin")));
             var certs = window.Find<ComboBox>("calCertComboBox");
-            Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1" }, certs.Items.Cast<object>());
+            Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1", "SGC-H SH12345678 " + day + " UserS", "SGC-H SH23456789 " + day + " UserT" }, certs.Items.Cast<object>());
+            foreach (string report in new[] { "DALRERIX Report.txt", "Report.html" })
+                Assert.Equal(File.ReadAllText(Path.Combine(dir, report)), File.ReadAllText(Path.Combine(reports, report)));
             Assert.False(window.Find<Button>("calCertPrint").Enabled);
             window.Find<TextBox>("calCertPreparedBy").Text = "Tester";
             Assert.True(window.Find<Button>("calCertPrint").Enabled);

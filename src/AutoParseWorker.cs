@@ -683,8 +683,8 @@ namespace FenviVan
 
             int slashIndex = filename.LastIndexOf(Path.DirectorySeparatorChar);
             int dashIndex = filename.LastIndexOf('-');
-            // The serial is the text after the last dash or backslash and before the last dot. For
-            // "...\M-ABC123.xlsx" that gives "ABC123".
+            // The serial is the text after the last dash or path separator and before the last
+            // dot. For "...\M-ABC123.xlsx" that gives "ABC123".
             int startSN = Math.Max(slashIndex, dashIndex) + 1;
             int dotIndex = filename.LastIndexOf('.');
             logEntry.detSN = filename.Substring(startSN, dotIndex - startSN);

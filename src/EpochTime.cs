@@ -12,7 +12,7 @@ namespace FenviVan
     public class EpochTime
     {
         private static readonly DateTime epochStart = new DateTime(1970, 1, 1);
-        private static readonly string[] inputFormats = { "yyyy-MM-dd HH:mm:ss", "yyyy/MM/dd HH:mm:ss", "yyyy-MM-dd", "yyyy/MM/dd" };
+        private static readonly string[] inputFormats = { "yyyy-MM-dd HH:mm:ss", "yyyy/MM/dd HH:mm:ss", "yyyy/MM/dd" };
 
         public string dateTimeFormat { get; set; }
 

@@ -128,8 +128,6 @@ namespace FenviVan
                 }
                 _worker = sender as BackgroundWorker;
             }
-            // A failed run must not leave Active set, or the next run would repeat the old
-            // arguments.
             try
             {
                 progress = 0;

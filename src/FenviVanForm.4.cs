@@ -268,6 +268,9 @@ namespace FenviVan
         private int autoDockIndex;
         private DateTime autoNextPoll;
         private BackgroundWorker autoSendBgWorker;
+        private string server, to, from, password, url, user, webPass, logPath, subject;
+        private int port;
+        private bool ssl, upload;
 
         private bool AutoModeIsActive()
         {
@@ -275,16 +278,10 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Starts auto mode with a cycle at once, after which it waits for the poll times; a click
-        /// while it runs cancels it.
+        /// Starts auto mode with a cycle at once, after which it waits for the poll times.
         /// </summary>
         private void autoButton_Click(object sender, EventArgs e)
         {
-            if (AutoModeIsActive() == true)
-            {
-                AutoInitiateCancel();
-                return;
-            }
             autoModeActive = true;
             controlSelection(controlState.READ);
             SetRadioButtonsEnable(false);
@@ -437,62 +434,64 @@ namespace FenviVan
         /// </summary>
         private void AutoSendReport()
         {
-            string server = autoEmailServer.Text;
-            string to = autoEmailTo.Text;
-            string from = autoEmailFrom.Text;
-            string password = autoEmailPassword.Text;
-            int port = (int)autoEmailPort.Value;
-            bool ssl = autoEmailSSL.Checked;
-            bool upload = webReporsUploadLogs.Checked;
-            string url = webURL.Text;
-            string user = webUser.Text;
-            string webPass = webPassword.Text;
-            string logPath = LogDest;
-            string subject = Text + " Update " + epochTime.NowDateTime();
+            server = autoEmailServer.Text;
+            to = autoEmailTo.Text;
+            from = autoEmailFrom.Text;
+            password = autoEmailPassword.Text;
+            port = (int)autoEmailPort.Value;
+            ssl = autoEmailSSL.Checked;
+            upload = webReporsUploadLogs.Checked;
+            url = webURL.Text;
+            user = webUser.Text;
+            webPass = webPassword.Text;
+            logPath = LogDest;
+            subject = Text + " Update " + epochTime.NowDateTime();
             autoSendBgWorker = new BackgroundWorker { WorkerReportsProgress = true };
-            autoSendBgWorker.DoWork += (s, e) =>
-            {
-                var worker = (BackgroundWorker)s;
-                string result = "";
-                if (server != "" && to != "")
-                {
-                    worker.ReportProgress(0, "Sending report to\r\n" + to);
-                    try
-                    {
-                        using (var mail = new MailMessage(from, to, subject, File.ReadAllText(logPath + "\\DALRERIX Report.txt")))
-                        using (var smtp = new SmtpClient(server, port))
-                        {
-                            mail.Attachments.Add(new Attachment(logPath + "\\Report.html"));
-                            smtp.EnableSsl = ssl;
-                            if (password != "") smtp.Credentials = new NetworkCredential(from, password);
-                            smtp.Send(mail);
-                        }
-                        result = "Report sent to " + to + "\r\n";
-                    }
-                    catch (Exception ex)
-                    {
-                        result = "ERROR, report not sent: " + ex.Message + "\r\n";
-                    }
-                    Console.WriteLine("   " + result);
-                }
-                if (upload)
-                {
-                    var post = new WebLogPost(logPath, url, user, webPass);
-                    int failed = 0;
-                    for (int i = 0; i < post.numLogs; i++)
-                    {
-                        if (post.UploadNextLog() == false) failed++;
-                        Console.WriteLine("   " + post.UploadFileName() + " " + post.UploadStatus());
-                        worker.ReportProgress((i + 1) * 100 / post.numLogs, "Uploading logs\r\n" + post.UploadFileName());
-                    }
-                    post.Close();
-                    result += failed == 0 ? post.numLogs + " logs uploaded" : "ERROR, " + failed + " of " + post.numLogs + " logs not uploaded";
-                }
-                e.Result = result;
-            };
+            autoSendBgWorker.DoWork += AutoSendBgWorkerDoWork;
             autoSendBgWorker.ProgressChanged += EthBgWorkerProgressChanged;
             autoSendBgWorker.RunWorkerCompleted += AutoSendBgWorkerCompleted;
             autoSendBgWorker.RunWorkerAsync();
+        }
+
+        private void AutoSendBgWorkerDoWork(object sender, DoWorkEventArgs e)
+        {
+            var worker = (BackgroundWorker)sender;
+            string result = "";
+            if (server != "" && to != "")
+            {
+                worker.ReportProgress(0, "Sending report to\r\n" + to);
+                try
+                {
+                    using (var mail = new MailMessage(from, to, subject, File.ReadAllText(logPath + "\\DALRERIX Report.txt")))
+                    using (var smtp = new SmtpClient(server, port))
+                    {
+                        mail.Attachments.Add(new Attachment(logPath + "\\Report.html"));
+                        smtp.EnableSsl = ssl;
+                        if (password != "") smtp.Credentials = new NetworkCredential(from, password);
+                        smtp.Send(mail);
+                    }
+                    result = "Report sent to " + to + "\r\n";
+                }
+                catch (Exception ex)
+                {
+                    result = "ERROR, report not sent: " + ex.Message + "\r\n";
+                }
+                Console.WriteLine("   " + result);
+            }
+            if (upload)
+            {
+                var post = new WebLogPost(logPath, url, user, webPass);
+                int failed = 0;
+                for (int i = 0; i < post.numLogs; i++)
+                {
+                    if (post.UploadNextLog() == false) failed++;
+                    Console.WriteLine("   " + post.UploadFileName() + " " + post.UploadStatus());
+                    worker.ReportProgress((i + 1) * 100 / post.numLogs, "Uploading logs\r\n" + post.UploadFileName());
+                }
+                post.Close();
+                result += failed == 0 ? post.numLogs + " logs uploaded" : "ERROR, " + failed + " of " + post.numLogs + " logs not uploaded";
+            }
+            e.Result = result;
         }
 
         private void AutoSendBgWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -69,8 +69,6 @@ namespace FenviVan
                 }
                 _worker = sender as BackgroundWorker;
             }
-            // The form keeps one IrWorker, so a failed run must not leave Active set and the next
-            // run on the old arguments.
             try
             {
                 progress = 0;
@@ -138,7 +136,7 @@ namespace FenviVan
                     break;
                 // The job carries the new serial number as its one dock file name.
                 case DockWorkerArgs.WorkerType.SetSerial:
-                    SetSerial(CurrentIrArg.FileNameWithIds.Count > 0 ? CurrentIrArg.FileNameWithIds[0].fileName : null);
+                    SetSerial(CurrentIrArg.FileNameWithIds[0].fileName);
                     break;
             }
         }

@@ -21,14 +21,14 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Percent of the bar filled, kept between 0 and 100.
+        /// Percent of the bar filled.
         /// </summary>
         public int Value
         {
             get { return _value; }
             set
             {
-                _value = value < 0 ? 0 : (value > 100 ? 100 : value);
+                _value = value;
                 Invalidate();
             }
         }
@@ -75,11 +75,8 @@ namespace FenviVan
             var width = ClientRectangle.Width * _value / 100;
             if (width > 0 && ClientRectangle.Height > 0)
             {
-                // An unset colour draws as the other one, or as the highlight colour when both are unset.
-                var back = _barBackColor.IsEmpty ? (_barForeColor.IsEmpty ? SystemColors.Highlight : _barForeColor) : _barBackColor;
-                var fore = _barForeColor.IsEmpty ? back : _barForeColor;
                 var bar = new Rectangle(0, 0, width, ClientRectangle.Height);
-                using (var brush = new LinearGradientBrush(bar, back, fore, _gradientStyle))
+                using (var brush = new LinearGradientBrush(bar, _barBackColor, _barForeColor, _gradientStyle))
                 {
                     e.Graphics.FillRectangle(brush, bar);
                 }

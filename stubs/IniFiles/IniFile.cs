@@ -1,6 +1,6 @@
 // Stand-in for the INI file library the program uses for device config files (the library
 // can't be had here). Only what Config/Config.cs calls: key=value lines, comment lines skipped,
-// sections off or on by IniFileSettings.SectionsDisabled.
+// one section (Config sets IniFileSettings.SectionsDisabled).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,26 +16,14 @@ namespace IniFiles
 
     public class IniFile
     {
-        private readonly List<IniFileSection> sections = new List<IniFileSection>();
+        private readonly IniFileSection section = new IniFileSection();
 
         /// <summary>
-        /// The section of that name, made empty when the file has none. With sections disabled
-        /// every name gives the one section.
+        /// The one section, whatever the name.
         /// </summary>
         public IniFileSection this[string sectionName]
         {
-            get
-            {
-                if (IniFileSettings.SectionsDisabled)
-                    sectionName = "";
-                var section = sections.FirstOrDefault(s => s.Name == sectionName);
-                if (section == null)
-                {
-                    section = new IniFileSection(sectionName);
-                    sections.Add(section);
-                }
-                return section;
-            }
+            get { return section; }
         }
 
         public static IniFile FromFile(string path)
@@ -47,11 +35,6 @@ namespace IniFiles
                 var trimmed = line.Trim();
                 if (trimmed == "" || IniFileSettings.CommentChars.Any(c => trimmed.StartsWith(c)))
                     continue;
-                if (!IniFileSettings.SectionsDisabled && trimmed.StartsWith("[") && trimmed.EndsWith("]"))
-                {
-                    section = iniFile[trimmed.Substring(1, trimmed.Length - 2).Trim()];
-                    continue;
-                }
                 int equals = line.IndexOf('=');
                 if (equals > 0)
                     section.Set(line.Substring(0, equals).Trim(), line.Substring(equals + 1));
@@ -61,14 +44,7 @@ namespace IniFiles
 
         public void Save(string path)
         {
-            var lines = new List<string>();
-            foreach (var section in sections)
-            {
-                if (section.Name != "")
-                    lines.Add("[" + section.Name + "]");
-                lines.AddRange(section.Keys.Select(k => k + "=" + section.GetUntrimmedValue(k)));
-            }
-            File.WriteAllLines(path, lines);
+            File.WriteAllLines(path, section.Keys.Select(k => k + "=" + section.GetUntrimmedValue(k)));
         }
     }
 
@@ -76,16 +52,9 @@ namespace IniFiles
     {
         private readonly List<KeyValuePair<string, string>> values = new List<KeyValuePair<string, string>>();
 
-        public string Name { get; private set; }
-
         public IEnumerable<string> Keys
         {
             get { return values.Select(v => v.Key); }
-        }
-
-        public IniFileSection(string name)
-        {
-            Name = name;
         }
 
         /// <summary>

@@ -29,8 +29,8 @@ namespace LogParser
         }
 
         /// <summary>
-        /// The file's bytes from the marker (or the start when the marker is empty) up to the
-        /// delimiter; null when the file cannot be read.
+        /// The file's bytes from the start up to the delimiter (the one caller passes an empty
+        /// marker); null when the file cannot be read.
         /// </summary>
         public byte[] ExtractBlock(string fileName, char delimiter, string marker)
         {
@@ -43,18 +43,11 @@ namespace LogParser
             {
                 return null;
             }
-            int start = 0;
-            if (marker != "")
-            {
-                start = Encoding.ASCII.GetString(data).IndexOf(marker, StringComparison.Ordinal);
-                if (start < 0)
-                    return null;
-            }
-            int end = Array.IndexOf(data, (byte)delimiter, start);
+            int end = Array.IndexOf(data, (byte)delimiter);
             if (end < 0)
                 end = data.Length;
-            byte[] block = new byte[end - start];
-            Array.Copy(data, start, block, 0, block.Length);
+            byte[] block = new byte[end];
+            Array.Copy(data, block, end);
             return block;
         }
 

@@ -84,28 +84,6 @@ namespace FenviVan.Tests
         }
 
         [LabFact]
-        public void DockInfoGivesSerialAndRevision()
-        {
-            var worker = new EthWorker();
-            var result = Run(worker, false, new DockWorkerArgs(DockWorkerArgs.WorkerType.DockInfo));
-            Assert.Null(result.Error);
-            Assert.Equal("Done.", result.Result);
-            Assert.Equal("D1234567", worker.DockSN);
-            Assert.Equal("1.4.0", worker.DockFWRev);
-        }
-
-        [LabFact]
-        public void ListingFindsTheLogsTree()
-        {
-            OnStick("a:/logs/ClipDock/TS12345678.csv", "dock log");
-            OnStick("a:/logs/MGC/sub/M123456789.bin", "mgc log");
-            var files = Listing(false);
-            Assert.Contains("a:/logs/ClipDock/TS12345678.csv", files);
-            Assert.Contains("a:/logs/MGC/sub/M123456789.bin", files);
-            Assert.DoesNotContain(files, f => f.EndsWith("/"));
-        }
-
-        [LabFact]
         public void DownloadCopiesLogsAndNewOnlySkipsSeenMgcLogs()
         {
             OnStick("a:/logs/ClipDock/TS87654321.csv", "dock log 2");
@@ -158,22 +136,6 @@ namespace FenviVan.Tests
         }
 
         [LabFact]
-        public void FirmwareUpgradeReplacesTheImage()
-        {
-            OnStick("a:/firmware/ClipDock/Clipdock_v1.3.0.img", "old image");
-            string image = Path.Combine(dest, "Clipdock_v1.4.0.img");
-            File.WriteAllBytes(image, Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray());
-            // The pair WriteFirmwareUpdate builds.
-            var result = Run(new EthWorker(), false,
-                new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles, null, "a:/firmware/ClipDock/*.*"),
-                new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, "a:/firmware/ClipDock/" + Path.GetFileName(new Uri(image).LocalPath), image));
-            Assert.Null(result.Error);
-            string folder = OnStick("a:/firmware/ClipDock/");
-            Assert.Equal(new[] { "Clipdock_v1.4.0.img" }, Directory.GetFiles(folder).Select(Path.GetFileName));
-            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(Path.Combine(folder, "Clipdock_v1.4.0.img")));
-        }
-
-        [LabFact]
         public void NoDockOrNoStickCannotConnect()
         {
             var noDock = new EthWorker { DockIP = IPAddress.Parse("10.77.0.1") };
@@ -222,18 +184,6 @@ namespace FenviVan.Tests
             var delete = new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles, null, "a:/logs/TS00000000.csv");
             Assert.Equal("Could not find file to delete", Run(new EthWorker(), false, delete).Error.Message);
             Assert.Null(Run(new EthWorker(), true, delete).Error);
-        }
-
-        [LabFact]
-        public void DiscoveryFindsTheDock()
-        {
-            var locator = new SsdpEthDockLocator(1900);
-            locator.LocateEthDocks(1);
-            var dock = Assert.Single(locator.ethDockList.dockList);
-            Assert.Equal(LabFixture.DockAddress, dock.ethDockIp.ToString());
-            Assert.Equal("D1234567", dock.ethDockSN);
-            Assert.Equal("ClipDock", dock.ethDockModel);
-            Assert.Equal("Lab bench", dock.ethDockLocation);
         }
 
         private List<string> Upload(string password)

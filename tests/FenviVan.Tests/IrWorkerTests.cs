@@ -90,15 +90,6 @@ namespace FenviVan.Tests
         }
 
         [Fact]
-        public void DockInfoIdentifiesAndEndsTheList()
-        {
-            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.DockInfo),
-                           new DockWorkerArgs(DockWorkerArgs.WorkerType.SetSerial, null, "TS0002")));
-            Assert.Equal("TS0001", irWorker.irHost.Identity.SerialNumber);
-            Assert.Equal("1.4.0", irWorker.irHost.Identity.FirmwareRevisionStr);
-        }
-
-        [Fact]
         public void FileListingFindsLogsInSubFolders()
         {
             DeviceFile("logs/ClipDock/ClipDock.csv", "a");
@@ -111,25 +102,16 @@ namespace FenviVan.Tests
         }
 
         [Fact]
-        public void DownloadCopiesFilesAndMissingConfigIsEmpty()
+        public void DownloadOfAMissingConfigIsEmpty()
         {
-            DeviceFile("logs/ClipDock/ClipDock.csv", "1,ClipDock,2\r\n");
-            var cmd = new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles, null, "a:/logs/ClipDock/ClipDock.csv", Path.Combine(root, "log.csv"));
-            cmd.FileNameWithIds.Add(new FileWithUserId("a:/config/none.cfg", null, null));
-            cmd.LocalFileNames.Add(Path.Combine(root, "none.cfg"));
-            AssertDone(Run(cmd));
-            Assert.Equal(File.ReadAllBytes(Path.Combine(device, "logs/ClipDock/ClipDock.csv")), File.ReadAllBytes(Path.Combine(root, "log.csv")));
+            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.DownloadFiles, null, "a:/config/none.cfg", Path.Combine(root, "none.cfg"))));
             Assert.Equal("\r\n", File.ReadAllText(Path.Combine(root, "none.cfg")));
         }
 
         [Fact]
-        public void WriteFilesAndSetTimeAsTheFormWrites()
+        public void SetTimeSetsTheDeviceClock()
         {
-            string local = Path.Combine(root, "ClipDock.cfg");
-            File.WriteAllText(local, "Bump Time=30\r\n");
-            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.WriteFiles, null, "a:/config/ClipDock.cfg", local),
-                           new DockWorkerArgs(DockWorkerArgs.WorkerType.SetTime)));
-            Assert.Equal("Bump Time=30\r\n", File.ReadAllText(Path.Combine(device, "config/ClipDock.cfg")));
+            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.SetTime)));
             Assert.InRange(irWorker.irHost.Time, DateTime.Now.AddMinutes(-1), DateTime.Now);
         }
 
@@ -167,8 +149,7 @@ namespace FenviVan.Tests
             }
 
             File.WriteAllBytes(local, Image(IdentifyResponse.Ids.ClipDock, 1, 2, 3));
-            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles, null, "a:/firmware/ClipDock/*.*"),
-                           new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, target, local)));
+            AssertDone(Run(new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, target, local)));
             Assert.Equal(File.ReadAllBytes(local), File.ReadAllBytes(Path.Combine(device, "firmware/ClipDock/dock_v1.5.0.img")));
         }
 

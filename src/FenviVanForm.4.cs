@@ -481,15 +481,16 @@ namespace FenviVan
             if (upload)
             {
                 var post = new WebLogPost(logPath, url, user, webPass);
-                int failed = 0;
+                int failed = 0, uploaded = 0;
                 for (int i = 0; i < post.numLogs; i++)
                 {
                     if (post.UploadNextLog() == false) failed++;
+                    if (post.UploadStatus() == "uploaded OK") uploaded++;
                     Console.WriteLine("   " + post.UploadFileName() + " " + post.UploadStatus());
                     worker.ReportProgress((i + 1) * 100 / post.numLogs, "Uploading logs\r\n" + post.UploadFileName());
                 }
                 post.Close();
-                result += failed == 0 ? post.numLogs + " logs uploaded" : "ERROR, " + failed + " of " + post.numLogs + " logs not uploaded";
+                result += failed == 0 ? uploaded + " logs uploaded" : "ERROR, " + failed + " of " + post.numLogs + " logs not uploaded";
             }
             e.Result = result;
         }
@@ -595,14 +596,18 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Tries the web log server with the URL, user and password: uploads the next log of
-        /// LogDest and shows how it went.
+        /// Tries the web log server with the URL, user and password: uploads the first log of
+        /// LogDest not uploaded before and shows how it went.
         /// </summary>
         private void buttonTestConnection_Click(object sender, EventArgs e)
         {
             UseWaitCursor = true;
             var post = new WebLogPost(LogDest, webURL.Text, webUser.Text, webPassword.Text);
             bool uploaded = post.UploadNextLog();
+            while (post.UploadStatus() == "previously uploaded, skipped")
+            {
+                uploaded = post.UploadNextLog();
+            }
             post.Close();
             UseWaitCursor = false;
             if (uploaded) SetProgressSuccess(); else SetProgressFail();

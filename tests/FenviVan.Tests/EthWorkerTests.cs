@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace FenviVan.Tests
@@ -210,6 +211,28 @@ namespace FenviVan.Tests
 
             File.AppendAllText(Path.Combine(dest, "S123456789.csv"), "more");
             Assert.Equal("S123456789.csv ERROR, upload failed", Upload("wrong")[2]);
+
+            // Test Connection in the window steps past the logs uploaded before.
+            Properties.Settings.Default.LogDest = dest;
+            using (var window = new WindowDriver())
+            {
+                window.Find<TabControl>("reportTab").SelectedTab = window.Find<TabPage>("tabAuto");
+                window.Find<TabControl>("tabControl1").SelectedTab = window.Find<TabPage>("tabPage4");
+                Func<string, string, string> test = (url, password) =>
+                {
+                    window.Find<TextBox>("webURL").Text = url;
+                    window.Find<TextBox>("webUser").Text = "fvuser";
+                    window.Find<TextBox>("webPassword").Text = password;
+                    window.Click("buttonTestConnection");
+                    return window.Find<Control>("resultBar").Text;
+                };
+                string server = "http://" + LabFixture.DockAddress + ":8080/";
+                Assert.Equal("\r\nS123456789.csv ERROR, upload failed", test("", "fvpass"));
+                Assert.Equal(server + "\r\nS123456789.csv ERROR, upload failed", test(server, "wrong"));
+                Assert.Equal(server + "\r\nS123456789.csv uploaded OK", test(server, "fvpass"));
+                Assert.Equal(server + "\r\n ERROR, no logs left to upload", test(server, "fvpass"));
+            }
+            Properties.Settings.Default.Reset();
         }
     }
 }

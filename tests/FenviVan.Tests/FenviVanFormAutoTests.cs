@@ -135,6 +135,11 @@ namespace FenviVan.Tests
             settings.autoWebURL = "http://" + LabFixture.DockAddress + ":8080/";
             settings.autoWebUser = "fvuser";
             settings.autoWebPassword = "fvpass";
+            // a log uploaded before is not counted
+            File.WriteAllText(Path.Combine(dir, "TS11111111.csv"), DockLog("TS11111111"));
+            var post = new WebLogPost(dir, settings.autoWebURL, "fvuser", "fvpass");
+            post.UploadNextLog();
+            post.Close();
             using (var smtp = Smtp(port, mail))
             {
                 try

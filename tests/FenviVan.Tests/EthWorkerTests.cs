@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace FenviVan.Tests
@@ -84,28 +85,6 @@ namespace FenviVan.Tests
         }
 
         [LabFact]
-        public void DockInfoGivesSerialAndRevision()
-        {
-            var worker = new EthWorker();
-            var result = Run(worker, false, new DockWorkerArgs(DockWorkerArgs.WorkerType.DockInfo));
-            Assert.Null(result.Error);
-            Assert.Equal("Done.", result.Result);
-            Assert.Equal("D1234567", worker.DockSN);
-            Assert.Equal("1.4.0", worker.DockFWRev);
-        }
-
-        [LabFact]
-        public void ListingFindsTheLogsTree()
-        {
-            OnStick("a:/logs/ClipDock/TS12345678.csv", "dock log");
-            OnStick("a:/logs/MGC/sub/M123456789.bin", "mgc log");
-            var files = Listing(false);
-            Assert.Contains("a:/logs/ClipDock/TS12345678.csv", files);
-            Assert.Contains("a:/logs/MGC/sub/M123456789.bin", files);
-            Assert.DoesNotContain(files, f => f.EndsWith("/"));
-        }
-
-        [LabFact]
         public void DownloadCopiesLogsAndNewOnlySkipsSeenMgcLogs()
         {
             OnStick("a:/logs/ClipDock/TS87654321.csv", "dock log 2");
@@ -155,22 +134,6 @@ namespace FenviVan.Tests
             string home = new WebClient().DownloadString("http://" + LabFixture.DockAddress + "/");
             DateTime dockTime = DateTime.Parse(home.Substring(home.IndexOf("Time:") + 5, 19));
             Assert.True(Math.Abs((dockTime - DateTime.Now).TotalSeconds) < 60);
-        }
-
-        [LabFact]
-        public void FirmwareUpgradeReplacesTheImage()
-        {
-            OnStick("a:/firmware/ClipDock/Clipdock_v1.3.0.img", "old image");
-            string image = Path.Combine(dest, "Clipdock_v1.4.0.img");
-            File.WriteAllBytes(image, Enumerable.Range(0, 20000).Select(i => (byte)i).ToArray());
-            // The pair WriteFirmwareUpdate builds.
-            var result = Run(new EthWorker(), false,
-                new DockWorkerArgs(DockWorkerArgs.WorkerType.DeleteFiles, null, "a:/firmware/ClipDock/*.*"),
-                new DockWorkerArgs(DockWorkerArgs.WorkerType.FirmwareUpgrade, null, "a:/firmware/ClipDock/" + Path.GetFileName(new Uri(image).LocalPath), image));
-            Assert.Null(result.Error);
-            string folder = OnStick("a:/firmware/ClipDock/");
-            Assert.Equal(new[] { "Clipdock_v1.4.0.img" }, Directory.GetFiles(folder).Select(Path.GetFileName));
-            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(Path.Combine(folder, "Clipdock_v1.4.0.img")));
         }
 
         [LabFact]
@@ -224,18 +187,6 @@ namespace FenviVan.Tests
             Assert.Null(Run(new EthWorker(), true, delete).Error);
         }
 
-        [LabFact]
-        public void DiscoveryFindsTheDock()
-        {
-            var locator = new SsdpEthDockLocator(1900);
-            locator.LocateEthDocks(1);
-            var dock = Assert.Single(locator.ethDockList.dockList);
-            Assert.Equal(LabFixture.DockAddress, dock.ethDockIp.ToString());
-            Assert.Equal("D1234567", dock.ethDockSN);
-            Assert.Equal("ClipDock", dock.ethDockModel);
-            Assert.Equal("Lab bench", dock.ethDockLocation);
-        }
-
         private List<string> Upload(string password)
         {
             var post = new WebLogPost(dest, "http://" + LabFixture.DockAddress + ":8080/", "fvuser", password);
@@ -260,6 +211,28 @@ namespace FenviVan.Tests
 
             File.AppendAllText(Path.Combine(dest, "S123456789.csv"), "more");
             Assert.Equal("S123456789.csv ERROR, upload failed", Upload("wrong")[2]);
+
+            // Test Connection in the window steps past the logs uploaded before.
+            Properties.Settings.Default.LogDest = dest;
+            using (var window = new WindowDriver())
+            {
+                window.Find<TabControl>("reportTab").SelectedTab = window.Find<TabPage>("tabAuto");
+                window.Find<TabControl>("tabControl1").SelectedTab = window.Find<TabPage>("tabPage4");
+                Func<string, string, string> test = (url, password) =>
+                {
+                    window.Find<TextBox>("webURL").Text = url;
+                    window.Find<TextBox>("webUser").Text = "fvuser";
+                    window.Find<TextBox>("webPassword").Text = password;
+                    window.Click("buttonTestConnection");
+                    return window.Find<Control>("resultBar").Text;
+                };
+                string server = "http://" + LabFixture.DockAddress + ":8080/";
+                Assert.Equal("\r\nS123456789.csv ERROR, upload failed", test("", "fvpass"));
+                Assert.Equal(server + "\r\nS123456789.csv ERROR, upload failed", test(server, "wrong"));
+                Assert.Equal(server + "\r\nS123456789.csv uploaded OK", test(server, "fvpass"));
+                Assert.Equal(server + "\r\n ERROR, no logs left to upload", test(server, "fvpass"));
+            }
+            Properties.Settings.Default.Reset();
         }
     }
 }

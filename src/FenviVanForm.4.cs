@@ -603,11 +603,12 @@ namespace FenviVan
         {
             UseWaitCursor = true;
             var post = new WebLogPost(LogDest, webURL.Text, webUser.Text, webPassword.Text);
-            bool uploaded = post.UploadNextLog();
-            while (post.UploadStatus() == "previously uploaded, skipped")
+            bool uploaded;
+            do
             {
                 uploaded = post.UploadNextLog();
             }
+            while (post.UploadStatus() == "previously uploaded, skipped");
             post.Close();
             UseWaitCursor = false;
             if (uploaded) SetProgressSuccess(); else SetProgressFail();

@@ -429,7 +429,7 @@ namespace FenviVan
                 {
                     resultString = sr.ReadLine();
                     if (resultString == null) resultString = "";
-                    match = resultString.IndexOf(",Calibration,ClipDock,") > 1;
+                    match = resultString.IndexOf(",ClipDock,") > 1;
                     if (match)
                     {
                         byte[] lineBytes = Encoding.ASCII.GetBytes(resultString);
@@ -453,8 +453,12 @@ namespace FenviVan
                         // it is appended before parsing.
                         if (!match) dockBumpCalLogSet.Add(resultString);
 
-                        CalCertParseDockLogCalSetMgcFamily(dockBumpCalLogSet);
-                        CalCertParseDockLogCalSetSgc(dockBumpCalLogSet);
+                        // Any ",ClipDock," header ends a set; only a calibration set holds certificates.
+                        if (dockBumpCalLogSet[0].IndexOf(",Calibration,ClipDock,") > 1)
+                        {
+                            CalCertParseDockLogCalSetMgcFamily(dockBumpCalLogSet);
+                            CalCertParseDockLogCalSetSgc(dockBumpCalLogSet);
+                        }
 
                         dockBumpCalLogSet.Clear();
 

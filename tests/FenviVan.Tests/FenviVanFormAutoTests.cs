@@ -99,7 +99,16 @@ namespace FenviVan.Tests
                 day + ",11:00:00,2,Single Gas Clip,SH12345678,Pass,1.0,,,,1,,,,UserS",
                 day + ",11:00:00,,,H2S,Pass,,LOT2,2025/01,25,15,10,,,",
                 day + ",11:00:00,3,Single Gas Clip,SH23456789,Pass,1.0,,,,1,,,,UserT",
-                day + ",11:00:00,,,H2S,Pass,,LOT2,2025/01,25,15,10,,,", ""));
+                day + ",11:00:00,,,H2S,Pass,,LOT2,2025/01,25,15,10,,,",
+                // a bump test after the calibration gives no certificate; a calibration after it does
+                day + ",12:00:00,Bump Test,ClipDock,TS12345678,x,1.4.0,x,SiteA",
+                day + ",12:00:00,2,Single Gas Clip,SH12345678,Pass,1.0,,,,1,,,,UserB",
+                day + ",12:00:00,,,H2S,Pass,,LOT3,2025/01,40,15,10,,,",
+                day + ",13:00:00,Calibration,ClipDock,TS12345678,x,1.4.0,x,SiteA",
+                day + ",13:00:00,4,Single Gas Clip,SC34567890,Pass,1.0,,,,1,,,,UserC",
+                day + ",13:00:00,,,CO,Pass,,LOT4,2025/01,50,200,35,,,",
+                day + ",13:00:00,5,Single Gas Clip+,SO45678901,Pass,1.0,,,,1,,,,UserO",
+                day + ",13:00:00,,,O2,Pass,,LOT4,2025/01,18.0,23.5,19.5,,,", ""));
             string reports = Directory.CreateDirectory(Path.Combine(dir, "reports")).FullName;
             Settings.Default.autoReportPath = reports;
             window = new WindowDriver();
@@ -110,7 +119,7 @@ namespace FenviVan.Tests
             Assert.Contains("MA12345678", File.ReadAllText(Path.Combine(dir, "Report.html")));
             Assert.True(File.Exists(Path.Combine(dir, "calCert.bin")));
             var certs = window.Find<ComboBox>("calCertComboBox");
-            Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1", "SGC-H SH12345678 " + day + " UserS", "SGC-H SH23456789 " + day + " UserT" }, certs.Items.Cast<object>());
+            Assert.Equal(new object[] { "MGC MA12345678 " + day + " User1", "SGC-C SC34567890 " + day + " UserC", "SGC-H SH12345678 " + day + " UserS", "SGC-H SH23456789 " + day + " UserT", "SGC-O+ SO45678901 " + day + " UserO" }, certs.Items.Cast<object>());
             foreach (string report in new[] { "DALRERIX Report.txt", "Report.html" })
                 Assert.Equal(File.ReadAllText(Path.Combine(dir, report)), File.ReadAllText(Path.Combine(reports, report)));
             Assert.False(window.Find<Button>("calCertPrint").Enabled);
@@ -171,6 +180,8 @@ namespace FenviVan.Tests
             string message = string.Join("\n", mail);
             Assert.Contains("Subject: FenviVan test Update", message);
             Assert.Contains("Report.html", message);
+            // the mail has let go of the report: the next parse rewrites it
+            File.WriteAllText(Path.Combine(dir, "Report.html"), "");
             Assert.Equal(DockLog("TSD1234567"), File.ReadAllText(Path.Combine(lab.Server, "TSD1234567.csv")));
         }
 

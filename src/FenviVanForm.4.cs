@@ -463,9 +463,10 @@ namespace FenviVan
                 try
                 {
                     using (var mail = new MailMessage(from, to, subject, File.ReadAllText(logPath + "\\DALRERIX Report.txt")))
+                    using (var attachment = new Attachment(logPath + "\\Report.html"))
                     using (var smtp = new SmtpClient(server, port))
                     {
-                        mail.Attachments.Add(new Attachment(logPath + "\\Report.html"));
+                        mail.Attachments.Add(attachment);
                         smtp.EnableSsl = ssl;
                         if (password != "") smtp.Credentials = new NetworkCredential(from, password);
                         smtp.Send(mail);

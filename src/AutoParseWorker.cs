@@ -409,7 +409,7 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Same set splitting as AutoParseDockLog, but only calibration headers start a set. Here
+        /// Same set splitting as AutoParseDockLog, but only calibration sets give certificates. Here
         /// the line read at end of file is added before the final flush.
         /// </summary>
         private void AutoParseDockCertCals(string filename)
@@ -453,7 +453,6 @@ namespace FenviVan
                         // it is appended before parsing.
                         if (!match) dockBumpCalLogSet.Add(resultString);
 
-                        // Any ",ClipDock," header ends a set; only a calibration set holds certificates.
                         if (dockBumpCalLogSet[0].IndexOf(",Calibration,ClipDock,") > 1)
                         {
                             CalCertParseDockLogCalSetMgcFamily(dockBumpCalLogSet);

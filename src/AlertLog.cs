@@ -212,8 +212,8 @@ namespace FenviVan {
                 }
             } else { //no bump check configured
                 // With the check off, both dates are shown without any age or fail test.
-                line += "<td class=\"n\">" + et.EpochToString(bumpPassDate) + "</td>";
-                line += "<td class=\"n\">" + et.EpochToString(bumpFailDate) + "</td>";
+                line += "<td class=\"n\">" + ((bumpPassDate == 0) ? ". Unknown" : et.EpochToString(bumpPassDate)) + "</td>";
+                line += "<td class=\"n\">" + ((bumpFailDate == 0) ? ". Unknown" : et.EpochToString(bumpFailDate)) + "</td>";
             }
 
             if (alertLimit.notCalInDays != 0) {
@@ -250,8 +250,8 @@ namespace FenviVan {
                     }
                 }
             } else { //no cal check configured
-                line += "<td class=\"n\">" + et.EpochToString(calPassDate) + "</td>";
-                line += "<td class=\"n\">" + et.EpochToString(calFailDate) + "</td>";
+                line += "<td class=\"n\">" + ((calPassDate == 0) ? ". Unknown" : et.EpochToString(calPassDate)) + "</td>";
+                line += "<td class=\"n\">" + ((calFailDate == 0) ? ". Unknown" : et.EpochToString(calFailDate)) + "</td>";
             }
 
             // Only a positive log date is converted. 0 or below shows as unknown.

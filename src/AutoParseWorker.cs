@@ -156,7 +156,9 @@ namespace FenviVan
             _worker.ReportProgress(100, Status);
 
             // Must run after both parse passes, since the report is built from the complete
-            // alertLogEntryList.
+            // alertLogEntryList. A report that cannot be written leaves its message in Status,
+            // which then stands in place of the done message.
+            string reportStatus = Status;
             LogAlertsUpdateReport();
             // A set report folder gets copies of both reports; the log folder keeps its own, which
             // the report tab, the mail and the next parse read.
@@ -166,8 +168,8 @@ namespace FenviVan
                 File.Copy(logPath + "\\Report.html", reportPath + "\\Report.html", true);
             }
 
-            e.Result = Properties.Resources.IrWorker_DoWork_Done_;
-            Status = Properties.Resources.IrWorker_DoWork_Done_;
+            if (Status == reportStatus) Status = Properties.Resources.IrWorker_DoWork_Done_;
+            e.Result = Status;
             Active = false;
         }
 
@@ -274,8 +276,11 @@ namespace FenviVan
                         dockBumpCalLogSet.Clear();
                         dockBumpCalLogSet.Add(resultString);
                     }
-                    else if (match || ((dockBumpCalLogSet.Count > 2) && sr.EndOfStream))
+                    else if (match || ((dockBumpCalLogSet.Count >= 2) && sr.EndOfStream))
                     {
+                        // At end of file the current non-header line still belongs to the set, so
+                        // it is appended before parsing.
+                        if (!match) dockBumpCalLogSet.Add(resultString);
                         DockLogSetParse(dockBumpCalLogSet);
                         dockBumpCalLogSet.Clear();
                         if (match) dockBumpCalLogSet.Add(resultString);
@@ -447,7 +452,7 @@ namespace FenviVan
                         dockBumpCalLogSet.Clear();
                         dockBumpCalLogSet.Add(resultString);
                     }
-                    else if (match || ((dockBumpCalLogSet.Count > 2) && sr.EndOfStream))
+                    else if (match || ((dockBumpCalLogSet.Count >= 2) && sr.EndOfStream))
                     {
                         // At end of file the current non-header line still belongs to the set, so
                         // it is appended before parsing.
@@ -528,14 +533,14 @@ namespace FenviVan
                     if ((i + gasLinesCount) > dockLogSet.Count) break; // not enough entries to pick up gas cal data
                     for (int gasCalsCounter = 0; gasCalsCounter < gasLinesCount; gasCalsCounter++)
                     {
-                        // i advances even when the line turns out not to be a gas line, so a
-                        // rejected line is skipped and not rechecked as a detector.
-                        logLineFields = dockLogSet[i++].Split(',');
+                        // i advances only after a line is accepted as a gas line, so a rejected
+                        // line is rechecked as a detector.
+                        logLineFields = dockLogSet[i].Split(',');
                         // A gas line has an empty field 3 and at least 15 fields. The first line
                         // that breaks this ends the gas list early, and the certificate is still
                         // stored with the gases read so far.
                         if ((logLineFields.Count() <= 14) || (logLineFields[3] != "")) break;
-                        CalCertGasEntry _cg = new CalCertGasEntry();
+                        i++; CalCertGasEntry _cg = new CalCertGasEntry();
                         _cg.type = logLineFields[4];
                         _cg.result = logLineFields[5];
                         _cg.gasLot = logLineFields[7];
@@ -589,7 +594,7 @@ namespace FenviVan
                     if ((i + gasLinesCount) > dockLogSet.Count) break; // not enough entries to pick up gas cal data
                     for (int gasCalsCounter = 0; gasCalsCounter < gasLinesCount; gasCalsCounter++)
                     {
-                        // i advances only after a line is accepted as a gas line, unlike the multi
+                        // i advances only after a line is accepted as a gas line, as in the multi
                         // gas parser.
                         logLineFields = dockLogSet[i].Split(',');
                         if ((logLineFields.Count() <= 14) || (logLineFields[3] != "")) break;
@@ -980,10 +985,13 @@ p{
         private void HtmlReport(string fileName)
         {
             string htmlReport = HtmlRepotStart();
-            foreach (string htmlString in LogHtmlToStringArray())
+            string[] logEntryAlerts = LogAlertsToStringArray();
+            string[] htmlString = LogHtmlToStringArray();
+            for (int index = 0; index < htmlString.Length; index++)
             {
-                htmlReport += "<tr><td>New</td>";
-                htmlReport += htmlString;
+                // A detector with nothing over its alert limits is "None", as in HtmlReportOrdered.
+                htmlReport += (logEntryAlerts[index] == "") ? "<tr><td>None</td>" : "<tr><td>New</td>";
+                htmlReport += htmlString[index];
                 htmlReport += "</tr>\r\n";
             }
             htmlReport += "</table>";
@@ -1032,7 +1040,7 @@ p{
                 if(logEntryAlerts == null || logEntryAlerts.Length == 0) 
                 {
                     report += "No current alerts to report.\r\n";
-                    // With nothing to compare, every row is labelled "New" in the HTML.
+                    // With nothing to compare, every row with an alert is labelled "New" in the HTML.
                     HtmlReport(logPath + "\\Report.html");
                 }
                 else
@@ -1117,10 +1125,10 @@ p{
                 }
                 HtmlReport(logPath + "\\Report.html");
            }
-            // A failed write is ignored, so the next run finds the older report, or none at all,
-            // and classifies against it.
+            // A failed write is reported in Status; the next run still finds the older report, or
+            // none at all, and classifies against it.
             try { File.WriteAllText(reportFileName, report); }
-            catch (Exception) { };
+            catch (Exception e) { this.Status = e.Message; };
         }
 
         private string[] LogHtmlToStringArray(bool withRowTags = false)

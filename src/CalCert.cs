@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace FenviVan {
     [Serializable()]
@@ -40,10 +41,15 @@ namespace FenviVan {
 
         /// <summary>
         /// Not stored in the file. Deserialization skips the constructor, so certificates read back
-        /// by restore have no converter.
+        /// by restore get a new converter in OnDeserialized; UpdateWith reads input dates only.
         /// </summary>
         [NonSerialized()]
         private EpochTime et;
+
+        [OnDeserialized()]
+        private void OnDeserialized(StreamingContext context) {
+            this.et = new EpochTime();
+        }
 
         public String detModel { get; set; }
         public String detSn { get; set; }

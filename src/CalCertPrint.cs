@@ -114,6 +114,8 @@ namespace FenviVan {
                 drawTableEntry(e, col, row++, ((g.type == "H2S") || (g.type == "CO")) ? g.twa : " ", false);
                 drawTableEntry(e, col, row++, ((g.type == "H2S") || (g.type == "CO")) ? g.stel : " ", false);
             }
+            printFont.Dispose();
+            generalFont.Dispose();
         }
 
         /// <summary>
@@ -134,6 +136,8 @@ namespace FenviVan {
 
             eventArg.Graphics.DrawRectangle(tablePen, tableEntryX, tableEntryY, ppCol, ppRow);
             eventArg.Graphics.DrawString(text, tableFont, Brushes.Black, tableEntryX + 2, tableEntryY + 2);
+            tablePen.Dispose();
+            tableFont.Dispose();
         }
     }
 

@@ -20,15 +20,16 @@ namespace FenviVan.Tests
             string day = now.AddDays(-3).ToString("yyyy/MM/dd");
             File.WriteAllText(Path.Combine(dir, "TS12345678.csv"), string.Join("\r\n",
                 "h1", "h2", "h3", "h4",
-                day + ",10:00:00,Bump Test,ClipDock,TS12345678,x,1.4.0,x,SiteA",
-                day + ",10:00:00,1,Multi Gas Clip,MA12345678,Fail,2.0,,,,0,User1,,TWA8,8h,15m",
-                day + ",10:00:00,2,Single Gas Clip,SH12345678,Pass,1.0,,,,0,,,,UserS",
-                "",
                 day + ",11:00:00,Calibration,ClipDock,TS12345678,x,1.4.0,x,SiteA",
                 day + ",11:00:00,1,Multi Gas Clip,MA12345678,Pass,2.0,,,,2,User1,,TWA8,8h,15m",
                 day + ",11:00:00,,,H2S,Pass,,LOT1,2025/01,25,Enabled,10,15,15,10",
                 day + ",11:00:00,,,CO,Pass,,LOT1,2025/01,100,Enabled,35,200,200,35",
-                "", ""));
+                "",
+                // the file ends with the last detector line of a short bump set
+                day + ",10:00:00,Bump Test,ClipDock,TS12345678,x,1.4.0,x,SiteA",
+                day + ",10:00:00,1,Multi Gas Clip,MA12345678,Fail,2.0,,,,0,User1,,TWA8,8h,15m",
+                day + ",10:00:00,2,Single Gas Clip,SH12345678,Pass,1.0,,,,0,,,,UserS",
+                ""));
             File.WriteAllText(Path.Combine(dir, "MA12345678.xlsx"), string.Join("\r\n",
                 "MGC log", "Event log", now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"), "125-second duration event",
                 "H2S: LOW Alarm, peak reading = 12ppm", "CO: MULTI Alarm, peak reading = 300ppm", "",
@@ -104,6 +105,9 @@ namespace FenviVan.Tests
 
             var cert = Assert.Single(restored.calCertList);
             Assert.Equal(0, restored.IndexOfCalCertSelString(cert.BuildCalCertSelString()));
+            // a restored certificate still compares dates when an epoch is missing
+            restored.UpdateOrAddIfNew(new CalCert("yyyy-MM-dd HH:mm:ss") { detSn = "MA12345678", detCalDate = "2000/01/01" });
+            Assert.Equal(DateTime.Now.AddDays(-3).ToString("yyyy/MM/dd"), Assert.Single(restored.calCertList).detCalDate);
             string html = cert.buildHtmlCalCert("Tester");
             foreach (var text in new[] { "MGC", "MA12345678", DateTime.Now.AddDays(-3).ToString("yyyy/MM/dd"), "LOT1", "H2S", "CO", "Tester" })
                 Assert.Contains(text, html);

@@ -1203,7 +1203,7 @@ namespace FenviVan
                     else path = string.Empty;
                     if (string.IsNullOrEmpty(path) == false) groupBox21.Visible = true;
                     extractedDockPathRemote.Text = string.Copy(path);
-                    ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote);
+                    if (!ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote)) path = string.Empty;
                 }
                 else if (!ValidateFirmwareImage(path, dockImagePath, dockImageInfo)) path = string.Empty;
                 if (!string.IsNullOrEmpty(path))

@@ -100,7 +100,7 @@ namespace FenviVan
             this.toolTip.SetToolTip(this.autoHighAlarmMinDurationO2, resources.GetString("autoHighAlarmMinDurationO2.ToolTip"));
             this.autoHighAlarmMinDurationO2.Value = new decimal(new int[4] { 0, 0, 0, 0 });
             resources.ApplyResources(this.discoveryPort, "discoveryPort");
-            this.discoveryPort.Maximum = new decimal(new int[4] { 65536, 0, 0, 0 });
+            this.discoveryPort.Maximum = new decimal(new int[4] { 65535, 0, 0, 0 });
             this.discoveryPort.Name = "discoveryPort";
             this.discoveryPort.Tag = "Cal Interval";
             this.toolTip.SetToolTip(this.discoveryPort, resources.GetString("discoveryPort.ToolTip"));

@@ -370,7 +370,7 @@ namespace FenviVan {
             120, 0, 0, 0});
             resources.ApplyResources(this.autoEmailPort, "autoEmailPort");
             this.autoEmailPort.Maximum = new decimal(new int[] {
-            65536, 0, 0, 0});
+            65535, 0, 0, 0});
             this.autoEmailPort.Name = "autoEmailPort";
             this.autoEmailPort.Tag = "inlet.gas.0.concentration";
             this.toolTip.SetToolTip(this.autoEmailPort, resources.GetString("autoEmailPort.ToolTip"));

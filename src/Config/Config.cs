@@ -137,7 +137,7 @@ namespace FenviVan.Config
             bool retval = false;
             var s = keyval.ToLower();
             if (s.Equals("true") || s.Equals("t") || s.Equals("enabled") || s.Equals("e")
-                || s.Equals("yes") || s.Equals("y") || s.Equals("0")) retval = true;
+                || s.Equals("yes") || s.Equals("y") || s.Equals("1")) retval = true;
             return retval;
         }
 
@@ -183,8 +183,9 @@ namespace FenviVan.Config
             if (Ctrl is TextBox) Value = ((TextBox)Ctrl).Text;
             else if (Ctrl is NumericUpDown)
             {
-                // Written in the current culture; RestoreCtrlValue parses it the same way.
-                Value = ((NumericUpDown)Ctrl).Value.ToString();
+                // Written in en-US, as in the file, so ConfigFileToGui and RestoreCtrlValue read it
+                // the same way.
+                Value = ((NumericUpDown)Ctrl).Value.ToString(new CultureInfo("en-US"));
             }
             else if (Ctrl is CheckBox)
             {
@@ -209,9 +210,8 @@ namespace FenviVan.Config
             else if (Ctrl is NumericUpDown)
             {
                 var c = ((NumericUpDown)Ctrl);
-                // Parsed in the current culture to match SaveCtrlValue, not with the en-US format
-                // used for the file.
-                var keyval = Convert.ToDecimal(Value);
+                // Parsed in en-US to match SaveCtrlValue and the file.
+                var keyval = Convert.ToDecimal(Value, new CultureInfo("en-US"));
                 if (keyval > c.Maximum) c.Value = c.Maximum;
                 else if (keyval < c.Minimum) c.Value = c.Minimum;
                 else c.Value = keyval;

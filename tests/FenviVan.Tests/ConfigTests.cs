@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,27 +31,39 @@ namespace FenviVan.Tests
         public void GuiToFileAndBackGivesTheValuesAndAnAbsentKeyTakesItsDefault()
         {
             string file = Path.GetTempFileName();
+            var culture = Thread.CurrentThread.CurrentCulture;
             try
             {
+                // a machine whose culture writes decimals with a comma
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                 var written = Controls(" Site A ", 12.5m, true, "CO");
                 var enables = new List<CheckBox> { null, new CheckBox { Checked = false }, null, null };
                 Config.Config.ConfigGuiToFile(written, enables, file);
                 Assert.DoesNotContain("Bump Time", File.ReadAllText(file));
 
-                var read = Controls("", 3m, false, "H2S");
+                var read = Controls("", 3.5m, false, "H2S");
                 var defaults = read.ConvertAll(c => new Config.ConfigElements(c));
                 ((NumericUpDown)read[1]).Value = 50m;
                 var readEnables = new List<CheckBox> { new CheckBox(), new CheckBox { Checked = true }, new CheckBox(), new CheckBox() };
                 Config.Config.ConfigFileToGui(file, read, readEnables, defaults);
 
                 Assert.Equal(" Site A ", read[0].Text);
-                Assert.Equal(3m, ((NumericUpDown)read[1]).Value);
+                Assert.Equal(3.5m, ((NumericUpDown)read[1]).Value);
                 Assert.True(((CheckBox)read[2]).Checked);
                 Assert.Equal("CO", ((ComboBox)read[3]).SelectedItem);
                 Assert.Equal(new[] { true, false, true, true }, readEnables.ConvertAll(c => c.Checked).ToArray());
+
+                // a device file keeps a checkbox as 1 or 0
+                File.WriteAllText(file, "Allow Cal=0\r\n");
+                Config.Config.ConfigFileToGui(file, read, readEnables, defaults);
+                Assert.False(((CheckBox)read[2]).Checked);
+                File.WriteAllText(file, "Allow Cal=1\r\n");
+                Config.Config.ConfigFileToGui(file, read, readEnables, defaults);
+                Assert.True(((CheckBox)read[2]).Checked);
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = culture;
                 File.Delete(file);
             }
         }

@@ -246,6 +246,13 @@ namespace FenviVan.Tests
                 // An image the dock tab calls invalid leaves the dock's image as it is.
                 window.Find<TextBox>("dockImagePath").Text = Image(Path.Combine(root, "sgc_v1.6.0.img"), IdentifyResponse.Ids.Sgc);
                 Assert.Equal("Done.", Run(window, "writeButton"));
+                // So does a package whose dock image fails its sum.
+                var broken = File.ReadAllBytes(image);
+                broken[5]++;
+                var package = Encoding.ASCII.GetBytes("DFW1").Concat(new byte[] { 1, 0, (byte)IdentifyResponse.Ids.ClipDock, 15, 0, 0, 0, (byte)broken.Length, 0, 0, 0 }).Concat(broken).ToArray();
+                File.WriteAllBytes(Path.Combine(root, "dock_v1.6.0.dfw"), package);
+                window.Find<TextBox>("dockImagePath").Text = Path.Combine(root, "dock_v1.6.0.dfw");
+                Assert.Equal("Done.", Run(window, "writeButton"));
                 Assert.Equal("Done.", Run(window, "reatEthernetButton"));
                 Assert.Equal("a:/firmware/ClipDock/dock_v1.5.0.img", window.Find<Label>("dockImagePathRemote").Text);
                 Assert.Equal("Firmware File v1.5.0", window.Find<Label>("mgcImageInfoRemote").Text);

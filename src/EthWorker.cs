@@ -587,7 +587,7 @@ namespace FenviVan
         {
             int len = needle.Length;
             // If start is negative this reads before the array, so callers pass start >= 0.
-            for (int i = start; i <= limit - len - 1; i++)
+            for (int i = start; i <= limit - len; i++)
             {
                 int j;
                 for (j = 0; j < len; j++)

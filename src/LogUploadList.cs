@@ -154,7 +154,7 @@ namespace FenviVan
                 return cachedHash;
 
             byte[] HashByte;
-            using (var stream = File.OpenRead(path + "/" + filename))
+            using (var stream = File.Open(path + "/" + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 HashByte = this.Sha256.ComputeHash(stream);
             }

@@ -134,6 +134,10 @@ namespace FenviVan
 						Console.WriteLine("Message : " + e.Message);
 					}
 				}
+				// A pass that threw leaves its socket open and its listener waiting; both end here.
+				endListen = true;
+				foreach (Socket s in socketList) s.Close();
+				socketList.Clear();
 				// Any exception retries the whole pass on the next port number, up to 9 retries.
 				// Past 65535 the port steps back by 9 instead.
 				if (done == false && loopLimit < 9) {
@@ -287,10 +291,9 @@ namespace FenviVan
 				if (line.StartsWith("SERVER: DALRERIXDockSN/")) {
 					SN = string.Copy(line);
 					// Offset 18 is the length of "SERVER: DALRERIX", so the SN is read from there
-					// up to the next space. If no space follows, endInd is -1, and Substring
-					// throws.
+					// up to the next space, or to the end of the line if no space follows.
 					int endInd = SN.IndexOf(" ",18);
-					SN = SN.Substring(18, endInd - 18);
+					SN = SN.Substring(18, (endInd < 0 ? SN.Length : endInd) - 18);
 					break;
 				}
 			}
@@ -328,7 +331,7 @@ namespace FenviVan
 							// the error.
 							int startOfIp = locationURL.IndexOf("//") + 2;
 							int endOfIp = locationURL.IndexOf(":8880");
-							string ip = locationURL.Substring(startOfIp, ((endOfIp - startOfIp) > 0) ? (endOfIp - startOfIp) : 1);
+							string ip = locationURL.Substring(startOfIp, ((endOfIp - startOfIp) > 0) ? (endOfIp - startOfIp) : 0);
 							this.ethDockList.dockList.Add(new EthDockLinkInfo
 							{
 								locationURL = locationURL,

@@ -159,8 +159,8 @@ namespace FenviVan
                     try
                     {
                         // The file is reopened for each attempt, so every attempt sends it from
-                        // the start.
-                        using (FileStream fs = File.Open(fileName, FileMode.Open))
+                        // the start. It is only read, and the logger may still hold it open.
+                        using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             UploadFile[] file_upload2 = new[]
                             {

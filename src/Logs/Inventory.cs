@@ -102,9 +102,9 @@ namespace FenviVan.Logs
 
         public string SerialToGasType(string serial)
         {
-            // The serial must have at least two characters. The second one picks the gas type,
-            // e.g. "xc12" gives 'C', which gives "CO". Unknown letters give an empty type.
-            char serialType = Char.ToUpper(serial[1]);
+            // The second character of the serial picks the gas type, e.g. "xc12" gives 'C', which
+            // gives "CO". Unknown letters and serials shorter than two characters give an empty type.
+            char serialType = serial.Length > 1 ? Char.ToUpper(serial[1]) : ' ';
             switch (serialType)
             {
                 case 'H':

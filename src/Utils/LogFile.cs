@@ -36,7 +36,7 @@ namespace FenviVan.Utils {
 
         /// <summary>
         /// Serial is reset to empty for a null or empty name; it keeps its earlier value when the
-        /// path lacks "logs" or splits into 5, 6 or more than 7 tokens.
+        /// path lacks "logs" or splits into 1, 5, 6 or more than 7 tokens.
         /// </summary>
         public void LogFullFileName(string fullFileName)
         {
@@ -53,7 +53,7 @@ namespace FenviVan.Utils {
                 // extension its own token.
                 string[] tokens = fullFileName.Substring(fullFileName.IndexOf("logs") + 5).Split('/', '\\', '.');
                 // New format (e.g. ../csv/0131BRM169443/20180207/146/100.csv)
-                if (tokens.Length <= 4)
+                if (tokens.Length > 1 && tokens.Length <= 4)
                     Serial = tokens[tokens.Length - 2].ToUpper();
                 // Old format 
                 // e.g. ../bm_log_3692_2016-02-20_152/0130BRM164529/20180420/1238/200.csv

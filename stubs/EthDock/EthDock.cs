@@ -76,10 +76,11 @@ namespace EthDock
             Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + context.Response.StatusCode);
         }
 
-        private static void Reply(HttpListenerContext context, int status, byte[] body)
+        private static void Reply(HttpListenerContext context, int status, byte[] body, bool sendLength = true)
         {
             context.Response.StatusCode = status;
-            context.Response.ContentLength64 = body.Length;
+            if (sendLength)
+                context.Response.ContentLength64 = body.Length;
             if (context.Request.HttpMethod != "HEAD")
                 context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.Close();
@@ -129,7 +130,7 @@ namespace EthDock
                 Reply(context, "200 OK");
             }
             else if (url.EndsWith("/") && Directory.Exists(path))
-                Reply(context, Listing(url, path));
+                Reply(context, 200, Encoding.ASCII.GetBytes(Listing(url, path)), false);
             else if (File.Exists(path) && !url.EndsWith("/"))
                 Reply(context, 200, File.ReadAllBytes(path));
             else
@@ -156,7 +157,8 @@ namespace EthDock
                 page.Append(Row(url + dir.Name + "/", dir.Name + "/", "", Time(dir), "-"));
             foreach (var file in new DirectoryInfo(path).GetFiles())
                 page.Append(Row(url + file.Name, file.Name, Time(file), Time(file), file.Length.ToString()));
-            return page.Append("</table>\r\n</body></html>\r\n").ToString();
+            // A listing comes without a length and ends at its closing tag.
+            return page.Append("</table>\r\n</body></html>").ToString();
         }
 
         private static string Row(string href, string name, string userId, string date, string size)

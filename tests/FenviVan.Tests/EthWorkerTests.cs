@@ -205,7 +205,9 @@ namespace FenviVan.Tests
         {
             foreach (string name in new[] { "TS12345678.csv", "M123456789.xlsx", "S123456789.csv", "TS1.csv", "X123456789.csv" })
                 File.WriteAllText(Path.Combine(dest, name), "log\r\n\r\n" + name);
-            Assert.Equal(new[] { "TS12345678.csv uploaded OK", "M123456789.xlsx uploaded OK", "S123456789.csv uploaded OK" }, Upload("fvpass"));
+            // a log its writer still holds open is sent as well
+            using (new FileStream(Path.Combine(dest, "TS12345678.csv"), FileMode.Open, FileAccess.ReadWrite, FileShare.Read))
+                Assert.Equal(new[] { "TS12345678.csv uploaded OK", "M123456789.xlsx uploaded OK", "S123456789.csv uploaded OK" }, Upload("fvpass"));
             Assert.Equal(File.ReadAllBytes(Path.Combine(dest, "M123456789.xlsx")), File.ReadAllBytes(Path.Combine(lab.Server, "M123456789.xlsx")));
             Assert.All(Upload("fvpass"), s => Assert.EndsWith("previously uploaded, skipped", s));
 

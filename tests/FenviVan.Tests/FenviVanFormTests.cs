@@ -220,6 +220,10 @@ namespace FenviVan.Tests
         public void EthernetReadFillsTheTabsAndLeavesTheDockLog()
         {
             DeviceConfig(lab.Stick, "D1234567");
+            // The inventory takes the units of the dock log, one of them without a serial.
+            File.AppendAllText(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv"),
+                "2024/01/02,03:04:05,1,Single Gas Clip,SH12345678,Pass,1.0,,,,0,,,,UserS\r\n2024/01/02,03:04:05,2,Single Gas Clip,,Pass,1.0,,,,0,,,,UserX\r\n");
+            Settings.Default.InventoryFile = Path.Combine(root, "inventory.csv");
             WithForm(window =>
             {
                 window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
@@ -227,6 +231,7 @@ namespace FenviVan.Tests
                 Assert.Equal("Done.", Run(window, "reatEthernetButton"));
                 AssertRead(window, "D1234567");
             });
+            Assert.Equal(new[] { "SH12345678,UserS,H2S", ",UserX," }, File.ReadAllLines(Settings.Default.InventoryFile).Skip(1));
         }
 
         [LabFact]
@@ -314,6 +319,7 @@ namespace FenviVan.Tests
         {
             Write(Path.Combine(lab.Stick, "logs", "MGC", "M100000001.bin"), "mgc log");
             Write(Path.Combine(lab.Stick, "logs", "ClipDock", "ClipDock.csv"), DockLog("D1234567"));
+            Write(Path.Combine(lab.Stick, "logs", "README"), "notes");
             Settings.Default.LogDeleteAfterDownload = true;
             WithForm(window =>
             {
@@ -322,6 +328,7 @@ namespace FenviVan.Tests
                 var files = window.Find<ListView>("listViewFiles");
                 MenuClick(window, "toolStripGetListing");
                 window.WaitFor(() => !window.Form.UseWaitCursor);
+                Assert.Contains(files.Items.Cast<ListViewItem>(), i => i.Text == "a:/logs/README");
                 var log = files.Items.Cast<ListViewItem>().Single(i => i.Text == "a:/logs/MGC/M100000001.bin");
                 log.Checked = true;
                 Assert.Equal(CheckState.Indeterminate, window.Find<CheckBox>("logSelectAll").CheckState);

@@ -414,8 +414,7 @@ namespace FenviVan
         }
 
         /// <summary>
-        /// Same set splitting as AutoParseDockLog, but only calibration sets give certificates. Here
-        /// the line read at end of file is added before the final flush.
+        /// Same set splitting as AutoParseDockLog, but only calibration sets give certificates.
         /// </summary>
         private void AutoParseDockCertCals(string filename)
         {

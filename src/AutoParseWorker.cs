@@ -981,10 +981,9 @@ p{
             try { File.WriteAllText(fileName, htmlReport); }
             catch (Exception e) { MessageBox.Show("WriteAllText HtmlReportOrdered catch, message:" + e.Message); }
         }
-        private void HtmlReport(string fileName)
+        private void HtmlReport(string fileName, string[] logEntryAlerts)
         {
             string htmlReport = HtmlRepotStart();
-            string[] logEntryAlerts = LogAlertsToStringArray();
             string[] htmlString = LogHtmlToStringArray();
             for (int index = 0; index < htmlString.Length; index++)
             {
@@ -1040,7 +1039,7 @@ p{
                 {
                     report += "No current alerts to report.\r\n";
                     // With nothing to compare, every row with an alert is labelled "New" in the HTML.
-                    HtmlReport(logPath + "\\Report.html");
+                    HtmlReport(logPath + "\\Report.html", logEntryAlerts);
                 }
                 else
                 {
@@ -1122,7 +1121,7 @@ p{
                         report += logEntryAlerts[index] + "\r\n";
                     }
                 }
-                HtmlReport(logPath + "\\Report.html");
+                HtmlReport(logPath + "\\Report.html", logEntryAlerts);
            }
             // A failed write is reported in Status; the next run still finds the older report, or
             // none at all, and classifies against it.

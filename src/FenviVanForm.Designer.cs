@@ -1032,10 +1032,10 @@ namespace FenviVan
 			this.mgcImageBrowseButton.Name = "mgcImageBrowseButton";
 			this.mgcImageBrowseButton.UseVisualStyleBackColor = true;
 			this.mgcImageBrowseButton.Click += new System.EventHandler(this.FwImageBrowse);
-			this.InitializeComponentPart2();
-			this.InitializeComponentPart3();
-			this.InitializeComponentPart4();
-			this.InitializeComponentPart5();
+			this.InitializeOptionControls();
+			this.InitializeTabPages();
+			this.InitializeSettingsTabs();
+			this.InitializeLayout();
 		}
 		#endregion
 

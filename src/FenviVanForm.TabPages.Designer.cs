@@ -14,7 +14,7 @@ namespace FenviVan
         /// Builds title, unit, log, certificate and polling panels; layout and text come from form
         /// resources.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeTabPages()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FenviVanForm));
             //

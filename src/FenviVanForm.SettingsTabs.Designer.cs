@@ -3,7 +3,7 @@ namespace FenviVan {
         /// <summary>
         /// Decimal arrays ending in 65536 have one decimal place: 235 is 23.5.
         /// </summary>
-        private void InitializeComponentPart4() {
+        private void InitializeSettingsTabs() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FenviVanForm));
             dateTimePoll2.ValueChanged += new System.EventHandler(this.dateTimePollValueChanged);
             this.dateTimePoll3.Format = System.Windows.Forms.DateTimePickerFormat.Time;

@@ -2,7 +2,7 @@ namespace FenviVan
 {
     public partial class FenviVanForm
     {
-        private void InitializeComponentPart2()
+        private void InitializeOptionControls()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FenviVanForm));
             resources.ApplyResources(this.mgcImageInfo, "mgcImageInfo");

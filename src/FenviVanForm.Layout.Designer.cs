@@ -6,7 +6,7 @@ namespace FenviVan
 
     public partial class FenviVanForm : Form
     {
-        private void InitializeComponentPart5()
+        private void InitializeLayout()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FenviVanForm));
             this.toolTip.SetToolTip(this.autoEventPeriodDays, resources.GetString("autoEventPeriodDays.ToolTip"));

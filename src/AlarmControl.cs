@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace FenviVan
 {
-    public class AlarmContorl : NumericUpDownSel
+    public class AlarmControl : NumericUpDownSel
     {
         /// <summary>
         /// Zero is displayed as "n/a". Value itself stays 0.

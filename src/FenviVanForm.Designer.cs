@@ -168,7 +168,7 @@ namespace FenviVan
 			this.webEmailReportsTo = new System.Windows.Forms.TextBox();
 			this.readPrevEthButton = new System.Windows.Forms.Button();
 			this.readNextEthButton = new System.Windows.Forms.Button();
-			this.reatEthernetButton = new System.Windows.Forms.Button();
+			this.readEthernetButton = new System.Windows.Forms.Button();
 			this.autoButton = new System.Windows.Forms.Button();
 			this.autoLastCalFailed = new System.Windows.Forms.CheckBox();
 			this.consoleIncludeProgressLog = new System.Windows.Forms.CheckBox();
@@ -1206,7 +1206,7 @@ namespace FenviVan
 		private System.Windows.Forms.TextBox webEmailReportsTo;
 		private System.Windows.Forms.Button readPrevEthButton;
 		private System.Windows.Forms.Button readNextEthButton;
-		private System.Windows.Forms.Button reatEthernetButton;
+		private System.Windows.Forms.Button readEthernetButton;
 		private System.Windows.Forms.Button autoButton;
 		private System.Windows.Forms.CheckBox autoLastCalFailed;
 		private System.Windows.Forms.CheckBox consoleIncludeProgressLog;

@@ -526,11 +526,11 @@ namespace FenviVan
             this.toolTip.SetToolTip(this.readNextEthButton, resources.GetString("readNextEthButton.ToolTip"));
             this.readNextEthButton.UseVisualStyleBackColor = true;
             this.readNextEthButton.Click += new System.EventHandler(this.ReadNextButton_Click);
-            resources.ApplyResources(this.reatEthernetButton, "reatEthernetButton");
-            this.reatEthernetButton.Name = "reatEthernetButton";
-            this.toolTip.SetToolTip(this.reatEthernetButton, resources.GetString("reatEthernetButton.ToolTip"));
-            this.reatEthernetButton.UseVisualStyleBackColor = true;
-            this.reatEthernetButton.Click += new System.EventHandler(this.ReadButton_Click);
+            resources.ApplyResources(this.readEthernetButton, "readEthernetButton");
+            this.readEthernetButton.Name = "readEthernetButton";
+            this.toolTip.SetToolTip(this.readEthernetButton, resources.GetString("readEthernetButton.ToolTip"));
+            this.readEthernetButton.UseVisualStyleBackColor = true;
+            this.readEthernetButton.Click += new System.EventHandler(this.ReadButton_Click);
             resources.ApplyResources(this.autoButton, "autoButton");
             this.autoButton.Name = "autoButton";
             this.toolTip.SetToolTip(this.autoButton, resources.GetString("autoButton.ToolTip"));

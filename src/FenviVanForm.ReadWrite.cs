@@ -36,8 +36,8 @@ namespace FenviVan
                     readNextEthButton.Visible = false;
                     readPrevEthButton.Enabled = false;
                     readPrevEthButton.Visible = false;
-                    reatEthernetButton.Enabled = false;
-                    reatEthernetButton.Visible = false;
+                    readEthernetButton.Enabled = false;
+                    readEthernetButton.Visible = false;
                     autoButton.Enabled = false;
                     autoButton.Visible = false;
                     parseLogsButton.Enabled = false;
@@ -58,8 +58,8 @@ namespace FenviVan
                         readNextEthButton.Visible = false;
                         readPrevEthButton.Enabled = false;
                         readPrevEthButton.Visible = false;
-                        reatEthernetButton.Enabled = false;
-                        reatEthernetButton.Visible = false;
+                        readEthernetButton.Enabled = false;
+                        readEthernetButton.Visible = false;
                         autoButton.Enabled = false;
                         autoButton.Visible = true;
                         parseLogsButton.Enabled = false;
@@ -79,8 +79,8 @@ namespace FenviVan
                         readNextEthButton.Visible = false;
                         readPrevEthButton.Enabled = false;
                         readPrevEthButton.Visible = false;
-                        reatEthernetButton.Enabled = false;
-                        reatEthernetButton.Visible = false;
+                        readEthernetButton.Enabled = false;
+                        readEthernetButton.Visible = false;
                         autoButton.Enabled = false;
                         autoButton.Visible = false;
                         parseLogsButton.Enabled = false;
@@ -100,8 +100,8 @@ namespace FenviVan
                     readNextEthButton.Visible = false;
                     readPrevEthButton.Enabled = false;
                     readPrevEthButton.Visible = false;
-                    reatEthernetButton.Enabled = false;
-                    reatEthernetButton.Visible = false;
+                    readEthernetButton.Enabled = false;
+                    readEthernetButton.Visible = false;
                     writeCancelButton.Enabled = true;
                     writeCancelButton.Visible = true;
                     writeButton.Enabled = false;
@@ -122,8 +122,8 @@ namespace FenviVan
                         readNextEthButton.Visible = true;
                         readPrevEthButton.Enabled = true;
                         readPrevEthButton.Visible = true;
-                        reatEthernetButton.Enabled = true;
-                        reatEthernetButton.Visible = true;
+                        readEthernetButton.Enabled = true;
+                        readEthernetButton.Visible = true;
                         autoButton.Enabled = true;
                         autoButton.Visible = true;
                         parseLogsButton.Enabled = true;
@@ -143,8 +143,8 @@ namespace FenviVan
                         readNextEthButton.Visible = false;
                         readPrevEthButton.Enabled = false;
                         readPrevEthButton.Visible = false;
-                        reatEthernetButton.Enabled = false;
-                        reatEthernetButton.Visible = false;
+                        readEthernetButton.Enabled = false;
+                        readEthernetButton.Visible = false;
                         autoButton.Enabled = false;
                         autoButton.Visible = false;
                         parseLogsButton.Enabled = true;

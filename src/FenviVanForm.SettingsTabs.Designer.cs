@@ -299,7 +299,7 @@ namespace FenviVan {
             this.splitContainerProgress.Panel2.Controls.Add(this.parseLogsButton);
             this.splitContainerProgress.Panel2.Controls.Add(this.readPrevEthButton);
             this.splitContainerProgress.Panel2.Controls.Add(this.readNextEthButton);
-            this.splitContainerProgress.Panel2.Controls.Add(this.reatEthernetButton);
+            this.splitContainerProgress.Panel2.Controls.Add(this.readEthernetButton);
             this.splitContainerProgress.Panel2.Controls.Add(this.autoButton);
             this.splitContainerProgress.Panel2.Controls.Add(this.label34);
             this.splitContainerProgress.Panel2.Controls.Add(this.dockCount);

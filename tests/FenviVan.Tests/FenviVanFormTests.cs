@@ -228,7 +228,7 @@ namespace FenviVan.Tests
             {
                 window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
                 window.Find<ComboBox>("cbEthernetIPSelection").Text = LabFixture.DockAddress;
-                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
+                Assert.Equal("Done.", Run(window, "readEthernetButton"));
                 AssertRead(window, "D1234567");
             });
             Assert.Equal(new[] { "SH12345678,UserS,H2S", ",UserX," }, File.ReadAllLines(Settings.Default.InventoryFile).Skip(1));
@@ -258,7 +258,7 @@ namespace FenviVan.Tests
                 File.WriteAllBytes(Path.Combine(root, "dock_v1.6.0.dfw"), package);
                 window.Find<TextBox>("dockImagePath").Text = Path.Combine(root, "dock_v1.6.0.dfw");
                 Assert.Equal("Done.", Run(window, "writeButton"));
-                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
+                Assert.Equal("Done.", Run(window, "readEthernetButton"));
                 Assert.Equal("a:/firmware/ClipDock/dock_v1.5.0.img", window.Find<Label>("dockImagePathRemote").Text);
                 Assert.Equal("Firmware File v1.5.0", window.Find<Label>("mgcImageInfoRemote").Text);
                 Assert.Equal("", window.Find<Label>("sgcImagePathRemote").Text);
@@ -333,7 +333,7 @@ namespace FenviVan.Tests
                 log.Checked = true;
                 Assert.Equal(CheckState.Indeterminate, window.Find<CheckBox>("logSelectAll").CheckState);
                 files.Items.Cast<ListViewItem>().Single(i => i.Text == "a:/logs/ClipDock/ClipDock.csv").Checked = true;
-                Assert.Equal("Done.", Run(window, "reatEthernetButton"));
+                Assert.Equal("Done.", Run(window, "readEthernetButton"));
             });
             Assert.Equal("mgc log", File.ReadAllText(Path.Combine(logDest, "M100000001.bin")));
             // The dock's own log is not taken as a ticked log, so it stays on the dock.
@@ -362,9 +362,9 @@ namespace FenviVan.Tests
             {
                 window.Find<RadioButton>("rbOpModeEthernetDock").Checked = true;
                 window.Find<ComboBox>("cbEthernetIPSelection").Text = "";
-                Assert.Equal("No Dock IP address available", Run(window, "reatEthernetButton"));
+                Assert.Equal("No Dock IP address available", Run(window, "readEthernetButton"));
                 window.Find<ComboBox>("cbEthernetIPSelection").Text = "10.77.0.300";
-                Assert.Equal("Invalid IP address", Run(window, "reatEthernetButton"));
+                Assert.Equal("Invalid IP address", Run(window, "readEthernetButton"));
             });
         }
     }

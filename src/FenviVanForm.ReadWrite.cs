@@ -182,7 +182,7 @@ namespace FenviVan
             else // EthernetDock
             {
                 usingIrBgWorker = false;
-                if (SlectedEthDockIpIsReal() == true)
+                if (SelectedEthDockIpIsReal() == true)
                 {
                     ethWorker.DockIP = SelectedEthDockIp();
                     ethWorker.consoleMessages = this.consoleIncludeDetails.Checked;

@@ -486,7 +486,7 @@ namespace FenviVan
         /// True when a dock is chosen or typed at all; whether it is a valid IP is SelectedEthDockIp's
         /// question.
         /// </summary>
-        private bool SlectedEthDockIpIsReal()
+        private bool SelectedEthDockIpIsReal()
         {
             return EthDockIpText(SelectedEthDockIpText()).Length > 0;
         }

@@ -440,7 +440,7 @@ namespace FenviVan
             password = autoEmailPassword.Text;
             port = (int)autoEmailPort.Value;
             ssl = autoEmailSSL.Checked;
-            upload = webReporsUploadLogs.Checked;
+            upload = webReportsUploadLogs.Checked;
             url = webURL.Text;
             user = webUser.Text;
             webPass = webPassword.Text;

@@ -413,7 +413,7 @@ namespace FenviVan
 			this.label41 = new System.Windows.Forms.Label();
 			this.groupBox14 = new System.Windows.Forms.GroupBox();
 			this.buttonTestConnection = new System.Windows.Forms.Button();
-			this.webReporsUploadLogs = new System.Windows.Forms.CheckBox();
+			this.webReportsUploadLogs = new System.Windows.Forms.CheckBox();
 			this.groupBox7 = new System.Windows.Forms.GroupBox();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
 			this.label49 = new System.Windows.Forms.Label();
@@ -1451,7 +1451,7 @@ namespace FenviVan
 		private System.Windows.Forms.Label label41;
 		private System.Windows.Forms.GroupBox groupBox14;
 		private System.Windows.Forms.Button buttonTestConnection;
-		private System.Windows.Forms.CheckBox webReporsUploadLogs;
+		private System.Windows.Forms.CheckBox webReportsUploadLogs;
 		private System.Windows.Forms.GroupBox groupBox7;
 		private System.Windows.Forms.LinkLabel linkLabel1;
 		private System.Windows.Forms.Label label49;

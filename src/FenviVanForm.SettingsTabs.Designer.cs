@@ -188,7 +188,7 @@ namespace FenviVan {
             resources.ApplyResources(this.label41, "label41");
             this.label41.Name = "label41";
             this.groupBox14.Controls.Add(this.buttonTestConnection);
-            this.groupBox14.Controls.Add(this.webReporsUploadLogs);
+            this.groupBox14.Controls.Add(this.webReportsUploadLogs);
             this.groupBox14.Controls.Add(this.webURL);
             this.groupBox14.Controls.Add(this.label45);
             resources.ApplyResources(this.groupBox14, "groupBox14");
@@ -199,12 +199,12 @@ namespace FenviVan {
             this.toolTip.SetToolTip(this.buttonTestConnection, resources.GetString("buttonTestConnection.ToolTip"));
             this.buttonTestConnection.UseVisualStyleBackColor = true;
             this.buttonTestConnection.Click += new System.EventHandler(this.buttonTestConnection_Click);
-            resources.ApplyResources(this.webReporsUploadLogs, "webReporsUploadLogs");
-            this.webReporsUploadLogs.Checked = true;
-            this.webReporsUploadLogs.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.webReporsUploadLogs.Name = "webReporsUploadLogs";
-            this.toolTip.SetToolTip(this.webReporsUploadLogs, resources.GetString("webReporsUploadLogs.ToolTip"));
-            this.webReporsUploadLogs.UseVisualStyleBackColor = true;
+            resources.ApplyResources(this.webReportsUploadLogs, "webReportsUploadLogs");
+            this.webReportsUploadLogs.Checked = true;
+            this.webReportsUploadLogs.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.webReportsUploadLogs.Name = "webReportsUploadLogs";
+            this.toolTip.SetToolTip(this.webReportsUploadLogs, resources.GetString("webReportsUploadLogs.ToolTip"));
+            this.webReportsUploadLogs.UseVisualStyleBackColor = true;
             this.groupBox7.Controls.Add(this.webUser);
             this.groupBox7.Controls.Add(this.label44);
             this.groupBox7.Controls.Add(this.linkLabel1);

@@ -1,10 +1,5 @@
-using System.IO.Ports;
-using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 
-using System.Security.Cryptography.X509Certificates;
-using System.Net.Security;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

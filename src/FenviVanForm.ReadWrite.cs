@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.IO;
-using IrCom.Commands;
 using IrCom.Commands.Response;
-using FenviVan;
 using FenviVan.Config;
 using FenviVan.Properties;
 using FenviVan.Utils;

@@ -1,23 +1,16 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
-using Microsoft.Win32;
 using System.Threading;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Reflection;
-using System.Resources;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using FenviVan;
 using FenviVan.Utils;
-using System.Diagnostics;
 using System.Globalization;
-using System.Diagnostics.CodeAnalysis;
-using Properties = FenviVan.Properties;
 
 namespace FenviVan
 {

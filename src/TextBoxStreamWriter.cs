@@ -12,7 +12,7 @@ namespace FenviVan
         /// Drops the oldest 2000 characters once the box holds more than 30767, so 31000 characters
         /// become 29000. Only one cut is made per call.
         /// </summary>
-        private void TrimTexBoxContent()
+        private void TrimTextBoxContent()
         {
             // Text may only be touched on the UI thread; Invoke blocks the writing thread until
             // the delegate has run there.
@@ -24,8 +24,7 @@ namespace FenviVan
 
                     if (_output.Text.Length > 30767)
                     {
-                        string text = _output.Text.Substring(2000);
-                        _output.Text = text;
+                        _output.Text = _output.Text.Substring(2000);
                     }
                 }));
             }
@@ -34,8 +33,7 @@ namespace FenviVan
                 // Trim output to 30K chars
                 if (_output.Text.Length > 30767)
                 {
-                    string text = _output.Text.Substring(2000);
-                    _output.Text = text;
+                    _output.Text = _output.Text.Substring(2000);
                 }
 
             }
@@ -54,7 +52,7 @@ namespace FenviVan
         /// </summary>
         public override void Write(char value)
         {
-            TrimTexBoxContent();
+            TrimTextBoxContent();
 
             if (_output.InvokeRequired)
             {
@@ -69,7 +67,7 @@ namespace FenviVan
 
         public override void WriteLine(string value)
         {
-            TrimTexBoxContent();
+            TrimTextBoxContent();
 
             if (_output.InvokeRequired)
             {
@@ -84,7 +82,7 @@ namespace FenviVan
 
         public override void Write(string value)
         {
-            TrimTexBoxContent();
+            TrimTextBoxContent();
 
             if (_output.InvokeRequired)
             {

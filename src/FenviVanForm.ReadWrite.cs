@@ -169,8 +169,7 @@ namespace FenviVan
             }
             if (rbOpModeIR.Checked)
             {
-                var s = epochTime.NowDateTime();
-                Console.WriteLine("   " + s + " IR");
+                Console.WriteLine("   " + epochTime.NowDateTime() + " IR");
                 SetProgressText(Resources.FenviVanForm_StartIrBackground_Connecting___);
                 usingIrBgWorker = true;
                 SetRadioButtonsEnable(false);
@@ -187,8 +186,7 @@ namespace FenviVan
                     {
                         if ((AutoModeIsActive() == true) && (this.logSelectAll.CheckState == CheckState.Unchecked))
                         {
-                            var s = epochTime.NowDateTime();
-                            Console.WriteLine("   " + s + " Ethernet " + SelectedEthDockIpText());
+                            Console.WriteLine("   " + epochTime.NowDateTime() + " Ethernet " + SelectedEthDockIpText());
                         }
 
                         SetProgressText(Resources.FenviVanForm_StartIrBackground_Connecting___ + "\r\n" + SelectedEthDockIpText());
@@ -215,7 +213,7 @@ namespace FenviVan
                 }
                 else
                 {
-                    resultBar.Value = 00;
+                    resultBar.Value = 0;
                     SetProgressText("No Dock IP address available");
                     // No dock found is not treated as a failure in auto mode; the timer simply
                     // retries.
@@ -629,8 +627,7 @@ namespace FenviVan
             // report cannot overwrite the final text.
             if (irWorking)
             {
-                var text = (string)e.UserState;
-                SetProgressText(text);
+                SetProgressText((string)e.UserState);
                 resultBar.Value = e.ProgressPercentage;
             }
         }
@@ -671,7 +668,7 @@ namespace FenviVan
         {
             // Auto mode downloads only new logs and keeps going past failures, so one bad unit
             // does not stop the cycle.
-            ethWorker.downloadNewOnly = AutoModeIsActive() ? true : false;
+            ethWorker.downloadNewOnly = AutoModeIsActive();
             ethWorker.ignoreFailure = ethWorker.downloadNewOnly;
             ethWorker.dateTimeFormat = DateTimeFormatString();
             ethWorker.DoWork(sender, e);
@@ -679,8 +676,7 @@ namespace FenviVan
 
         private void EthBgWorkerProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            var text = (string)e.UserState;
-            SetProgressText(text);
+            SetProgressText((string)e.UserState);
             resultBar.Value = e.ProgressPercentage;
         }
 
@@ -1073,7 +1069,7 @@ namespace FenviVan
             if (string.IsNullOrWhiteSpace(tb.Text) && label != null) label.Text = string.Empty;
             // or use filename if we are on the loaners tab
             else if (tb.Text.StartsWith("a:/firmware/")) label.Text = FwImageVersionFromName(tb.Text);
-            else ValidateFirmwareImage(tb.Text, (TextBox)sender, label);
+            else ValidateFirmwareImage(tb.Text, tb, label);
             label.Visible = true;
         }
 
@@ -1188,7 +1184,7 @@ namespace FenviVan
 
         private void WriteFirmwareUpdate(List<DockWorkerArgs> cmds)
         {
-            string path = string.Copy(dockImagePath.Text);
+            string path = dockImagePath.Text;
             // ignore loaner path strings
             if (!string.IsNullOrEmpty(path) && !path.StartsWith("a:/firmware/"))
             {
@@ -1199,7 +1195,7 @@ namespace FenviVan
                     if (ValidateDfwDockImage(path)) path = ExtractDockImageFromDfw(path);
                     else path = string.Empty;
                     if (string.IsNullOrEmpty(path) == false) groupBox21.Visible = true;
-                    extractedDockPathRemote.Text = string.Copy(path);
+                    extractedDockPathRemote.Text = path;
                     if (!ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote)) path = string.Empty;
                 }
                 else if (!ValidateFirmwareImage(path, dockImagePath, dockImageInfo)) path = string.Empty;
@@ -1251,7 +1247,7 @@ namespace FenviVan
                     }
                     catch (Exception e)
                     {
-                        MessageBox.Show("An error occurred when extracting Clipdock firmware image!" + Environment.NewLine + e.Message.ToString());
+                        MessageBox.Show("An error occurred when extracting Clipdock firmware image!" + Environment.NewLine + e.Message);
                         break;
                     }
                 }
@@ -1537,7 +1533,7 @@ namespace FenviVan
                     // that drive is where the folder browser opens.
                     firstUsbDrive = drive;
                     if ((Directory.Exists(drive.RootDirectory?.ToString() + @"\logs\" + _dockFolderName)) ||
-                        (Directory.Exists(drive.RootDirectory?.ToString() + @"\logs\ts-sgc")))
+                        (Directory.Exists(drive.RootDirectory?.ToString() + @"\logs\" + DalrerixSgcName)))
                     {
                         validLog = true;
                         break;

@@ -234,8 +234,7 @@ namespace FenviVan
             if (CaptureConsoleOutput.Checked)
             {
                 Console.SetOut(consoleTabWriter);
-                string nowTime = epochTime.NowDateTime();
-                Console.WriteLine("   " + nowTime);
+                Console.WriteLine("   " + epochTime.NowDateTime());
             }
             else
             {
@@ -299,8 +298,7 @@ namespace FenviVan
                         if (tabConsoleTextBox.Text.Length > 30767)
                         {
                             // drop the oldest 2000 chars
-                            string shortened = tabConsoleTextBox.Text.Substring(2000);
-                            tabConsoleTextBox.Text = shortened;
+                            tabConsoleTextBox.Text = tabConsoleTextBox.Text.Substring(2000);
                         }
 
                         // Identical consecutive progress lines are logged only once.

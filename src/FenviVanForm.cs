@@ -601,41 +601,40 @@ namespace FenviVan
             dateTimePoll3.Value = Properties.Settings.Default.poleTime3;
             dateTimePoll4.Value = Properties.Settings.Default.poleTime4;
 
-            // Each poll slot stores its weekdays as one bit mask: 0x01 is Monday, doubling per day
-            // up to 0x40 for Sunday. SaveSettings builds the mask with the same bits, so the two
-            // lists must change together. For example, Monday, Wednesday and Friday give 0x01 +
-            // 0x04 + 0x10 = 0x15 (21).
-            cbPoll1Mo.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x01) > 0;
-            cbPoll1Tu.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x02) > 0;
-            cbPoll1We.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x04) > 0;
-            cbPoll1Th.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x08) > 0;
-            cbPoll1Fr.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x10) > 0;
-            cbPoll1Sa.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x20) > 0;
-            cbPoll1Su.Checked = (Properties.Settings.Default.poleWeekDays1 & 0x40) > 0;
+            // Each poll slot stores its weekdays as one weekDayMask bit mask: 0x01 is Monday,
+            // doubling per day up to 0x40 for Sunday. SaveSettings builds the mask with the same
+            // bits. For example, Monday, Wednesday and Friday give 0x01 + 0x04 + 0x10 = 0x15 (21).
+            cbPoll1Mo.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.mo) > 0;
+            cbPoll1Tu.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.tu) > 0;
+            cbPoll1We.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.we) > 0;
+            cbPoll1Th.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.th) > 0;
+            cbPoll1Fr.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.fr) > 0;
+            cbPoll1Sa.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.sa) > 0;
+            cbPoll1Su.Checked = (Properties.Settings.Default.poleWeekDays1 & (int)weekDayMask.su) > 0;
             
-            cbPoll2Mo.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x01) > 0;
-            cbPoll2Tu.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x02) > 0;
-            cbPoll2We.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x04) > 0;
-            cbPoll2Th.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x08) > 0;
-            cbPoll2Fr.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x10) > 0;
-            cbPoll2Sa.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x20) > 0;
-            cbPoll2Su.Checked = (Properties.Settings.Default.poleWeekDays2 & 0x40) > 0;
+            cbPoll2Mo.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.mo) > 0;
+            cbPoll2Tu.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.tu) > 0;
+            cbPoll2We.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.we) > 0;
+            cbPoll2Th.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.th) > 0;
+            cbPoll2Fr.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.fr) > 0;
+            cbPoll2Sa.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.sa) > 0;
+            cbPoll2Su.Checked = (Properties.Settings.Default.poleWeekDays2 & (int)weekDayMask.su) > 0;
 
-            cbPoll3Mo.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x01) > 0;
-            cbPoll3Tu.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x02) > 0;
-            cbPoll3We.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x04) > 0;
-            cbPoll3Th.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x08) > 0;
-            cbPoll3Fr.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x10) > 0;
-            cbPoll3Sa.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x20) > 0;
-            cbPoll3Su.Checked = (Properties.Settings.Default.poleWeekDays3 & 0x40) > 0;
+            cbPoll3Mo.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.mo) > 0;
+            cbPoll3Tu.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.tu) > 0;
+            cbPoll3We.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.we) > 0;
+            cbPoll3Th.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.th) > 0;
+            cbPoll3Fr.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.fr) > 0;
+            cbPoll3Sa.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.sa) > 0;
+            cbPoll3Su.Checked = (Properties.Settings.Default.poleWeekDays3 & (int)weekDayMask.su) > 0;
             
-            cbPoll4Mo.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x01) > 0;
-            cbPoll4Tu.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x02) > 0;
-            cbPoll4We.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x04) > 0;
-            cbPoll4Th.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x08) > 0;
-            cbPoll4Fr.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x10) > 0;
-            cbPoll4Sa.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x20) > 0;
-            cbPoll4Su.Checked = (Properties.Settings.Default.poleWeekDays4 & 0x40) > 0;
+            cbPoll4Mo.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.mo) > 0;
+            cbPoll4Tu.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.tu) > 0;
+            cbPoll4We.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.we) > 0;
+            cbPoll4Th.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.th) > 0;
+            cbPoll4Fr.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.fr) > 0;
+            cbPoll4Sa.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.sa) > 0;
+            cbPoll4Su.Checked = (Properties.Settings.Default.poleWeekDays4 & (int)weekDayMask.su) > 0;
 
             rbDDMMYYYY.Checked = !Properties.Settings.Default.dateFormatYMD;
             rbYYYYMMDD.Checked = Properties.Settings.Default.dateFormatYMD;
@@ -698,10 +697,10 @@ namespace FenviVan
             Properties.Settings.Default.poleTime4 = dateTimePoll4.Value;
             // Each day adds a different single bit, so adding them is the same as OR-ing them. All
             // seven days give at most 0x7F (127), which always fits the byte cast.
-            Properties.Settings.Default.poleWeekDays1 = (byte)((cbPoll1Mo.Checked ? 0x01 : 0) + (cbPoll1Tu.Checked ? 0x02 : 0) + (cbPoll1We.Checked ? 0x04 : 0) + (cbPoll1Th.Checked ? 0x08 : 0) + (cbPoll1Fr.Checked ? 0x10 : 0) + (cbPoll1Sa.Checked ? 0x20 : 0) + (cbPoll1Su.Checked ? 0x40 : 0));
-            Properties.Settings.Default.poleWeekDays2 = (byte)((cbPoll2Mo.Checked ? 0x01 : 0) + (cbPoll2Tu.Checked ? 0x02 : 0) + (cbPoll2We.Checked ? 0x04 : 0) + (cbPoll2Th.Checked ? 0x08 : 0) + (cbPoll2Fr.Checked ? 0x10 : 0) + (cbPoll2Sa.Checked ? 0x20 : 0) + (cbPoll2Su.Checked ? 0x40 : 0));
-            Properties.Settings.Default.poleWeekDays3 = (byte)((cbPoll3Mo.Checked ? 0x01 : 0) + (cbPoll3Tu.Checked ? 0x02 : 0) + (cbPoll3We.Checked ? 0x04 : 0) + (cbPoll3Th.Checked ? 0x08 : 0) + (cbPoll3Fr.Checked ? 0x10 : 0) + (cbPoll3Sa.Checked ? 0x20 : 0) + (cbPoll3Su.Checked ? 0x40 : 0));
-            Properties.Settings.Default.poleWeekDays4 = (byte)((cbPoll4Mo.Checked ? 0x01 : 0) + (cbPoll4Tu.Checked ? 0x02 : 0) + (cbPoll4We.Checked ? 0x04 : 0) + (cbPoll4Th.Checked ? 0x08 : 0) + (cbPoll4Fr.Checked ? 0x10 : 0) + (cbPoll4Sa.Checked ? 0x20 : 0) + (cbPoll4Su.Checked ? 0x40 : 0));
+            Properties.Settings.Default.poleWeekDays1 = (byte)((cbPoll1Mo.Checked ? (int)weekDayMask.mo : 0) + (cbPoll1Tu.Checked ? (int)weekDayMask.tu : 0) + (cbPoll1We.Checked ? (int)weekDayMask.we : 0) + (cbPoll1Th.Checked ? (int)weekDayMask.th : 0) + (cbPoll1Fr.Checked ? (int)weekDayMask.fr : 0) + (cbPoll1Sa.Checked ? (int)weekDayMask.sa : 0) + (cbPoll1Su.Checked ? (int)weekDayMask.su : 0));
+            Properties.Settings.Default.poleWeekDays2 = (byte)((cbPoll2Mo.Checked ? (int)weekDayMask.mo : 0) + (cbPoll2Tu.Checked ? (int)weekDayMask.tu : 0) + (cbPoll2We.Checked ? (int)weekDayMask.we : 0) + (cbPoll2Th.Checked ? (int)weekDayMask.th : 0) + (cbPoll2Fr.Checked ? (int)weekDayMask.fr : 0) + (cbPoll2Sa.Checked ? (int)weekDayMask.sa : 0) + (cbPoll2Su.Checked ? (int)weekDayMask.su : 0));
+            Properties.Settings.Default.poleWeekDays3 = (byte)((cbPoll3Mo.Checked ? (int)weekDayMask.mo : 0) + (cbPoll3Tu.Checked ? (int)weekDayMask.tu : 0) + (cbPoll3We.Checked ? (int)weekDayMask.we : 0) + (cbPoll3Th.Checked ? (int)weekDayMask.th : 0) + (cbPoll3Fr.Checked ? (int)weekDayMask.fr : 0) + (cbPoll3Sa.Checked ? (int)weekDayMask.sa : 0) + (cbPoll3Su.Checked ? (int)weekDayMask.su : 0));
+            Properties.Settings.Default.poleWeekDays4 = (byte)((cbPoll4Mo.Checked ? (int)weekDayMask.mo : 0) + (cbPoll4Tu.Checked ? (int)weekDayMask.tu : 0) + (cbPoll4We.Checked ? (int)weekDayMask.we : 0) + (cbPoll4Th.Checked ? (int)weekDayMask.th : 0) + (cbPoll4Fr.Checked ? (int)weekDayMask.fr : 0) + (cbPoll4Sa.Checked ? (int)weekDayMask.sa : 0) + (cbPoll4Su.Checked ? (int)weekDayMask.su : 0));
             Properties.Settings.Default.dateFormatYMD = rbYYYYMMDD.Checked;
             Properties.Settings.Default.startAutoOnStartup = cbStartAutoOnStartup.Checked;
             Properties.Settings.Default.autoPollDockList = autoDockPollSelection.Text;

@@ -7,7 +7,7 @@ namespace FenviVan.Config
 {
     public class Config
     {
-        const string DT_FORMAT = "yyyy MMMM dd";
+        internal const string DT_FORMAT = "yyyy MMMM dd";
 
         public string Value { get; set; }
 
@@ -199,7 +199,7 @@ namespace FenviVan.Config
             }
             else if (Ctrl is DateTimePicker)
                 Value = ((DateTimePicker)Ctrl).Value.CompareTo(DateTime.Now) > 0 ?
-                   ((DateTimePicker)Ctrl).Value.ToString("yyyy MMMM dd") : "";
+                   ((DateTimePicker)Ctrl).Value.ToString(Config.DT_FORMAT) : "";
         }
 
         //Restores the controll's value

@@ -743,7 +743,7 @@ namespace FenviVan
 			this.localCopyToolStripMenuItem,
 			this.setInventoryFilenameToolStripMenuItem,
 			this.deleteFromDockAfterDownloadToolStripMenuItem});
-			this.contextMenuLogs.Name = "contextMenuStrip1";
+			this.contextMenuLogs.Name = "contextMenuLogs";
 			resources.ApplyResources(this.contextMenuLogs, "contextMenuLogs");
 			// 
 			// toolStripAutoFileListing

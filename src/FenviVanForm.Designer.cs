@@ -79,7 +79,7 @@ namespace FenviVan
 			this.bumpIntervalMgc = new System.Windows.Forms.CheckBox();
 			this.calIntervalMgc = new System.Windows.Forms.CheckBox();
 			this.groupBox4 = new System.Windows.Forms.GroupBox();
-			this.button1 = new System.Windows.Forms.Button();
+			this.mgcPumpImageBrowseButton = new System.Windows.Forms.Button();
 			this.mgcPumpImageInfo = new System.Windows.Forms.Label();
 			this.mgcPumpImagePath = new System.Windows.Forms.TextBox();
 			this.pumpTestMgcPump = new System.Windows.Forms.CheckBox();
@@ -184,8 +184,8 @@ namespace FenviVan
 			this.mgcSImageInfoRemote = new System.Windows.Forms.Label();
 			this.mgcSImagePathRemote = new System.Windows.Forms.Label();
 			this.groupBox18 = new System.Windows.Forms.GroupBox();
-			this.button2 = new System.Windows.Forms.Button();
-			this.mgcPSImageInfo = new System.Windows.Forms.Label();
+			this.mgcSImageBrowseButton = new System.Windows.Forms.Button();
+			this.mgcSImageInfo = new System.Windows.Forms.Label();
 			this.mgcSImagePath = new System.Windows.Forms.TextBox();
 			this.lelByVolMgcS = new System.Windows.Forms.CheckBox();
 			this.latchMgcS = new System.Windows.Forms.CheckBox();
@@ -1117,7 +1117,7 @@ namespace FenviVan
 		private System.Windows.Forms.CheckBox bumpIntervalMgc;
 		private System.Windows.Forms.CheckBox calIntervalMgc;
 		private System.Windows.Forms.GroupBox groupBox4;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button mgcPumpImageBrowseButton;
 		private System.Windows.Forms.Label mgcPumpImageInfo;
 		private System.Windows.Forms.TextBox mgcPumpImagePath;
 		private System.Windows.Forms.CheckBox pumpTestMgcPump;
@@ -1222,8 +1222,8 @@ namespace FenviVan
 		private System.Windows.Forms.Label mgcSImageInfoRemote;
 		private System.Windows.Forms.Label mgcSImagePathRemote;
 		private System.Windows.Forms.GroupBox groupBox18;
-		private System.Windows.Forms.Button button2;
-		private System.Windows.Forms.Label mgcPSImageInfo;
+		private System.Windows.Forms.Button mgcSImageBrowseButton;
+		private System.Windows.Forms.Label mgcSImageInfo;
 		private System.Windows.Forms.TextBox mgcSImagePath;
 		private System.Windows.Forms.CheckBox lelByVolMgcS;
 		private System.Windows.Forms.CheckBox latchMgcS;

@@ -693,7 +693,7 @@ namespace FenviVan
 
             // The file extension picks the parser: ".csv" is an SGC log, and anything else goes
             // through LogParser.
-            string[] logEventStringAraay = filename.EndsWith(".csv") ?
+            string[] logEventStringArray = filename.EndsWith(".csv") ?
                 SgcDetectorEventLogStringArray(filename) : MgcDetectorEventLogStringArray(filename);
 
             int slashIndex = filename.LastIndexOf(Path.DirectorySeparatorChar);
@@ -704,24 +704,24 @@ namespace FenviVan
             int dotIndex = filename.LastIndexOf('.');
             logEntry.detSN = filename.Substring(startSN, dotIndex - startSN);
 
-            int logLen = logEventStringAraay.Length;
+            int logLen = logEventStringArray.Length;
             int i = 0;
             // The bounds leave room for the date line, the duration line and the gas lines that
             // follow each event.
             while (i < (logLen - 4))
             {
-                if (logEventStringAraay[i] == "Event log")
+                if (logEventStringArray[i] == "Event log")
                 {
                     while (++i < (logLen - 3))
                     {
                         // An event starts with a 19-character timestamp beginning with "20", and
                         // the next line starts with the duration in seconds before a dash. A next
                         // line with no dash makes Substring throw.
-                        if ((logEventStringAraay[i].Length == 19) && logEventStringAraay[i].Substring(0,2) == "20")
+                        if ((logEventStringArray[i].Length == 19) && logEventStringArray[i].Substring(0,2) == "20")
                         {
-                            logDate = epochTime.StringToEpoch(logEventStringAraay[i]);
-                            dashIndex = logEventStringAraay[i + 1].IndexOf('-');
-                            durationSeconds = Convert.ToInt32(logEventStringAraay[i + 1].Substring(0, dashIndex));
+                            logDate = epochTime.StringToEpoch(logEventStringArray[i]);
+                            dashIndex = logEventStringArray[i + 1].IndexOf('-');
+                            durationSeconds = Convert.ToInt32(logEventStringArray[i + 1].Substring(0, dashIndex));
                             // Older events are skipped but still stepped over, so the event window
                             // is the only filter on date.
                             if (eventEpochLimit <= logDate)
@@ -730,80 +730,80 @@ namespace FenviVan
                                 // early.
                                 for (int ch = i + 2, chCount = 0; ((chCount < 4) && (ch < logLen)); ch++, chCount++)
                                 {
-                                    if (logEventStringAraay[ch] == "") break;
+                                    if (logEventStringArray[ch] == "") break;
 
-                                    if (logEventStringAraay[ch].Contains("H2S:"))
+                                    if (logEventStringArray[ch].Contains("H2S:"))
                                     {
                                         // detLogDate is only set by a recognised gas line, and the
                                         // last event processed wins. An entry whose events all
                                         // fall outside the window is never added.
                                         logEntry.detLogDate = logDate;
-                                        if (logEventStringAraay[ch].Contains("LOW Alarm"))
+                                        if (logEventStringArray[ch].Contains("LOW Alarm"))
                                         {
                                             logEntry.H2SLow += durationSeconds;
                                         }
                                         // A "MULTI Alarm" counts toward both the HIGH and TWA
                                         // totals.
-                                        if (logEventStringAraay[ch].Contains("HIGH Alarm")
-                                            || logEventStringAraay[ch].Contains("MULTI Alarm"))
+                                        if (logEventStringArray[ch].Contains("HIGH Alarm")
+                                            || logEventStringArray[ch].Contains("MULTI Alarm"))
                                         {
                                             logEntry.H2SHigh += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("TWA Alarm")
-                                            || logEventStringAraay[ch].Contains("MULTI Alarm"))
+                                        if (logEventStringArray[ch].Contains("TWA Alarm")
+                                            || logEventStringArray[ch].Contains("MULTI Alarm"))
                                         {
                                             logEntry.H2STWA += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("STEL Alarm"))
+                                        if (logEventStringArray[ch].Contains("STEL Alarm"))
                                         {
                                             logEntry.H2SSTEL += durationSeconds;
                                         }
                                     }
 
-                                    if (logEventStringAraay[ch].Contains("CO:"))
+                                    if (logEventStringArray[ch].Contains("CO:"))
                                     {
                                         logEntry.detLogDate = logDate;
-                                        if (logEventStringAraay[ch].Contains("LOW Alarm"))
+                                        if (logEventStringArray[ch].Contains("LOW Alarm"))
                                         {
                                             logEntry.COLow += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("HIGH Alarm")
-                                            || logEventStringAraay[ch].Contains("MULTI Alarm"))
+                                        if (logEventStringArray[ch].Contains("HIGH Alarm")
+                                            || logEventStringArray[ch].Contains("MULTI Alarm"))
                                         {
                                             logEntry.COHigh += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("TWA Alarm")
-                                            || logEventStringAraay[ch].Contains("MULTI Alarm"))
+                                        if (logEventStringArray[ch].Contains("TWA Alarm")
+                                            || logEventStringArray[ch].Contains("MULTI Alarm"))
                                         {
                                             logEntry.COTWA += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("STEL Alarm"))
+                                        if (logEventStringArray[ch].Contains("STEL Alarm"))
                                         {
                                             logEntry.COSTEL += durationSeconds;
                                         }
                                     }
 
-                                    if (logEventStringAraay[ch].Contains("O2:"))
+                                    if (logEventStringArray[ch].Contains("O2:"))
                                     {
                                         logEntry.detLogDate = logDate;
-                                        if (logEventStringAraay[ch].Contains("LOW Alarm"))
+                                        if (logEventStringArray[ch].Contains("LOW Alarm"))
                                         {
                                             logEntry.O2Low += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("HIGH Alarm"))
+                                        if (logEventStringArray[ch].Contains("HIGH Alarm"))
                                         {
                                             logEntry.O2High += durationSeconds;
                                         }
                                     }
 
-                                    if (logEventStringAraay[ch].Contains("LEL:"))
+                                    if (logEventStringArray[ch].Contains("LEL:"))
                                     {
                                         logEntry.detLogDate = logDate;
-                                        if (logEventStringAraay[ch].Contains("LOW Alarm"))
+                                        if (logEventStringArray[ch].Contains("LOW Alarm"))
                                         {
                                             logEntry.LELLow += durationSeconds;
                                         }
-                                        if (logEventStringAraay[ch].Contains("HIGH Alarm"))
+                                        if (logEventStringArray[ch].Contains("HIGH Alarm"))
                                         {
                                             logEntry.LELHigh += durationSeconds;
                                         }

@@ -196,7 +196,7 @@ namespace FenviVan
         private int FindDetLogs()
         {
             string[] masks = {"M*.xlsx", "P*.xlsx", "S*.csv", "D*.xlsx" };
-            int[] fLngth = {16, 16, 15, 16 };
+            int[] nameLengths = {16, 16, 15, 16 };
             var Extensions = masks.ToList();
             listDetLogFileNames = new List<string>();
 
@@ -207,10 +207,10 @@ namespace FenviVan
                 {
                     foreach (string fullname in detLogs)
                     {
-                        // The length rule from the dock search is applied per mask: fLngth[ext] is
+                        // The length rule from the dock search is applied per mask: nameLengths[ext] is
                         // the backslash plus the file name length for masks[ext], so masks and
-                        // fLngth must stay the same length and in the same order.
-                        if (fullname.Length == logPath.Length + fLngth[ext])
+                        // nameLengths must stay the same length and in the same order.
+                        if (fullname.Length == logPath.Length + nameLengths[ext])
                             listDetLogFileNames.Add(fullname);
                     }
                 }

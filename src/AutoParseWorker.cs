@@ -899,7 +899,7 @@ p{
 </style>
 ";  // html style without <body> tag
 
-        private string htmltapblePrefix = @"<table class=""sortable"">
+        private string htmlTablePrefix = @"<table class=""sortable"">
   <tr>
    <th width=40x>Alert</th>
    <th width=90x>Det. Model</th>
@@ -925,7 +925,7 @@ p{
    <th width=60px>LEL Low</th>
   </tr>";   // table hearder lines
 
-        private string HtmlRepotStart()
+        private string HtmlReportStart()
         {
             return htmlPrefixAndStyle
                 + @"<script>" + Properties.Resources.sorttableMin + @"</script>"
@@ -936,7 +936,7 @@ p{
                 + @")</h1>"
                 + @"<h2 style=""color:blue""><br>All detectors:</h2>"
                 + @"<p id=""jsText""></p><script>document.getElementById(""jsText"").innerHTML = ""Click on column heading to resort."";</script>"
-                + htmltapblePrefix;
+                + htmlTablePrefix;
         }
 
         /// <summary>
@@ -947,7 +947,7 @@ p{
             int[] orderOfNew, int newCount, int[] orderOfOld, int oldCount, int[] orderOfGood, int goodCount)
         {
             string[] htmlString = LogHtmlToStringArray();
-            string htmlReport = HtmlRepotStart();
+            string htmlReport = HtmlReportStart();
             if (newCount > 0)
             {
                 for (int index = 0; index < newCount; index++)
@@ -983,7 +983,7 @@ p{
         }
         private void HtmlReport(string fileName, string[] logEntryAlerts)
         {
-            string htmlReport = HtmlRepotStart();
+            string htmlReport = HtmlReportStart();
             string[] htmlString = LogHtmlToStringArray();
             for (int index = 0; index < htmlString.Length; index++)
             {

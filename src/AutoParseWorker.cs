@@ -1047,8 +1047,8 @@ p{
                     int newIndex = 0;
                     int[] orderOfOld = new int[logEntryAlerts.Length];
                     int oldIndex = 0;
-                    int[] indexGood = new int[logEntryAlerts.Length];
-                    int indexDel = 0;
+                    int[] orderOfGood = new int[logEntryAlerts.Length];
+                    int goodIndex = 0;
                     for (int index = 0; index < logEntryAlerts.Length; index++)
                     {
                         // An empty summary string marks a detector with nothing over its alert
@@ -1075,10 +1075,10 @@ p{
                         }
                         else  // entry seems to be green no alerts
                         {
-                            indexGood[indexDel++] = index;
+                            orderOfGood[goodIndex++] = index;
                         }
                     }
-                    HtmlReportOrdered(logPath + "\\Report.html", orderOfNew, newIndex, orderOfOld, oldIndex, indexGood, indexDel);
+                    HtmlReportOrdered(logPath + "\\Report.html", orderOfNew, newIndex, orderOfOld, oldIndex, orderOfGood, goodIndex);
 
                     if (newIndex > 0)
                     {

@@ -651,17 +651,17 @@ namespace FenviVan
                 else if ((logLineFields.Length == 6) && logLineFields[0].StartsWith("20") && (logLineFields[2] == "No"))
                 {
                     string durationString = logLineFields[3];
-                    int hh = durationString.IndexOf(':');
-                    int mm = durationString.LastIndexOf(':');
-                    if (hh > 0 && mm > hh)
+                    int firstColon = durationString.IndexOf(':');
+                    int lastColon = durationString.LastIndexOf(':');
+                    if (firstColon > 0 && lastColon > firstColon)
                     {
                         result = result + logLineFields[0] + " " + logLineFields[1] + "\r\n";
-                        string hhh = durationString.Substring(0, hh);
-                        string mmm = durationString.Substring(hh + 1, mm - hh - 1);
-                        string sss = durationString.Substring(mm + 1);
+                        string hours = durationString.Substring(0, firstColon);
+                        string minutes = durationString.Substring(firstColon + 1, lastColon - firstColon - 1);
+                        string seconds = durationString.Substring(lastColon + 1);
                         // A duration of "1:02:03" becomes 1*3600 + 2*60 + 3 = 3723 seconds.
                         // Convert.ToInt32 throws on non-digits.
-                        int duration = Convert.ToInt32(hhh) * 3600 + Convert.ToInt32(mmm) * 60 + Convert.ToInt32(sss);
+                        int duration = Convert.ToInt32(hours) * 3600 + Convert.ToInt32(minutes) * 60 + Convert.ToInt32(seconds);
                         result = result + duration.ToString() + "-second duration event\r\n";
                         string alrm = "LOW Alarm";
                         // Any alarm text other than "High Alarm" is reported as a low alarm.

@@ -624,20 +624,20 @@ namespace FenviVan
         /// </summary>
         private string[] SgcDetectorEventLogStringArray(string filename)
         {
-            string[] rv = {""};
+            string[] lines = {""};
             string result = "Event log\r\n";
             string sensorType = "";
 
             if (!File.Exists(filename)) return result.Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
-            // If reading fails, rv stays a single empty string, so only the "Event log" heading is
+            // If reading fails, lines stays a single empty string, so only the "Event log" heading is
             // returned.
-            try { rv = File.ReadAllText(filename).Split(new string[] { "\r\n" }, StringSplitOptions.None); }
+            try { lines = File.ReadAllText(filename).Split(new string[] { "\r\n" }, StringSplitOptions.None); }
             catch (Exception) { Console.WriteLine("Read SGC Log failed."); }
 
-            for (int i = 0; i < rv.Length; i++)
+            for (int i = 0; i < lines.Length; i++)
             {
-                string[] logLineFields = rv[i].Split(',');
+                string[] logLineFields = lines[i].Split(',');
                 if ((logLineFields.Length == 2) && (logLineFields[0] == "Serial Number"))
                 {
                     byte[] snBytes = Encoding.ASCII.GetBytes(logLineFields[1]);

@@ -97,17 +97,17 @@ namespace FenviVan {
             foreach (CalCertGasEntry g in calCert.gasList) {
                 col++;
                 row = 0;
-                String tempstr = g.type;
+                String gasHeader = g.type;
                 if ((g.type == "H2S") || (g.type == "CO")) {
-                    tempstr += " (ppm)";
+                    gasHeader += " (ppm)";
                 } else if (g.type == "O2") {
-                    tempstr += " (%)";
+                    gasHeader += " (%)";
                 } else if (g.type == "LEL") {
-                    tempstr += " (%LEL)";
+                    gasHeader += " (%LEL)";
                 }
 
                 // Only the gas header cell is bold.
-                drawTableEntry(e, col, row++, tempstr, true);
+                drawTableEntry(e, col, row++, gasHeader, true);
                 drawTableEntry(e, col, row++, g.concentraton, false);
                 drawTableEntry(e, col, row++, g.low, false);
                 drawTableEntry(e, col, row++, g.high, false);

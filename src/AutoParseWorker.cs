@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Threading;
 
-using LogParser;
 using LogParser.Domain;
 
 namespace FenviVan

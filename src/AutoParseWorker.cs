@@ -335,7 +335,7 @@ namespace FenviVan
                 bump.detModel = detModel;
 
                 // Any result text other than exactly "Pass" is recorded as a failure.
-                bool pass = detFields[5] == "Pass" ? true : false;
+                bool pass = detFields[5] == "Pass";
                 if (cal)
                 {
                     if (pass)
@@ -383,7 +383,7 @@ namespace FenviVan
                     // shorter than 2 bytes throws here.
                     bump.detModel = "SGC-" + Convert.ToChar(snBytes[1]).ToString() + ((detFields[3] == "Single Gas Clip+") ? "+" : "");
 
-                    bool pass = detFields[5] == "Pass" ? true : false;
+                    bool pass = detFields[5] == "Pass";
                     if (cal)
                     {
                         if (pass)
@@ -1143,7 +1143,7 @@ p{
             string[] logAlertsStringArray = new string[alertLogEntryList.Count];
             for (int i = 0; i < alertLogEntryList.Count; i++)
             {
-                logAlertsStringArray[i] = alertLogEntryList[i].SummaryString(alertLimits); ;
+                logAlertsStringArray[i] = alertLogEntryList[i].SummaryString(alertLimits);
             }
             return logAlertsStringArray;
         }

@@ -54,8 +54,8 @@ namespace FenviVan {
             foreach (EthDockLinkInfo d in dockList) {
                 // Above 60 seconds the age is shown in whole minutes, truncated. For example, 150
                 // s prints "2min.".
-                if (d.SecSinceDetected() > 60) { Console.WriteLine(d.IdString() + " Adapter:" + d.adapterIp.ToString() + " responded:" + d.pollResponceCount.ToString() + " times, last seen: " + d.MinSinceDetected().ToString() + "min. ago.");  }
-                else { Console.WriteLine(d.IdString() + " Adapter:" + d.adapterIp.ToString() + " responded:" + d.pollResponceCount.ToString() + " times, last seen: " + d.SecSinceDetected().ToString() + "sec. ago."); }
+                if (d.SecSinceDetected() > 60) { Console.WriteLine(d.IdString() + " Adapter:" + d.adapterIp.ToString() + " responded:" + d.pollResponseCount.ToString() + " times, last seen: " + d.MinSinceDetected().ToString() + "min. ago.");  }
+                else { Console.WriteLine(d.IdString() + " Adapter:" + d.adapterIp.ToString() + " responded:" + d.pollResponseCount.ToString() + " times, last seen: " + d.SecSinceDetected().ToString() + "sec. ago."); }
             }
         }
 
@@ -67,7 +67,7 @@ namespace FenviVan {
         public string ethDockModel { get; set; }
         public string ethDockSN { get; set; }
         public string ethDockLocation { get; set; }
-        public int pollResponceCount { get; set; }
+        public int pollResponseCount { get; set; }
         public DateTime lastDetected { get; set; }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace FenviVan {
             this.ethDockModel = "";
             this.ethDockLocation = "";
             this.ethDockSN = "SN unknown";
-            this.pollResponceCount = 0;
+            this.pollResponseCount = 0;
             this.lastDetected = DateTime.Now;
         }
         public EthDockLinkInfo(EthDockLinkInfo d) {
@@ -99,7 +99,7 @@ namespace FenviVan {
             this.ethDockLocation = d.ethDockLocation;
             this.ethDockSN = d.ethDockSN;
             this.lastDetected = d.lastDetected;
-            this.pollResponceCount = d.pollResponceCount;
+            this.pollResponseCount = d.pollResponseCount;
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace FenviVan {
             this.ethDockModel = dock.ethDockModel;
             this.ethDockLocation = dock.ethDockLocation;
             this.lastDetected = dock.lastDetected;
-            this.pollResponceCount++;
+            this.pollResponseCount++;
             return true;
         }
         public long MinSinceDetected() {

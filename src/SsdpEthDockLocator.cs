@@ -321,7 +321,7 @@ namespace FenviVan
 							// count is raised. lastDetected is not refreshed here.
 							if (dock.locationURL == locationURL) {
 								updated = true;
-								dock.pollResponceCount++;
+								dock.pollResponseCount++;
 								break;
 							}
 						}
@@ -337,7 +337,7 @@ namespace FenviVan
 								locationURL = locationURL,
 								ethDockIp = IPAddress.Parse(ip),
 								adapterIp = aIp,
-								pollResponceCount = 1,
+								pollResponseCount = 1,
 								lastDetected = DateTime.Now
 							});
 						}

@@ -58,10 +58,10 @@ namespace FenviVan.Logs
         public Inventory(string currentInventoryFileName = null)
         {
             Units = new Dictionary<string, string>();
-            if (currentInventoryFileName != null) LoadFrommFile(currentInventoryFileName);
+            if (currentInventoryFileName != null) LoadFromFile(currentInventoryFileName);
         }
 
-        public void LoadFrommFile(string filename)
+        public void LoadFromFile(string filename)
         {
             if (File.Exists(filename))
             {

@@ -143,11 +143,11 @@ namespace FenviVan.Logs
                             // and in field 11 for longer rows. An existing serial is overwritten.
                             if (parts.Count() >= 15 && parts[2].Length == 1 && Char.IsDigit(parts[2][0]))
                             {
-                                string index = parts.Count() == 15 ? parts[14] : parts[11];
+                                string unitId = parts.Count() == 15 ? parts[14] : parts[11];
                                 if (Units.ContainsKey(parts[4]))
-                                    Units[parts[4]] = index;
+                                    Units[parts[4]] = unitId;
                                 else
-                                    Units.Add(parts[4], index);
+                                    Units.Add(parts[4], unitId);
                             }
                         }
                     }

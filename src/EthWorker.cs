@@ -951,8 +951,8 @@ namespace FenviVan
                         Int64 timer = 0;
                         // The simulated progress reaches 100% after fileLen / 8 * 10 ms. For
                         // example, an 8000-byte file gives 1000, so 1% per 10 ms tick.
-                        int waitingForSength = (int)(fileLen / 8);
-                        waitingForSength = Math.Max(waitingForSength, 1); // no div of 0
+                        int waitingForLength = (int)(fileLen / 8);
+                        waitingForLength = Math.Max(waitingForLength, 1); // no div of 0
                         // Waits with no time limit of its own. It relies on the client timeout to
                         // trigger the completion callback, which clears the flag.
                         while ((ethFileWriteInProgress))
@@ -961,7 +961,7 @@ namespace FenviVan
                             timer = timer + 10;
                             // This progress bar pictures indeterminancy in the range 1-96%
                             // Progress darwing causes race condition with upload so slow UI expectations to show activity
-                            int simProgress = (int)((timer * 100 / (waitingForSength)));
+                            int simProgress = (int)((timer * 100 / (waitingForLength)));
                             simProgress = simProgress > 96 ? 96 : simProgress; // We will not successfully get passed 96 without being done
                             // The real upload percentage replaces the simulated one only when it
                             // is above 50 and ahead of it.

@@ -87,7 +87,7 @@ namespace FenviVan
             {
                 // Forces a fresh read so a file changed since the last check is not compared
                 // against a stale hash.
-                clearCashedHash();
+                clearCachedHash();
                 int index = IndexOf(logFileName);
                 if ((index >= 0) && (logUploadListOfEntries[index].hash == GetHash(logFileName)))
                     retval = false;
@@ -110,7 +110,7 @@ namespace FenviVan
                 else
                 {
                     logUploadListOfEntries.Add(new LogUploadEntry(LogFileName, GetHash(LogFileName)));
-                    clearCashedHash();
+                    clearCachedHash();
                 }
 
             }
@@ -138,7 +138,7 @@ namespace FenviVan
                 return numLines;
         }
 
-        private void clearCashedHash()
+        private void clearCachedHash()
         {
             cachedHashFileName = "";
             cachedHash = "";

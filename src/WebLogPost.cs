@@ -211,7 +211,7 @@ namespace FenviVan
             // not just this one.
             System.Net.ServicePointManager.ServerCertificateValidationCallback = new
                       System.Net.Security.RemoteCertificateValidationCallback(
-                        AcceptAllCertifications);
+                        AcceptValidCertificates);
 
             req.Method = "POST";
             req.ContentType = "text/html";
@@ -268,7 +268,7 @@ namespace FenviVan
         /// Returns true only when validation found no policy errors, so a certificate with any
         /// error is rejected.
         /// </summary>
-        public bool AcceptAllCertifications(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification,
+        public bool AcceptValidCertificates(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification,
             System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;

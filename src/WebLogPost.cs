@@ -1,10 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Text;
-
-using System;
 using System.Collections.Specialized;
 using System.Globalization;
 using System.IO;

@@ -137,7 +137,7 @@ namespace FenviVan
             int tryCount = 2;
             bool uploadedOK = false;
             // The page name is appended directly, so url must already end with '/'.
-            string url2 = url + "uploadlogs.php";
+            string uploadUrl = url + "uploadlogs.php";
 
             string MimeType = "text/html";
             if (fileName.EndsWith(".xlsx"))
@@ -156,7 +156,7 @@ namespace FenviVan
                         // the start. It is only read, and the logger may still hold it open.
                         using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
-                            UploadFile[] file_upload2 = new[]
+                            UploadFile[] uploadFiles = new[]
                             {
                                 new UploadFile()
                                 {
@@ -175,8 +175,7 @@ namespace FenviVan
 
                             // Success is judged only by text in the reply body. GetResponse throws
                             // on an HTTP error status, and the catch below handles that.
-                            byte[] response1 = PostFiles(url2, file_upload2, nvc);
-                            string response_text = Encoding.Default.GetString(response1);
+                            string response_text = Encoding.Default.GetString(PostFiles(uploadUrl, uploadFiles, nvc));
                             
                             if ( response_text.Contains("Uploaded OK") )
                             {

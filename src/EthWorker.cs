@@ -380,11 +380,11 @@ namespace FenviVan
                     var dirIndex = EthGetFileContent(noWildCardStr, out netFailure, false);
                     if (dirIndex != null)
                     {
-                        foreach (string fileName2 in IndexToNameList1(Encoding.ASCII.GetChars(dirIndex)))
+                        foreach (string dirFileName in IndexToPathList(Encoding.ASCII.GetChars(dirIndex)))
                         {
                             // Remembers any failed delete but keeps deleting the rest of the
                             // directory.
-                            wildCardFailure = EthFileDelete(fileName2) ? wildCardFailure : true;
+                            wildCardFailure = EthFileDelete(dirFileName) ? wildCardFailure : true;
                         }
                         success = !wildCardFailure;
                     }
@@ -1215,7 +1215,7 @@ namespace FenviVan
         /// Parses hrefs from the index table into "a:"-prefixed paths, dropping entries that end in
         /// "/../". It has no corruption or user-id handling; it is used for wildcard delete.
         /// </summary>
-        private List<string> IndexToNameList1(char[] index)
+        private List<string> IndexToPathList(char[] index)
         {
             var result = new List<string>();
             int f, l;

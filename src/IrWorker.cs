@@ -190,13 +190,13 @@ namespace FenviVan
                 else if (fileName.EndsWith("*.*"))
                 {
                     int posStar = fileName.LastIndexOf('/') + 1;
-                    foreach (string fileName2 in irHost.ListDirectory(fileName.Substring(0, posStar)))
+                    foreach (string dirFileName in irHost.ListDirectory(fileName.Substring(0, posStar)))
                     {
-                        if (!fileName2.EndsWith("/") && WildCard.WildMatches(fileName.Substring(posStar), fileName2.Substring(posStar)))
+                        if (!dirFileName.EndsWith("/") && WildCard.WildMatches(fileName.Substring(posStar), dirFileName.Substring(posStar)))
                         {
                             // Remembers any failed delete but keeps deleting the rest of the
                             // directory.
-                            wildCardFailure = irHost.DeleteFile(fileName2) ? wildCardFailure : true;
+                            wildCardFailure = irHost.DeleteFile(dirFileName) ? wildCardFailure : true;
                         }
                     }
                     success = !wildCardFailure;

@@ -59,7 +59,7 @@ namespace FenviVan
 			bool done = false;
 			// The reply socket binds one port next to the discovery port, not the discovery port
 			// itself. With the default 1900 it binds 1901.
-			int portCount = this.multicastPort < 65536 ? this.multicastPort + 1 : this.multicastPort - 1;
+			int replyPort = this.multicastPort < 65536 ? this.multicastPort + 1 : this.multicastPort - 1;
 			// The listen time is the MX window plus a margin for late replies. For example, 3 s
 			// and 300 ms give 3300 ms per adapter.
 			int totalListenMsTime = windowSeconds*1000 + listenExtendedTimeMs;
@@ -86,7 +86,7 @@ namespace FenviVan
 						endListen = false;
 						Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 						socketList.Add(socket);
-						socket.Bind(new IPEndPoint(ip, portCount));
+						socket.Bind(new IPEndPoint(ip, replyPort));
 						// Joins the SSDP multicast group on any interface, so the socket can also
 						// receive multicast traffic as well as unicast replies.
 						socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(mcastIp, IPAddress.Any));
@@ -142,7 +142,7 @@ namespace FenviVan
 				// Past 65535 the port steps back by 9 instead.
 				if (done == false && loopLimit < 9) {
 					loopLimit++;
-					portCount = (portCount >= 65536) ? (portCount - 9) : portCount + 1; // Allow at least 10 port retries  before giving up. This is only useful if the active app does not keep the ssdp discovery port open, but rather uses a new socket for every repeated poll.
+					replyPort = (replyPort >= 65536) ? (replyPort - 9) : replyPort + 1; // Allow at least 10 port retries  before giving up. This is only useful if the active app does not keep the ssdp discovery port open, but rather uses a new socket for every repeated poll.
 				}
 				else {
 					return;

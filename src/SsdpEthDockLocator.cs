@@ -41,8 +41,7 @@ namespace FenviVan
 		}
 
 		public int AdapterUpdateCount() {
-			string hostString = System.Net.Dns.GetHostName();
-			this.adapterIpList = GetAdapterIpAddressList(hostString);
+			this.adapterIpList = GetAdapterIpAddressList(System.Net.Dns.GetHostName());
 			if (updatesToConsole) {
 				ListAdapterIpAddressList();
 			}

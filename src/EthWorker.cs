@@ -489,7 +489,6 @@ namespace FenviVan
         private uint EthGetFileSize(string file)
         {
             Int64 length = 0;
-            var retSize = (uint)0;
             bool success = false;
             var retries = 5; // if a 404 (no memory) we stop.
 
@@ -577,8 +576,7 @@ namespace FenviVan
             }
             // ContentLength is -1 when the server sends no length, so it is clamped to 0. Sizes
             // above uint range truncate.
-            retSize = (uint)Math.Max(length, 0);
-            return retSize;
+            return (uint)Math.Max(length, 0);
         }
 
         // search for the start position of needle in haystack, -1 if none

@@ -1184,7 +1184,7 @@ namespace FenviVan
 
         private void WriteFirmwareUpdate(List<DockWorkerArgs> cmds)
         {
-            string path = dockImagePath.Text;
+            string path = string.Copy(dockImagePath.Text);
             // ignore loaner path strings
             if (!string.IsNullOrEmpty(path) && !path.StartsWith("a:/firmware/"))
             {
@@ -1195,7 +1195,7 @@ namespace FenviVan
                     if (ValidateDfwDockImage(path)) path = ExtractDockImageFromDfw(path);
                     else path = string.Empty;
                     if (string.IsNullOrEmpty(path) == false) groupBox21.Visible = true;
-                    extractedDockPathRemote.Text = path;
+                    extractedDockPathRemote.Text = string.Copy(path);
                     if (!ValidateFirmwareImage(path, extractedDockPathRemote, extractedDockInfoRemote)) path = string.Empty;
                 }
                 else if (!ValidateFirmwareImage(path, dockImagePath, dockImageInfo)) path = string.Empty;

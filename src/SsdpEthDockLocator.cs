@@ -2,7 +2,6 @@ namespace FenviVan
 {
 	using System;
 	using System.Collections.Generic;
-	using System.Linq;
 	using System.Text;
 	using System.Net.Sockets;
 	using System.Net;
